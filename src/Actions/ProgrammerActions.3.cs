@@ -93,10 +93,9 @@ namespace Pridevex.ZWave.Programmer.Actions
 							fileName = base.ControllerManager.DocumentModel.GetFlashHexFilePath((ChipTypes)autoProgDevice.ChipType);
 						}
 						byte[] flashDataRaw;
-						flashDataRaw = new byte[131072];
-						// The image is copied from the main form's flash data as a fixed
-						// 131072-byte buffer, so the shared buffer is never modified.
-						Array.Copy(base.ControllerManager.MainForm.GetFlashData, flashDataRaw, 131072);
+						// The image is read from the hex file and padded with BLANK_VALUE to a fixed
+						// 131072-byte buffer.
+						flashDataRaw = HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexFile(fileName, Constants.BLANK_VALUE), 131072, Constants.BLANK_VALUE);
 						if (flashDataRaw != null)
 						{
 							// Only chip type 5 is written on this path. Other types do nothing

@@ -368,11 +368,11 @@ namespace Pridevex.ZWave.Programmer.Actions
         /// <summary>
         /// Returns the OTP calibration byte at page offset 6 when it is non-zero. Otherwise it runs
         /// calibration from a HEX file loaded into SRAM and reads the result at 0x0FFF. 128 maps to
-        /// -128. isFailed is never cleared here.
+        /// -128. isFailed is set only when calibration failed.
         /// </summary>
         private sbyte PerformCalibration(bool isCommandPrompt, sbyte calibrationValue, IDevice device, out bool isFailed)
         {
-            isFailed = true;
+            isFailed = false;
             ControllerManager.SetProgressInfo("Reading calibration value from OTP....", isCommandPrompt);
             device.SetProgrammingMode(false);
             IFlashPage page = device.Flash.ReadPage(ControllerManager.DocumentModel.IsAsic, 0);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Pridevex.Framework;
-using Pridevex.ZWave.Classes;
 using Pridevex.ZWave.Controllers;
 using Pridevex.ZWave.Devices;
 using Pridevex.ZWave.Enums;
@@ -11,7 +10,6 @@ using Pridevex.ZWave.Programmer.Classes;
 using Pridevex.ZWave.Programmer.Controllers;
 using Pridevex.ZWave.Programmer.Forms;
 using Pridevex.ZWave.Programmer.Properties;
-using Pridevex.ZWave.SerialPortApplication.Classes.Swd;
 
 namespace Pridevex.ZWave.Programmer.Actions
 {
@@ -61,7 +59,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                             {
                                 led.SetState(true);
 
-                                byte[] bufferEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EepromSize, 0x00);
+                                byte[] bufferEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                                 device.Memory.ClearEEPROM(bufferEeprom);
 
                                 led.SetState(false);
@@ -147,7 +145,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                             {
                                 led.SetState(true);
 
-                                byte[] bufferEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EepromSize, 0x00);
+                                byte[] bufferEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                                 device.Memory.ClearEEPROM(bufferEeprom);
 
                                 led.SetState(false);
@@ -238,7 +236,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                             {
                                 // EepromSize must be set before ReadEEPROM, because the read
                                 // length comes from it.
-                                device.Memory.EepromSize = (uint)ControllerManager.DocumentModel.Settings.EepromSize;
+                                device.Memory.EepromSize = (uint)ControllerManager.DocumentModel.Settings.EEPROMSize;
 								led.SetState(true);
                                 // The handler is attached only for the duration of the read.
                                 // Detaching with a new delegate instance works because delegate
@@ -366,10 +364,10 @@ namespace Pridevex.ZWave.Programmer.Actions
                         if (!string.IsNullOrEmpty(filePath) && File.Exists(filePath))
                         {
                             // read hex file
-                            byte[] bufferEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EepromSize, 0x00);
+                            byte[] bufferEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                             // A non-zero result from ReadIntelHexFile is treated as a parse
                             // failure.
-                            if (HexFileHelper.ReadIntelHexFile(filePath, bufferEeprom, (int)ControllerManager.DocumentModel.Settings.EepromSize) == 0)
+                            if (HexFileHelper.ReadIntelHexFile(filePath, bufferEeprom, (int)ControllerManager.DocumentModel.Settings.EEPROMSize) == 0)
                             {
                                 // switch EEPROM
                                 chipType1 = device.Memory.SwitchEEPROM(true);
@@ -383,7 +381,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                                         led.SetState(true);
 
                                         // erase EEPROM before writing it
-                                        byte[] bufferEraseEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EepromSize, 0x00);
+                                        byte[] bufferEraseEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                                         // The erase runs before every write, so a failed
                                         // WriteEEPROM leaves the chip in an erased state rather
                                         // than in its old contents.
@@ -487,7 +485,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                                         var led = device.Leds.GetByType(LedTypes.Programming);
                                         if (led != null)
                                         {
-                                            device.Memory.EepromSize = (uint)ControllerManager.DocumentModel.Settings.EepromSize;
+                                            device.Memory.EepromSize = (uint)ControllerManager.DocumentModel.Settings.EEPROMSize;
 											led.SetState(true);
                                             device.Memory.ProgressChanged += new ProgressChangedEventHandler(OnDeviceMemoryProgressChanged);
 											device.Memory.ReadEEPROM();
@@ -525,10 +523,10 @@ namespace Pridevex.ZWave.Programmer.Actions
                         if (data != null)
                         {
                             // read hex file
-                            byte[] referenceData = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EepromSize, 0x00);
+                            byte[] referenceData = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                             // This hex file path is not checked for existence here, so a missing
                             // file leads to the parse-failure message.
-                            if (HexFileHelper.ReadIntelHexFile(ControllerManager.DocumentModel.GetEepromHexFilePath((ChipTypes)device.ChipType), referenceData, (int)ControllerManager.DocumentModel.Settings.EepromSize) == 0)
+                            if (HexFileHelper.ReadIntelHexFile(ControllerManager.DocumentModel.GetEepromHexFilePath((ChipTypes)device.ChipType), referenceData, (int)ControllerManager.DocumentModel.Settings.EEPROMSize) == 0)
                             {
                                 // compare both
                                 if ((data.Length == referenceData.Length) &&
@@ -705,25 +703,23 @@ namespace Pridevex.ZWave.Programmer.Actions
                                 {
                                     homeId = new byte[4];
 
-                                    // This pads the hex string with leading zeros when its length
-                                    // is not a multiple of 8. The new length is the old length
-                                    // plus (length % 8); for example, "ABCDEF" (6 characters)
-                                    // becomes 12 characters with 6 leading zeros.
+                                    // This pads the hex string with leading zeros to 8 digits;
+                                    // for example, "ABCDEF" becomes "00ABCDEF".
                                     if (homeIdString.Length % 8 > 0)
                                     {
-                                        homeIdString = homeIdString.PadLeft((homeIdString.Length + homeIdString.Length % 8), '0');
+                                        homeIdString = homeIdString.PadLeft(8, '0');
                                     }
                                     try
                                     {
                                         byte[] temporaryHomeIdForConsole = Tools.FromHexString(homeIdString);
-                                        // A short parse result is copied in reverse order into the
-                                        // tail of the 4-byte buffer. Bytes [A, B] give homeId =
-                                        // {0, 0, B, A}. Positions that are not filled stay zero.
+                                        // A short parse result is copied in order into the tail of
+                                        // the 4-byte buffer. Bytes [A, B] give homeId =
+                                        // {0, 0, A, B}. Positions that are not filled stay zero.
                                         if (temporaryHomeIdForConsole.Length < 4)
                                         {
                                             for (int i = 0; i < temporaryHomeIdForConsole.Length; i++)
                                             {
-                                                homeId[4 - (i + 1)] = temporaryHomeIdForConsole[i];
+                                                homeId[4 - temporaryHomeIdForConsole.Length + i] = temporaryHomeIdForConsole[i];
                                             }
                                         }
                                         else if (temporaryHomeIdForConsole.Length >= 4)
@@ -800,26 +796,26 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 if (chipType == ChipTypes.Zw0x0x && ControllerManager.ActiveView is UI.ZW010xForm)
                 {
-                    (ControllerManager.ActiveView as UI.ZW010xForm).Invoke(new EventHandler((s, p) => result = new byte[] { 0x00, 0x00, 0x00, 0x00 }));
+                    (ControllerManager.ActiveView as UI.ZW010xForm).Invoke(new EventHandler((s, p) => result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW010xForm).CurrentHomeIdTextBox.Text)));
                 }
                 else if (chipType == ChipTypes.Zw0x2x && ControllerManager.ActiveView is UI.ZW020xForm)
                 {
                     (ControllerManager.ActiveView as UI.ZW020xForm).Invoke(new EventHandler((s, p) =>
                     {
-                        result = new byte[] { 0x00, 0x00, 0x00, 0x00 };
+                        result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW020xForm).CurrentHomeIdTextBox.Text);
                     }));
                 }
                 else if (chipType == ChipTypes.Zw0x3x && ControllerManager.ActiveView is UI.ZW030xForm)
                 {
-                    (ControllerManager.ActiveView as UI.ZW030xForm).Invoke(new EventHandler((s, p) => result = new byte[] {0x00, 0x00, 0x00, 0x00}));
+                    (ControllerManager.ActiveView as UI.ZW030xForm).Invoke(new EventHandler((s, p) => result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW030xForm).CurrentHomeIdTextBox.Text)));
                 }
                 else if (chipType == ChipTypes.Zw0x4x && ControllerManager.ActiveView is UI.ZW040xForm)
                 {
-                    (ControllerManager.ActiveView as UI.ZW040xForm).Invoke(new EventHandler((s, p) => result = new byte[] { 0x00, 0x00, 0x00, 0x00 }));
+                    (ControllerManager.ActiveView as UI.ZW040xForm).Invoke(new EventHandler((s, p) => result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW040xForm).CurrentHomeIdTextBox.Text)));
                 }
                 else if (chipType == ChipTypes.Zw0x5x && ControllerManager.ActiveView is UI.ZW050xForm)
                 {
-                    (ControllerManager.ActiveView as UI.ZW050xForm).Invoke(new EventHandler((s, p) => result = new byte[] { 0x00, 0x00, 0x00, 0x00 }));
+                    (ControllerManager.ActiveView as UI.ZW050xForm).Invoke(new EventHandler((s, p) => { ReadHomeIdEvent(ControllerManager.ActiveView, p); result = this.result as byte[]; }));
                 }
             }
 

@@ -444,11 +444,11 @@ namespace Pridevex.ZWave.Programmer.Actions
                 {
                     // An exception while talking to the programmer is taken to mean a CP210x port
                     // was selected, and the user is asked which programming interface to use.
-                    DialogResult result2 = ControllerManager.ShowMessage("Silicon Labs CP210x communication port is selected.\n\nPress 'Yes' "+
+                    bool result2 = ControllerManager.ShowMessage("Silicon Labs CP210x communication port is selected.\n\nPress 'Yes' "+
                         "if you want to continue with UART programming interface\nand check the J3 jumpers on ZDP03A board." +
                         "\n\nPress 'No' if you want to continue with SPI (Atmel) programming interface\nand check switch J20 on ZDP03A board.",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-                    if (result2 == DialogResult.Yes)
+                    if (result2)
                     {
                         if (ControllerManager.ZW050xForm != null && !ControllerManager.ZW050xForm.IsDisposed)
                         {

@@ -86,7 +86,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         /// The chip view is switched only when detection succeeds and a chip type was found;
         /// otherwise the active view stays as it is.
         /// </summary>
-        void DetectDeviceEvent(object sender, EventArgs e)
+        internal void DetectDeviceEvent(object sender, EventArgs e)
         {
             result = DetectDevice(false);
 
@@ -132,7 +132,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 
             // The combo box items are KeyValuePair<int, String>, and the key is the size code
             // packed into the byte.
-            byte p = MakeLockBitsByte(form.DisableFlashReadCheckBox.Checked, form.LockBootBlockCheckBox.Checked, ((KeyValuePair<int, String>)form.BootSectorSizeComboBox.SelectedItem).Key);
+            byte p = MakeLockBitsByte(form.LockBitsDisableFlashReadCheckBox.Checked, form.LockBitsBootBlockLockCheckBox.Checked, ((KeyValuePair<int, String>)form.LockBitsBootSectorSizeComboBox.SelectedItem).Key);
             LockBitsSet(p, false);
         }
         void LockBitsSetZW040x(object sender, EventArgs e)
@@ -150,11 +150,11 @@ namespace Pridevex.ZWave.Programmer.Actions
 
             // Here a lock bit reads as active when it is 0: bit 0 is flash-read disable and bit 4
             // is boot block lock.
-            form.DisableFlashReadCheckBox.Checked = ((lockBits & (byte)(1)) == 0);
-            form.LockBootBlockCheckBox.Checked = ((lockBits & (byte)(1 << 4)) == 0);
+            form.LockBitsDisableFlashReadCheckBox.Checked = ((lockBits & (byte)(1)) == 0);
+            form.LockBitsBootBlockLockCheckBox.Checked = ((lockBits & (byte)(1 << 4)) == 0);
             // Bits 1 to 3 hold the boot sector size index, 0 to 7. For example 0x0A gives (0x0A &
             // 0x0E) >> 1 = 5.
-            form.BootSectorSizeComboBox.SelectedIndex = ((lockBits & (byte)(7 << 1)) >> 1);
+            form.LockBitsBootSectorSizeComboBox.SelectedIndex = ((lockBits & (byte)(7 << 1)) >> 1);
         }
         void LockBitsReadZW040x(object sender, EventArgs e)
         {

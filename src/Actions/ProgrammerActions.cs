@@ -11,13 +11,10 @@ namespace Pridevex.ZWave.Programmer.Actions
     using Pridevex.ZWave.Devices;
     using Pridevex.ZWave.Events;
     using Pridevex.ZWave.Enums;
-    using Pridevex.ZWave.Exceptions;
-    using Pridevex.ZWave.Firmware;
     using Pridevex.ZWave.Programmer.Properties;
     using Pridevex.ZWave.Programmer.Classes;
     using Pridevex.ZWave.Programmer.Controllers;
     using Pridevex.ZWave.Programmer.UI;
-    using Pridevex.ZWave.Programmer.Settings;
 
     /// <summary>
     /// Entry points for the flash erase, read, write, program, calibrate-and-program and compare
@@ -27,7 +24,7 @@ namespace Pridevex.ZWave.Programmer.Actions
     /// read the signature bits, check chip compatibility, do the work, then leave programming mode
     /// unless the device is held in reset.
     /// </summary>
-    public class ProgrammerActions : BaseAction
+    public partial class ProgrammerActions : BaseAction
     {
        private bool _isCommandPrompt = false;
 
@@ -79,6 +76,22 @@ namespace Pridevex.ZWave.Programmer.Actions
             }
             else
                 ControllerManager.ShowMessage(Resources.MsgInterfaceNotSelected, true);
+        }
+
+        /// <summary>
+        /// Interface 1 branch of OnFlashEraseClick: runs FlashErase on the selected port.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void AutoProgFlashEraseClick(object sender, EventArgs e)
+        {
+            // Initialize communication with several devices
+            ControllerManager.DeviceInit();
+
+            FlashErase(false, ControllerManager.DocumentModel.PortInfo, ControllerManager.GetProgrammingInterface());
+
+            // Restore GUI settings for support of a single device.
+            ControllerManager.RestoreSelectedDevice();
         }
 
         public void DeviceReset(bool isCommandPrompt, Win32PnPEntityClass portInfo, int progInterface)
@@ -288,6 +301,22 @@ namespace Pridevex.ZWave.Programmer.Actions
             }
             else
                 ControllerManager.ShowMessage(Resources.MsgInterfaceNotSelected, true);
+        }
+
+        /// <summary>
+        /// Interface 1 branch of OnFlashReadClick: runs FlashRead on the selected port.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void AutoProgReadFlashClick(object sender, EventArgs e)
+        {
+            // Initialize communication with several devices
+            ControllerManager.DeviceInit();
+
+            ControllerManager.ShowConsoleInfo(FlashRead(false, null, ControllerManager.DocumentModel.PortInfo, ControllerManager.GetProgrammingInterface()));
+
+            // Restore GUI settings for support of a single device.
+            ControllerManager.RestoreSelectedDevice();
         }
 
         /// <summary>
@@ -590,6 +619,22 @@ namespace Pridevex.ZWave.Programmer.Actions
         }
 
         /// <summary>
+        /// Interface 1 branch of OnFlashWriteClick: runs FlashWrite on the selected port.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void AutoProgWriteFlashClick(object sender, EventArgs e)
+        {
+            // Initialize communication with several devices
+            ControllerManager.DeviceInit();
+
+            FlashWrite(false, null, false, ControllerManager.DocumentModel.PortInfo, ControllerManager.GetProgrammingInterface());
+
+            // Restore GUI settings for support of a single device.
+            ControllerManager.RestoreSelectedDevice();
+        }
+
+        /// <summary>
         /// Method to write Flash memory
         /// </summary>
         /// <param name="isCommandPrompt"> Cmd or GUI</param>
@@ -646,6 +691,22 @@ namespace Pridevex.ZWave.Programmer.Actions
                 ControllerManager.ShowMessage(Resources.MsgInterfaceNotSelected, true);
         }
 
+        /// <summary>
+        /// Interface 1 branch of OnFlashProgramClick: runs FlashProgram on the selected port.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void AutoProgProgramFlashClick(object sender, EventArgs e)
+        {
+            // Initialize communication with several devices
+            ControllerManager.DeviceInit();
+
+            FlashProgram(false, null, false, ControllerManager.DocumentModel.PortInfo, ControllerManager.GetProgrammingInterface());
+
+            // Restore GUI settings for support of a single device.
+            ControllerManager.RestoreSelectedDevice();
+        }
+
         #endregion
 
         #region Calibrate and Program Flash
@@ -679,6 +740,23 @@ namespace Pridevex.ZWave.Programmer.Actions
             else
                 ControllerManager.ShowMessage(Resources.MsgInterfaceNotSelected, true);
             ControllerManager.DocumentModel.DeviceProgramButtonPressed = false;
+        }
+
+        /// <summary>
+        /// Interface 1 branch of OnFlashCalibrateAndProgramClick: runs FlashProgram with calibration
+        /// on the selected port.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void AutoProgCalibrateAndProgramFlashClick(object sender, EventArgs e)
+        {
+            // Initialize communication with several devices
+            ControllerManager.DeviceInit();
+
+            FlashProgram(false, null, true, ControllerManager.DocumentModel.PortInfo, ControllerManager.GetProgrammingInterface());
+
+            // Restore GUI settings for support of a single device.
+            ControllerManager.RestoreSelectedDevice();
         }
 
         /// <summary>
@@ -736,6 +814,22 @@ namespace Pridevex.ZWave.Programmer.Actions
             }
             else
                 ControllerManager.ShowMessage(Resources.MsgInterfaceNotSelected, true);
+        }
+
+        /// <summary>
+        /// Interface 1 branch of OnFlashCompareClick: runs FlashCompare on the selected port.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void AutoProgCompareFlashClick(object sender, EventArgs e)
+        {
+            // Initialize communication with several devices
+            ControllerManager.DeviceInit();
+
+            FlashCompare(false, null, ControllerManager.DocumentModel.PortInfo, ControllerManager.GetProgrammingInterface());
+
+            // Restore GUI settings for support of a single device.
+            ControllerManager.RestoreSelectedDevice();
         }
 
         /// <summary>
@@ -842,6 +936,147 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 device.Close();
             }
+        }
+
+        #endregion
+
+        #region Flash read options
+
+        /// <summary>
+        /// Reads the RF options from the chip through an AutoProgDevice built from the given port
+        /// and interface, and shows them in the window of the chip's family.
+        /// </summary>
+        /// <param name="isCommandPrompt"> Cmd or GUI</param>
+        /// <param name="portInfo"> portInfo</param>
+        /// <param name="progInterface"> progInterface</param>
+        public void FlashReadOptions(bool isCommandPrompt, Win32PnPEntityClass portInfo, int progInterface)
+        {
+            if (isCommandPrompt)
+                ControllerManager.ShowMessage(Resources.MsgReadFlashOptionsProgress, false, isCommandPrompt);
+
+            AutoProgDevice device = new AutoProgDevice(progInterface, portInfo, ControllerManager);
+
+            try
+            {
+                if (device.SetProgrammingMode(true))
+                {
+                    // read signature bits
+                    device.ReadSignatureBits();
+
+                    // Check, that we are trying to program only 020/050 on 020/050, or 400 on 400 is compatible
+                    if (ControllerManager.Actions.CommonActions.CheckDeviceChipTypeCompatibility(device))
+                    {
+                        IFlashSettings flashSettings = device.FlashReadRfOptions();
+                        ShowFlashOptions((ChipTypes)device.ChipType, flashSettings, isCommandPrompt);
+
+                        ControllerManager.ShowMessage("Read Flash Options completed.", false, isCommandPrompt, !isCommandPrompt);
+                    }
+                    else
+                        ControllerManager.ShowMessage(Resources.MsgIncorrectChipType, true, isCommandPrompt);
+
+                    if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset)
+                        device.SetProgrammingMode(false);
+                }
+                else
+                    ControllerManager.ShowMessage(Resources.ErrorCantSetProgrammingMode, true, isCommandPrompt);
+            }
+            catch
+            {
+                ControllerManager.ShowMessage(Resources.ErrorCantReadFlashOptions, true, isCommandPrompt);
+            }
+            finally
+            {
+                device.Close();
+            }
+        }
+
+        /// <summary>
+        /// Reads the RF options from the chip through the device opened by ControllerManager
+        /// (interface 0), and shows them in the window of the chip's family.
+        /// </summary>
+        /// <param name="isCommandPrompt"> Cmd or GUI</param>
+        public void FlashReadOptions(bool isCommandPrompt)
+        {
+            if (isCommandPrompt)
+                ControllerManager.ShowMessage(Resources.MsgReadFlashOptionsProgress, false, isCommandPrompt);
+
+            IDevice device = ControllerManager.DeviceOpen();
+            try
+            {
+                if (device.SetProgrammingMode(true))
+                {
+                    // read signature bits
+                    device.ReadSignatureBits();
+
+                    // Check, that we are trying to program only 020/050 on 020/050, or 400 on 400 is compatible
+                    if (ControllerManager.Actions.CommonActions.CheckDeviceChipTypeCompatibility(device))
+                    {
+                        IDeviceLed led = device.Leds.GetByType(LedTypes.ActiveLed);
+                        if (led != null)
+                        {
+                            led.SetState(true);
+                            IFlashSettings flashSettings = device.Flash.ReadRfOptions();
+                            led.SetState(false);
+
+                            ShowFlashOptions((ChipTypes)device.ChipType, flashSettings, isCommandPrompt);
+
+                            ControllerManager.ShowMessage("Read Flash Options completed.", false, isCommandPrompt, !isCommandPrompt);
+                        }
+                    }
+                    else
+                        ControllerManager.ShowMessage(Resources.MsgIncorrectChipType, true, isCommandPrompt);
+
+                    if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset)
+                        device.SetProgrammingMode(false);
+                }
+                else
+                    ControllerManager.ShowMessage(Resources.ErrorCantSetProgrammingMode, true, isCommandPrompt);
+            }
+            catch
+            {
+                ControllerManager.ShowMessage(Resources.ErrorCantReadFlashOptions, true, isCommandPrompt);
+            }
+            finally
+            {
+                ControllerManager.DeviceClose();
+            }
+        }
+
+        /// <summary>
+        /// Shows RF options read from the chip: in the window of the chip's family, or, on the
+        /// command line, printed in the layout of the compare results.
+        /// </summary>
+        private void ShowFlashOptions(ChipTypes chipType, IFlashSettings flashSettings, bool isCommandPrompt)
+        {
+            if (!isCommandPrompt)
+            {
+                UpdateUserFlashSettings(chipType, flashSettings);
+                return;
+            }
+
+            StringBuilder builder = new StringBuilder();
+            if (chipType == ChipTypes.ZW040x || chipType == ChipTypes.ZW050x)
+            {
+                builder.AppendLine("           Normal TX Power | Low Tx Power");
+                builder.AppendLine("-------------------------------------------");
+                builder.AppendLine(string.Format("Channel 0:     0x{0}          0x{1}", flashSettings.NormalPowerCh0.ToString("X2"), flashSettings.LowPowerCh0.ToString("X2")));
+                builder.AppendLine(string.Format("Channel 1:     0x{0}          0x{1}", flashSettings.NormalPowerCh1.ToString("X2"), flashSettings.LowPowerCh1.ToString("X2")));
+                builder.AppendLine(string.Format("Channel 2:     0x{0}          0x{1}", flashSettings.NormalPowerCh2.ToString("X2"), flashSettings.LowPowerCh2.ToString("X2")));
+                if (chipType == ChipTypes.ZW040x)
+                    builder.AppendLine("Calibration Value: 0x" + flashSettings.CalibrationValue.ToString("X2"));
+            }
+            else
+            {
+                builder.AppendLine("Normal TX Power: 0x" + flashSettings.NormalPower.ToString("X2"));
+                builder.AppendLine("Low Tx Power: 0x" + flashSettings.LowPower.ToString("X2"));
+                if (chipType == ChipTypes.ZW010x)
+                {
+                    builder.AppendLine("Rx Match: 0x" + flashSettings.RxMatch.ToString("X2"));
+                    builder.AppendLine("Tx Match: 0x" + flashSettings.TxMatch.ToString("X2"));
+                }
+                builder.AppendLine("Frequency: 0x" + flashSettings.Frequency.ToString("X2"));
+            }
+            ControllerManager.ShowMessage(builder.ToString().TrimEnd(), false, isCommandPrompt);
         }
 
         #endregion

@@ -76,12 +76,12 @@ namespace Pridevex.ZWave.Programmer.Actions {
         }
 
         /// <summary>
-        /// Each field is posted to the UI thread and parsed there. Single-byte fields are taken
+        /// Each field is parsed on the UI thread before this returns. Single-byte fields are taken
         /// only when exactly one byte is parsed, and array fields only when the parsed length
         /// equals the current array length. Anything else keeps the previous value of that field.
         /// </summary>
         public void MapForm2NVRData(ZW050xForm form, NVRData nvrData) {
-            form.BeginInvoke(new EventHandler(delegate{
+            form.Invoke(new EventHandler(delegate{
                 byte[] buffer;
 
                 buffer = Tools.FromHexString(form.RevTextBox.Text.Replace(" ", ""));
@@ -132,7 +132,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                 nvrData.CalculateCrc16();
             }));
 
-            // This is queued after the BeginInvoke above on the same UI thread, so the form shows
+            // This is queued after the fill above on the same UI thread, so the form shows
             // the values as parsed, including the new CRC.
             MapNVRData2Form(form, nvrData);
         }
@@ -1485,15 +1485,82 @@ namespace Pridevex.ZWave.Programmer.Actions {
 
 
         /// <summary>
-        /// Both CRC check overloads have empty bodies, so the CRC button and Ctrl+C finish without
-        /// touching the device.
+        /// Both CRC check overloads run the chip's CRC check over the flash image and read the
+        /// state after 500 ms, as the flash write does; state 0x02 is a pass.
         /// </summary>
         public void CrcCheckRun(bool isCommandPrompt, Win32PnPEntityClass portInfo, int progInterface) {
-            // nothing implemented
+            AutoProgDevice device = new AutoProgDevice(progInterface, portInfo, ControllerManager);
+
+            try {
+                if (device.SetProgrammingMode(true)) {
+                    device.ReadSignatureBits();
+                    if (ControllerManager.Actions.CommonActions.
+                        CheckDeviceChipTypeCompatibility(device)) {
+                        device.FlashRunCRCCheck();
+                        Thread.Sleep(500);
+                        ShowCrcCheckResult(isCommandPrompt, device.FlashCheckState());
+                    }
+                    else {
+                        ControllerManager.ShowMessage(Resources.MsgIncorrectChipType, 
+                            true, isCommandPrompt);
+                    }
+
+                    if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset)
+                        device.SetProgrammingMode(false);
+                }
+                else {
+                    ControllerManager.ShowMessage(Resources.ErrorCantSetProgrammingMode, 
+                        true, isCommandPrompt); 
+                }
+            } 
+            catch (Exception ex) {
+                ControllerManager.ShowMessage(ex.Message, true, isCommandPrompt); 
+            }
+            finally {
+                device.Close();
+            }
         }
 
         public void CrcCheckRun(bool isCommandPrompt) {
-            // nothing implemented
+            IDevice device = ControllerManager.DeviceOpen();
+
+            try {
+                if (device.SetProgrammingMode(true)) {
+                    device.ReadSignatureBits();
+                    if (ControllerManager.Actions.CommonActions.
+                        CheckDeviceChipTypeCompatibility(device)) {
+                        device.Flash.RunCRCCheck();
+                        Thread.Sleep(500);
+                        ShowCrcCheckResult(isCommandPrompt, device.Flash.CheckState());
+                    }
+                    else {
+                        ControllerManager.ShowMessage(Resources.MsgIncorrectChipType, 
+                            true, isCommandPrompt);
+                    }
+
+                    if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset)
+                        device.SetProgrammingMode(false);
+                }
+                else {
+                    ControllerManager.ShowMessage(Resources.ErrorCantSetProgrammingMode, 
+                        true, isCommandPrompt); 
+                }
+            } 
+            catch (Exception ex) {
+                ControllerManager.ShowMessage(ex.Message, true, isCommandPrompt); 
+            }
+            finally {
+                ControllerManager.DeviceClose();
+            }
+        }
+
+        private void ShowCrcCheckResult(bool isCommandPrompt, byte state) {
+            if (state == 0x02)
+                ControllerManager.ShowMessage(String.Format("CRC check passed. State: {0} {1:X2}", 
+                    (Constants.StateBits)state, state), false, isCommandPrompt);
+            else
+                ControllerManager.ShowMessage(String.Format("CRC check failed. State: {0} {1:X2}", 
+                    (Constants.StateBits)state, state), true, isCommandPrompt);
         }
 
         /// <summary>
@@ -1535,9 +1602,9 @@ namespace Pridevex.ZWave.Programmer.Actions {
                     if (ControllerManager.ZW050xForm.Autoprog1CheckBox.Checked)
                         lockBytes = SetBit(lockBytes, 2, false);
                     
-                    // An empty text box sends eight 0xFF sector bytes, so the list is always
-                    // sectors first and then the lock byte.
-                    if (!String.IsNullOrEmpty(ControllerManager.ZW050xForm.ProtectSectorTextBox.Text)) {
+                    // An empty text box or the placeholder sends eight 0xFF sector bytes, so the
+                    // list is always sectors first and then the lock byte.
+                    if (!String.IsNullOrEmpty(ControllerManager.ZW050xForm.ProtectSectorTextBox.Text) && ControllerManager.ZW050xForm.ProtectSectorTextBox.Text != NO_SECTORS_PROTECTED) {
                         List<byte> sectors = GetProtectSector(ControllerManager.ZW050xForm.
                             ProtectSectorTextBox.Text);
                         if (sectors.Count > 0) {
@@ -2338,8 +2405,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
         public void OnNvrWriteButtonClick(object sender, EventArgs e) {
             if (ControllerManager.DocumentModel.PortInfo != null) {
                 NVRData nvrData = new NVRData();
-                // MapForm2NVRData fills nvrData through BeginInvoke, so the copy runs on the UI
-                // thread, not within this call.
+                // MapForm2NVRData fills nvrData on the UI thread before it returns.
                 MapForm2NVRData(ControllerManager.ZW050xForm, nvrData);
 
                 int progInterface = ControllerManager.GetProgrammingInterface();
@@ -2602,8 +2668,8 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                     for (byte i = 126; i < nvrData.CRC16.Length + 126; i++) {
                                         device.Memory.WriteNvrByte(i, nvrData.CRC16[i - 126]);
                                     }
-                                    for (byte i = 128; i < nvrData.APP_DATA.Length + 128; i++) {
-                                        device.Memory.WriteNvrByte(i, nvrData.APP_DATA[i - 128]);
+                                    for (int i = 128; i < nvrData.APP_DATA.Length + 128; i++) {
+                                        device.Memory.WriteNvrByte((byte)i, nvrData.APP_DATA[i - 128]);
                                     }
                                 } else {
                                     // The same confirm, erase and patch path as the serial API
@@ -2642,7 +2708,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                         for (byte i = 126; i < nvrData.CRC16.Length + 126; i++) {
                                             buffer[i] = nvrData.CRC16[i - 126];
                                         }
-                                        for (byte i = 128; i < nvrData.APP_DATA.Length + 128; i++) {
+                                        for (int i = 128; i < nvrData.APP_DATA.Length + 128; i++) {
                                             buffer[i] = nvrData.APP_DATA[i - 128];
                                         }
 
