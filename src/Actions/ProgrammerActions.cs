@@ -296,8 +296,8 @@ namespace Pridevex.ZWave.Programmer.Actions
                 }
 
                 // Shows whatever the delegate has assigned to flashReadData by the time DoAction
-                // returns. It starts as an empty string.
-                ControllerManager.ShowConsoleInfo(flashReadData);
+                // returns; the interface 1 handler shows its own data.
+                if (progInterface == 0) ControllerManager.ShowConsoleInfo(flashReadData);
             }
             else
                 ControllerManager.ShowMessage(Resources.MsgInterfaceNotSelected, true);

@@ -33,6 +33,8 @@ namespace Pridevex.ZWave.Programmer.Controllers
 
         public ControllerManager()
         {
+            // The thread that creates the controller runs the window.
+            mUiThread = Thread.CurrentThread;
             DocumentModel = new DocumentModel();
             ZWaveManager = new ZWaveManager();
             Actions = new ActionCollection(this);
@@ -49,7 +51,6 @@ namespace Pridevex.ZWave.Programmer.Controllers
         public static void Start(string[] args)
         {
             ControllerManager controller = new ControllerManager();
-            controller.mUiThread = Thread.CurrentThread;
 
             // The interface used last is selected again when the machine still has it.
             foreach (Win32PnPEntityClass portInfo in Win32PnPEntityClass.GetProgrammingInterfaces())
@@ -200,14 +201,14 @@ namespace Pridevex.ZWave.Programmer.Controllers
         }
 
         /// <summary>
-        /// Asks the user; true for Yes or OK. Console mode prints the message and answers true,
-        /// since the command line already asked for the job.
+        /// Asks the user; true for Yes or OK. Console mode prints the message (as an error with the
+        /// error icon) and answers true, since the command line already asked for the job.
         /// </summary>
         public bool ShowMessage(string message, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             if (IsConsoleMode)
             {
-                Console.WriteLine(message);
+                ShowMessage(message, icon == MessageBoxIcon.Error, true);
                 return true;
             }
 
