@@ -48,8 +48,13 @@ namespace Pridevex.ZWave.Devices
             Chip = null;
         }
 
+        /// <summary>Entering programming mode resets the chip, which ends its working mode.</summary>
         public bool SetProgrammingMode(bool on)
         {
+            if (on && Chip != null)
+            {
+                Chip.State &= unchecked((byte)~(DevelopmentModeBit | ExecOutOfSramBit));
+            }
             return Chip != null;
         }
 
@@ -298,7 +303,8 @@ namespace Pridevex.ZWave.Devices
             }
             SimulatedDevice.Transfer(image, chip.Flash, 0, ProgressStatuses.Write, ProgressChanged);
             chip.WriteCount++;
-            chip.Save();
+            // The chip checks the image's CRC when a write ends, so the state tells whether it carries a valid one.
+            device.RunCrcCheck();
             return true;
         }
 
