@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using Pridevex.ZWave.Programmer.Classes;
 using System.Windows.Forms;
 using Pridevex.ZWave.Programmer.Controllers;
 using Pridevex.ZWave.Programmer.Properties;
@@ -19,6 +21,8 @@ namespace ZWaveProgrammer.Tests
 
     internal static class Sim
     {
+        public const byte Blank = 0xFF;
+
         private static readonly string Root = Path.Combine(Path.GetTempPath(), "zwave-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id);
 
         /// <summary>A fresh chip of the family in a new simulation file, and the settings every test starts from.</summary>
@@ -35,6 +39,7 @@ namespace ZWaveProgrammer.Tests
             s.DetectTargetOnStartup = false;
             s.CalibrationHexPath = Path.Combine(AppDir, family == "ZW050x" ? "ZW050x_calibration_en_JTCK_ref_auto.hex" : "calibration.hex");
             s.ZW050xAutoIncrementLastHomeId = "";
+            s.EEPROMSize = 16384;
         }
 
         public static string AppDir
@@ -49,6 +54,49 @@ namespace ZWaveProgrammer.Tests
             if (content != null)
                 File.WriteAllText(path, content);
             return path;
+        }
+
+        /// <summary>Intel HEX file of data placed at address start.</summary>
+        public static string HexFile(byte[] data, int start)
+        {
+            return TempFile(HexFileHelper.WriteIntelHexFile(data, start, start + data.Length, 16, Blank, false));
+        }
+
+        /// <summary>Image of size bytes from a hex file written with the given blank value (all blank when it holds no data).</summary>
+        public static byte[] ReadHex(string path, int size, byte blank = Blank)
+        {
+            return HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexFile(path, blank), size, blank) ?? HexFileHelper.BlankArray(size, blank);
+        }
+
+        /// <summary>The state byte the simulated chip keeps in its file (after the six memories).</summary>
+        public static byte ChipState()
+        {
+            using (BinaryReader reader = new BinaryReader(File.OpenRead(Environment.GetEnvironmentVariable("ZWAVE_SIM_FILE"))))
+            {
+                reader.ReadString();
+                reader.ReadByte();
+                for (int i = 0; i < 6; i++)
+                    reader.ReadBytes(reader.ReadInt32());
+                return reader.ReadByte();
+            }
+        }
+
+        /// <summary>Image of size bytes from the Intel HEX records found in console output.</summary>
+        public static byte[] HexInOutput(string output, int size)
+        {
+            StringBuilder records = new StringBuilder();
+            foreach (string line in output.Split('\n'))
+                if (line.StartsWith(":"))
+                    records.AppendLine(line.Trim());
+            return HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexData(records.ToString(), Blank), size, Blank);
+        }
+
+        public static byte[] Pattern(int length, int seed)
+        {
+            byte[] data = new byte[length];
+            for (int i = 0; i < length; i++)
+                data[i] = (byte)(i * 7 + seed);
+            return data;
         }
 
         /// <summary>Runs one console command in-process, as the command line would.</summary>
@@ -89,7 +137,7 @@ namespace ZWaveProgrammer.Tests
     internal class WindowSession
     {
         public MainForm Main;
-        public int MessageBoxes;
+        public List<string> Messages = new List<string>();
 
         public static WindowSession Run(Action<WindowSession> script)
         {
@@ -104,8 +152,9 @@ namespace ZWaveProgrammer.Tests
                 {
                     if (form.Modal && form.GetType().Name == "MessageBoxForm")
                     {
-                        session.MessageBoxes++;
-                        foreach (var f in form.GetType().GetFields(System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance)) if (f.FieldType==typeof(string)) Console.WriteLine("BOX " + f.Name + "=" + f.GetValue(form));
+                        // Mono's message box keeps its text in the field msgbox_text; the caption is the fallback.
+                        System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        session.Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
                         form.DialogResult = DialogResult.Yes;
                     }
                 }
@@ -151,14 +200,27 @@ namespace ZWaveProgrammer.Tests
             }
         }
 
+        /// <summary>Opens the ZW050x window from the menu, on the programmer board's interface (SPI).</summary>
         public ZW050xForm OpenZW050x()
         {
             Main.ZW050xToolStripMenuItem.PerformClick();
             Pump();
             foreach (Form form in Application.OpenForms)
+            {
                 if (form is ZW050xForm && !form.IsDisposed)
+                {
+                    ((ZW050xForm)form).SpiRadioButton.Checked = true;
                     return (ZW050xForm)form;
+                }
+            }
             throw new InvalidOperationException("no ZW050x window");
+        }
+
+        /// <summary>Clicks the button the way the user does, then lets the window catch up.</summary>
+        public void Click(Button button)
+        {
+            button.PerformClick();
+            Pump();
         }
     }
 

@@ -1,0 +1,101 @@
+// Jobs with no console command, run through the window (ControllerManager.Start without arguments):
+// the controls are filled and the buttons clicked as a user does.
+using System;
+using Pridevex.ZWave.Programmer.Properties;
+using Pridevex.ZWave.Programmer.UI;
+using Xunit;
+
+namespace ZWaveProgrammer.Tests
+{
+    public class WindowJobTests
+    {
+        [Fact]
+        public void NvrWriteThenRead()
+        {
+            Sim.NewChip("ZW050x");
+            string txcal1 = null, txcal2 = null;
+            WindowSession.Run(w =>
+            {
+                ZW050xForm form = w.OpenZW050x();
+                form.Txcal1TextBox.Text = "21";
+                form.Txcal2TextBox.Text = "22";
+                w.Click(form.NvrWriteButton);
+                form.Txcal1TextBox.Text = form.Txcal2TextBox.Text = "";
+                w.Click(form.NvrReadButton);
+                txcal1 = form.Txcal1TextBox.Text;
+                txcal2 = form.Txcal2TextBox.Text;
+            });
+            Assert.Equal("21", txcal1);
+            Assert.Equal("22", txcal2);
+            byte[] nvr = Sim.HexInOutput(Sim.Ok("ZW050x", "-nr"), 256);
+            Assert.Equal(new byte[] { 0x21, 0x22 }, new ArraySegment<byte>(nvr, 49, 2));
+        }
+
+        [Fact]
+        public void RfOptionsWriteThenRead()
+        {
+            Sim.NewChip("ZW050x");
+            WindowSession session = WindowSession.Run(w =>
+            {
+                ZW050xForm form = w.OpenZW050x();
+                form.NormalTxPowerCh0TextBox.Text = "2A";
+                form.LowTxPowerCh0TextBox.Text = "0B";
+                w.Click(form.FlashWriteOptionsButton);
+            });
+            Assert.Equal(new[] { Resources.MsgWriteRfSettingsNoErrors }, session.Messages);
+            Assert.Contains("Channel 0:     0x2A          0x0B", Sim.Ok("ZW050x", "-fo"));
+        }
+
+        [Fact]
+        public void HomeIdWriteThenRead()
+        {
+            Sim.NewChip("ZW050x");
+            Sim.Ok("ZW050x", "-hw", "C0FFEE01");
+            string read = null;
+            WindowSession.Run(w =>
+            {
+                ZW050xForm form = w.OpenZW050x();
+                w.Click(form.ReadHomeIdButton);
+                read = form.ReadHomeIdTextBox.Text;
+            });
+            Assert.Equal("C0FFEE01", read);
+        }
+
+        [Fact]
+        public void CalibrateZW040xStoresTheValueInFlashPage0Byte6()
+        {
+            Sim.NewChip("ZW040x");
+            WindowSession session = WindowSession.Run(w =>
+            {
+                w.Main.ZW040xToolStripMenuItem.PerformClick();
+                w.Pump();
+                w.Main.CalibrateToolStripMenuItem.PerformClick();
+            });
+            Assert.Empty(session.Messages);
+            string read = Sim.TempFile(null);
+            Sim.Ok("ZW040x", "-fr", read);
+            Assert.Equal(0x0B, Sim.ReadHex(read, 32768)[6]);
+        }
+
+        [Fact]
+        public void LockBitsSetThenReadOnZW050x()
+        {
+            Sim.NewChip("ZW050x");
+            bool readBack = false, autoprog0 = true;
+            WindowSession.Run(w =>
+            {
+                ZW050xForm form = w.OpenZW050x();
+                form.ReadBackProtectionCheckBox.Checked = true;
+                form.ProtectSectorTextBox.Text = "";
+                w.Click(form.LockBitsSetButton);
+                form.ReadBackProtectionCheckBox.Checked = false;
+                w.Click(form.LockBitsReadButton);
+                readBack = form.ReadBackProtectionCheckBox.Checked;
+                autoprog0 = form.Autoprog0CheckBox.Checked;
+            });
+            Assert.True(readBack);
+            Assert.False(autoprog0);
+            Assert.Contains("Lock bits: FFFFFFFFFFFFFFFFFE", Sim.Ok("ZW050x", "-lr"));
+        }
+    }
+}
