@@ -46,13 +46,13 @@ namespace ZWaveProgrammer.Tests
         }
 
         [Fact]
-        public void FlashReadThroughUart()
+        public void FlashProgramThroughUart()
         {
             Sim.NewChip("ZW050x");
             byte[] data = Sim.Pattern(100, 3);
-            Sim.Ok("ZW050x", "-fp", Sim.HexFile(data, 0x2000));
+            Sim.Ok("ZW050x", "-p", "1", "-fp", Sim.HexFile(data, 0x2000));
             string read = Sim.TempFile(null);
-            Sim.Ok("ZW050x", "-p", "1", "-fr", read);
+            Sim.Ok("ZW050x", "-fr", read);
             Assert.Equal(data, new ArraySegment<byte>(Sim.ReadHex(read, 131072), 0x2000, 100));
         }
 

@@ -1,6 +1,7 @@
 // Jobs with no console command, run through the window (ControllerManager.Start without arguments):
 // the controls are filled and the buttons clicked as a user does.
 using System;
+using System.Linq;
 using Pridevex.ZWave.Programmer.Properties;
 using Pridevex.ZWave.Programmer.UI;
 using Xunit;
@@ -50,15 +51,21 @@ namespace ZWaveProgrammer.Tests
         public void HomeIdWriteThenRead()
         {
             Sim.NewChip("ZW050x");
-            Sim.Ok("ZW050x", "-hw", "C0FFEE01");
-            string read = null;
+            Sim.Ok("ZW050x", "-hw", "ABCDEF");
+            string readFromConsoleWrite = null, readFromWindowWrite = null;
             WindowSession.Run(w =>
             {
                 ZW050xForm form = w.OpenZW050x();
                 w.Click(form.ReadHomeIdButton);
-                read = form.ReadHomeIdTextBox.Text;
+                readFromConsoleWrite = form.ReadHomeIdTextBox.Text;
+                form.CurrentHomeIdTextBox.Text = "C0FFEE01";
+                w.Click(form.ChangeHomeIdButton);
+                form.CurrentHomeIdTextBox.Text = "";
+                w.Click(form.ReadHomeIdButton);
+                readFromWindowWrite = form.ReadHomeIdTextBox.Text;
             });
-            Assert.Equal("C0FFEE01", read);
+            Assert.Equal("00ABCDEF", readFromConsoleWrite);
+            Assert.Equal("C0FFEE01", readFromWindowWrite);
         }
 
         [Fact]
@@ -75,6 +82,28 @@ namespace ZWaveProgrammer.Tests
             string read = Sim.TempFile(null);
             Sim.Ok("ZW040x", "-fr", read);
             Assert.Equal(0x0B, Sim.ReadHex(read, 32768)[6]);
+        }
+
+        [Fact]
+        public void CalibrateAndProgramZW040xWritesTheImageWithTheCalibrationValue()
+        {
+            Sim.NewChip("ZW040x");
+            byte[] image = Sim.Pattern(64, 1);
+            image[6] = 0;
+            Settings.Default.ZW040xFlashHexFileName = Sim.HexFile(image, 0);
+            WindowSession.Run(w =>
+            {
+                w.Main.ZW040xToolStripMenuItem.PerformClick();
+                w.Pump();
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast().ToList())
+                    if (form is ZW040xForm)
+                        w.Click(((ZW040xForm)form).CalibrateAndProgrammButton);
+            });
+            string read = Sim.TempFile(null);
+            Sim.Ok("ZW040x", "-fr", read);
+            byte[] flash = Sim.ReadHex(read, 64);
+            Assert.Equal(0x0B, flash[6]);
+            Assert.Equal(image[7], flash[7]);
         }
 
         [Fact]
