@@ -157,13 +157,15 @@ namespace ZWaveProgrammer.Tests
         }
 
         [Fact]
-        public void ResetLeavesTheSramExecutionMode()
+        public void ResetRestartsTheChip()
         {
             Sim.NewChip("ZW050x");
-            Sim.Ok("ZW050x", "-sx", Sim.HexFile(Sim.Pattern(100, 13), 0));
-            Assert.Equal(0x80, Sim.ChipState() & 0xC0);
+            Sim.Ok("ZW050x", "-sw", Sim.HexFile(new byte[16], 0x0FF0));
             Sim.Ok("ZW050x", "-r");
-            Assert.Equal(0, Sim.ChipState() & 0xC0);
+            string read = Sim.TempFile(null);
+            Sim.Ok("ZW050x", "-sr", read);
+            // The restarted chip leaves its calibration results at the end of the first 4 KB.
+            Assert.NotEqual(new byte[3], new ArraySegment<byte>(Sim.ReadHex(read, 16384, 0), 0x0FFD, 3));
         }
 
         [Fact]

@@ -31,6 +31,9 @@ namespace ZWaveProgrammer.Tests
             Directory.CreateDirectory(Root);
             Environment.SetEnvironmentVariable("ZWAVE_SIM_CHIP", family);
             Environment.SetEnvironmentVariable("ZWAVE_SIM_FILE", Path.Combine(Root, Guid.NewGuid().ToString("N") + ".bin"));
+            // The model adds the settings Settings.Designer.cs lacks, which reloads them under Mono;
+            // it is made before the values below are set, as the program makes it before it reads any.
+            new Pridevex.ZWave.Programmer.Models.DocumentModel();
             Settings s = Settings.Default;
             s.LastUsedDevice = "SIM1";
             s.HoldDeviceInReset = false;
@@ -66,19 +69,6 @@ namespace ZWaveProgrammer.Tests
         public static byte[] ReadHex(string path, int size, byte blank = Blank)
         {
             return HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexFile(path, blank), size, blank) ?? HexFileHelper.BlankArray(size, blank);
-        }
-
-        /// <summary>The state byte the simulated chip keeps in its file (after the six memories).</summary>
-        public static byte ChipState()
-        {
-            using (BinaryReader reader = new BinaryReader(File.OpenRead(Environment.GetEnvironmentVariable("ZWAVE_SIM_FILE"))))
-            {
-                reader.ReadString();
-                reader.ReadByte();
-                for (int i = 0; i < 6; i++)
-                    reader.ReadBytes(reader.ReadInt32());
-                return reader.ReadByte();
-            }
         }
 
         /// <summary>Image of size bytes from the Intel HEX records found in console output.</summary>

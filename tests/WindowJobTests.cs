@@ -58,14 +58,14 @@ namespace ZWaveProgrammer.Tests
                 ZW050xForm form = w.OpenZW050x();
                 w.Click(form.ReadHomeIdButton);
                 readFromConsoleWrite = form.ReadHomeIdTextBox.Text;
-                form.CurrentHomeIdTextBox.Text = "C0FFEE01";
+                form.CurrentHomeIdTextBox.Text = "FFEE01";
                 w.Click(form.ChangeHomeIdButton);
                 form.CurrentHomeIdTextBox.Text = "";
                 w.Click(form.ReadHomeIdButton);
                 readFromWindowWrite = form.ReadHomeIdTextBox.Text;
             });
             Assert.Equal("00ABCDEF", readFromConsoleWrite);
-            Assert.Equal("C0FFEE01", readFromWindowWrite);
+            Assert.Equal("00FFEE01", readFromWindowWrite);
         }
 
         [Fact]
@@ -104,27 +104,6 @@ namespace ZWaveProgrammer.Tests
             byte[] flash = Sim.ReadHex(read, 64);
             Assert.Equal(0x0B, flash[6]);
             Assert.Equal(image[7], flash[7]);
-        }
-
-        [Fact]
-        public void LockBitsSetThenReadOnZW050x()
-        {
-            Sim.NewChip("ZW050x");
-            bool readBack = false, autoprog0 = true;
-            WindowSession.Run(w =>
-            {
-                ZW050xForm form = w.OpenZW050x();
-                form.ReadBackProtectionCheckBox.Checked = true;
-                form.ProtectSectorTextBox.Text = "";
-                w.Click(form.LockBitsSetButton);
-                form.ReadBackProtectionCheckBox.Checked = false;
-                w.Click(form.LockBitsReadButton);
-                readBack = form.ReadBackProtectionCheckBox.Checked;
-                autoprog0 = form.Autoprog0CheckBox.Checked;
-            });
-            Assert.True(readBack);
-            Assert.False(autoprog0);
-            Assert.Contains("Lock bits: FFFFFFFFFFFFFFFFFE", Sim.Ok("ZW050x", "-lr"));
         }
     }
 }

@@ -135,9 +135,8 @@ namespace Pridevex.ZWave.Programmer.Actions
 
                 if (form.ShowDialog(ControllerManager.MainForm) == DialogResult.OK)
                 {
-                    Win32PnPEntityClass portInfo = form.InterfaceComboBox.SelectedItem as Win32PnPEntityClass;
-                    if (portInfo != null)
-                        Settings.Default.LastUsedDevice = portInfo.PortName;
+                    // The model keeps the interface's port name in LastUsedDevice.
+                    ControllerManager.DocumentModel.PortInfo = form.InterfaceComboBox.SelectedItem as Win32PnPEntityClass;
                     Settings.Default.HoldDeviceInReset = form.HoldDeviceInResetCheckBox.Checked;
                     Settings.Default.WriteOnPcbButton = form.WriteOnPcbButtonCheckBox.Checked;
                     Settings.Default.ResetChipAfterProgramming = form.ResetChipAfterProgrammingCheckBox.Checked;
@@ -146,7 +145,6 @@ namespace Pridevex.ZWave.Programmer.Actions
                     Settings.Default.CalibrationHexPath = form.CalibrationHexPathTextBox.Text;
                     Settings.Default.EEPROMSize = (int)form.EEPROMSizeNumericUpDown.Value;
                     Settings.Default.Save();
-                    ControllerManager.DocumentModel.PortInfo = portInfo;
                 }
             }
         }

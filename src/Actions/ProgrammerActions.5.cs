@@ -796,22 +796,22 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 if (chipType == ChipTypes.Zw0x0x && ControllerManager.ActiveView is UI.ZW010xForm)
                 {
-                    (ControllerManager.ActiveView as UI.ZW010xForm).Invoke(new EventHandler((s, p) => result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW010xForm).CurrentHomeIdTextBox.Text)));
+                    (ControllerManager.ActiveView as UI.ZW010xForm).Invoke(new EventHandler((s, p) => result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW010xForm).CurrentHomeIdTextBox.Text.PadLeft(8, '0'))));
                 }
                 else if (chipType == ChipTypes.Zw0x2x && ControllerManager.ActiveView is UI.ZW020xForm)
                 {
                     (ControllerManager.ActiveView as UI.ZW020xForm).Invoke(new EventHandler((s, p) =>
                     {
-                        result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW020xForm).CurrentHomeIdTextBox.Text);
+                        result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW020xForm).CurrentHomeIdTextBox.Text.PadLeft(8, '0'));
                     }));
                 }
                 else if (chipType == ChipTypes.Zw0x3x && ControllerManager.ActiveView is UI.ZW030xForm)
                 {
-                    (ControllerManager.ActiveView as UI.ZW030xForm).Invoke(new EventHandler((s, p) => result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW030xForm).CurrentHomeIdTextBox.Text)));
+                    (ControllerManager.ActiveView as UI.ZW030xForm).Invoke(new EventHandler((s, p) => result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW030xForm).CurrentHomeIdTextBox.Text.PadLeft(8, '0'))));
                 }
                 else if (chipType == ChipTypes.Zw0x4x && ControllerManager.ActiveView is UI.ZW040xForm)
                 {
-                    (ControllerManager.ActiveView as UI.ZW040xForm).Invoke(new EventHandler((s, p) => result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW040xForm).CurrentHomeIdTextBox.Text)));
+                    (ControllerManager.ActiveView as UI.ZW040xForm).Invoke(new EventHandler((s, p) => result = Tools.FromHexString((ControllerManager.ActiveView as UI.ZW040xForm).CurrentHomeIdTextBox.Text.PadLeft(8, '0'))));
                 }
                 else if (chipType == ChipTypes.Zw0x5x && ControllerManager.ActiveView is UI.ZW050xForm)
                 {

@@ -40,7 +40,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             else
             {
                 // read current
-                result = Tools.FromHexString(form.CurrentHomeIdTextBox.Text);
+                result = Tools.FromHexString(form.CurrentHomeIdTextBox.Text.PadLeft(8, '0'));
             }
         }
         void ReadHomeIdReceive(object sender, EventArgs e)

@@ -106,10 +106,11 @@ namespace Pridevex.ZWave.Devices
             return Chip.WriteCount;
         }
 
+        /// <summary>A reset ends the working mode and starts the chip, whose start-up calibration leaves its results in SRAM.</summary>
         public void Reset()
         {
             Chip.State &= unchecked((byte)~(DevelopmentModeBit | ExecOutOfSramBit));
-            Chip.Save();
+            Calibration(true);
         }
 
         public bool SetBootLoaderMode(bool on)
