@@ -328,43 +328,23 @@ namespace Pridevex.ZWave.Programmer.Controllers
             {
                 case ChipTypes.ZW010x:
                     if (ZW010xForm == null || ZW010xForm.IsDisposed)
-                    {
-                        ZW010xForm form = new ZW010xForm();
-                        ZW010xForm = form;
-                        BindView(form, new ZW010xFormDispatcher(), delegate { if (ZW010xForm == form) ZW010xForm = null; });
-                    }
+                        BindView(ZW010xForm = new ZW010xForm(), new ZW010xFormDispatcher(), delegate { ZW010xForm = null; });
                     return ZW010xForm;
                 case ChipTypes.ZW020x:
                     if (ZW020xForm == null || ZW020xForm.IsDisposed)
-                    {
-                        ZW020xForm form = new ZW020xForm();
-                        ZW020xForm = form;
-                        BindView(form, new ZW020xFormDispatcher(), delegate { if (ZW020xForm == form) ZW020xForm = null; });
-                    }
+                        BindView(ZW020xForm = new ZW020xForm(), new ZW020xFormDispatcher(), delegate { ZW020xForm = null; });
                     return ZW020xForm;
                 case ChipTypes.ZW030x:
                     if (ZW030xForm == null || ZW030xForm.IsDisposed)
-                    {
-                        ZW030xForm form = new ZW030xForm();
-                        ZW030xForm = form;
-                        BindView(form, new ZW030xFormDispatcher(), delegate { if (ZW030xForm == form) ZW030xForm = null; });
-                    }
+                        BindView(ZW030xForm = new ZW030xForm(), new ZW030xFormDispatcher(), delegate { ZW030xForm = null; });
                     return ZW030xForm;
                 case ChipTypes.ZW040x:
                     if (ZW040xForm == null || ZW040xForm.IsDisposed)
-                    {
-                        ZW040xForm form = new ZW040xForm();
-                        ZW040xForm = form;
-                        BindView(form, new ZW040xFormDispatcher(), delegate { if (ZW040xForm == form) ZW040xForm = null; });
-                    }
+                        BindView(ZW040xForm = new ZW040xForm(), new ZW040xFormDispatcher(), delegate { ZW040xForm = null; });
                     return ZW040xForm;
                 case ChipTypes.ZW050x:
                     if (ZW050xForm == null || ZW050xForm.IsDisposed)
-                    {
-                        ZW050xForm form = new ZW050xForm();
-                        ZW050xForm = form;
-                        BindView(form, new ZW050xFormDispatcher(), delegate { if (ZW050xForm == form) ZW050xForm = null; });
-                    }
+                        BindView(ZW050xForm = new ZW050xForm(), new ZW050xFormDispatcher(), delegate { ZW050xForm = null; });
                     return ZW050xForm;
             }
             return null;

@@ -53,7 +53,7 @@ namespace Pridevex.ZWave.Devices
         {
             if (on && Chip != null)
             {
-                Chip.State &= unchecked((byte)~(DevelopmentModeBit | ExecOutOfSramBit));
+                EndWorkingMode();
             }
             return Chip != null;
         }
@@ -109,7 +109,7 @@ namespace Pridevex.ZWave.Devices
         /// <summary>A reset ends the working mode and starts the chip, whose start-up calibration leaves its results in SRAM.</summary>
         public void Reset()
         {
-            Chip.State &= unchecked((byte)~(DevelopmentModeBit | ExecOutOfSramBit));
+            EndWorkingMode();
             Calibration(true);
         }
 
@@ -161,7 +161,7 @@ namespace Pridevex.ZWave.Devices
 
         public bool SetMode(WorkingModes mode)
         {
-            Chip.State &= unchecked((byte)~(DevelopmentModeBit | ExecOutOfSramBit));
+            EndWorkingMode();
             if (mode == WorkingModes.DevelopmentMode)
             {
                 Chip.State |= DevelopmentModeBit;
@@ -172,6 +172,11 @@ namespace Pridevex.ZWave.Devices
             }
             Chip.Save();
             return true;
+        }
+
+        private void EndWorkingMode()
+        {
+            Chip.State &= unchecked((byte)~(DevelopmentModeBit | ExecOutOfSramBit));
         }
 
         internal void RunCrcCheck()
