@@ -50,10 +50,17 @@ namespace ZWaveProgrammer.Tests
         {
             Sim.NewChip("ZW050x");
             byte[] data = Sim.Pattern(100, 3);
-            Sim.Ok("ZW050x", "-p", "1", "-fp", Sim.HexFile(data, 0x2000));
+            string file = Sim.HexFile(data, 0x2000);
+            Sim.Ok("ZW050x", "-p", "1", "-fp", file);
             string read = Sim.TempFile(null);
             Sim.Ok("ZW050x", "-fr", read);
             Assert.Equal(data, new ArraySegment<byte>(Sim.ReadHex(read, 131072), 0x2000, 100));
+            // Compare checks the image as Program wrote it, CRC included.
+            Sim.Ok("ZW050x", "-p", "1", "-fc", file);
+            Sim.Ok("ZW050x", "-fc", file);
+            RunResult other = Sim.Run("-i", "SIM1", "-c", "ZW050x", "-p", "1", "-fc", Sim.HexFile(Sim.Pattern(100, 4), 0x2000));
+            Assert.Equal(1, other.ExitCode);
+            Assert.Contains("Sector (Flash content): 4" + Environment.NewLine + ":10200000", other.Out);
         }
 
         [Fact]
@@ -85,11 +92,13 @@ namespace ZWaveProgrammer.Tests
             byte[] data = Sim.Pattern(500, 6);
             string file = Sim.HexFile(data, 0);
             Sim.Ok("ZW050x", "-sw", file);
-            Sim.Ok("ZW050x", "-sc", file);
+            Assert.Contains(Resources.MsgCompareSRAMSuccesful, Sim.Ok("ZW050x", "-sc", file));
             string read = Sim.TempFile(null);
             Sim.Ok("ZW050x", "-sr", read);
             Assert.Equal(data, new ArraySegment<byte>(Sim.ReadHex(read, 16384, 0), 0, 500));
-            Assert.Equal(1, Sim.Run("-i", "SIM1", "-c", "ZW050x", "-sc", Sim.HexFile(Sim.Pattern(500, 7), 0)).ExitCode);
+            RunResult other = Sim.Run("-i", "SIM1", "-c", "ZW050x", "-sc", Sim.HexFile(Sim.Pattern(500, 7), 0));
+            Assert.Equal(1, other.ExitCode);
+            Assert.Contains(Resources.ErrorCompareSRAMFailed, other.Error);
         }
 
         [Fact]

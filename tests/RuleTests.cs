@@ -108,6 +108,11 @@ namespace ZWaveProgrammer.Tests
             Assert.Contains("State = 0x00 " + System.Environment.NewLine, clean + System.Environment.NewLine);
             Sim.Run("-i", "SIM1", "-c", "ZW040x", "-crc");
             Assert.Contains("State = 0x04 (CRC failed)", Sim.Ok("ZW040x", "-fr", read));
+            // A new ZW040x is not locked, so it reads as empty and can be programmed.
+            Assert.Contains("Lock bits: 00", Sim.Ok("ZW040x", "-lr"));
+            string file = Sim.HexFile(Sim.Pattern(64, 21), 0x100);
+            Sim.Ok("ZW040x", "-fp", file);
+            Sim.Ok("ZW040x", "-fc", file);
         }
 
         [Fact]

@@ -122,7 +122,7 @@ namespace ZWaveProgrammer.Tests
 
     /// <summary>
     /// Runs the window (ControllerManager.Start without arguments) and the script once the main
-    /// window is up; message boxes are answered OK/Yes and their count is kept.
+    /// window is up; message boxes are answered OK/Yes and their texts are kept, the settings dialog is closed with OK.
     /// </summary>
     internal class WindowSession
     {
@@ -140,7 +140,9 @@ namespace ZWaveProgrammer.Tests
             {
                 foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
                 {
-                    if (form.Modal && form.GetType().Name == "MessageBoxForm")
+                    if (form.Modal && form is SettingsForm)
+                        form.DialogResult = DialogResult.OK;
+                    else if (form.Modal && form.GetType().Name == "MessageBoxForm")
                     {
                         // Mono's message box keeps its text in the field msgbox_text; the caption is the fallback.
                         System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -153,7 +155,7 @@ namespace ZWaveProgrammer.Tests
             {
                 MainForm main = null;
                 foreach (Form form in Application.OpenForms)
-                    if (form is MainForm && form.Visible)
+                    if (form is MainForm && form.Visible && form.Enabled)
                         main = (MainForm)form;
                 if (main == null || started)
                     return;
@@ -190,7 +192,7 @@ namespace ZWaveProgrammer.Tests
             }
         }
 
-        /// <summary>Opens the ZW050x window from the menu, on the programmer board's interface (SPI).</summary>
+        /// <summary>Opens the ZW050x window from the menu.</summary>
         public ZW050xForm OpenZW050x()
         {
             Main.ZW050xToolStripMenuItem.PerformClick();
@@ -198,10 +200,7 @@ namespace ZWaveProgrammer.Tests
             foreach (Form form in Application.OpenForms)
             {
                 if (form is ZW050xForm && !form.IsDisposed)
-                {
-                    ((ZW050xForm)form).SpiRadioButton.Checked = true;
                     return (ZW050xForm)form;
-                }
             }
             throw new InvalidOperationException("no ZW050x window");
         }

@@ -36,14 +36,19 @@ namespace ZWaveProgrammer.Tests
         public void RfOptionsWriteThenRead()
         {
             Sim.NewChip("ZW050x");
+            Settings.Default.ZW050xFlashHexFileName = Sim.HexFile(Sim.Pattern(300, 12), 0);
             WindowSession session = WindowSession.Run(w =>
             {
                 ZW050xForm form = w.OpenZW050x();
                 form.NormalTxPowerCh0TextBox.Text = "2A";
                 form.LowTxPowerCh0TextBox.Text = "0B";
                 w.Click(form.FlashWriteOptionsButton);
+                // Program puts the RF options into the image before its CRC, and Compare does the same.
+                w.Click(form.FlashProgramButton);
+                w.Click(form.FlashCompareButton);
             });
-            Assert.Equal(new[] { Resources.MsgWriteRfSettingsNoErrors }, session.Messages);
+            Assert.Equal(Resources.MsgWriteRfSettingsNoErrors, session.Messages.First());
+            Assert.Equal(Resources.MsgCompareFlashSuccesful, session.Messages.Last());
             Assert.Contains("Channel 0:     0x2A          0x0B", Sim.Ok("ZW050x", "-fo"));
         }
 
@@ -56,6 +61,9 @@ namespace ZWaveProgrammer.Tests
             WindowSession.Run(w =>
             {
                 ZW050xForm form = w.OpenZW050x();
+                // Settings, OK: the board answers its firmware version, so the window picks SPI.
+                w.Main.SettingsToolStripMenuItem.PerformClick();
+                w.Pump();
                 w.Click(form.ReadHomeIdButton);
                 readFromConsoleWrite = form.ReadHomeIdTextBox.Text;
                 form.CurrentHomeIdTextBox.Text = "FFEE01";

@@ -47,6 +47,8 @@ namespace Pridevex.ZWave.Programmer.Actions
             });
 
             OnActiveContentChanged(null, null);
+            // The board on the interface used last is asked at start, as when it is chosen in Settings.
+            AskProgrammerFirmwareVersion();
             OnDocumentModelStateChanged();
         }
 
@@ -145,8 +147,27 @@ namespace Pridevex.ZWave.Programmer.Actions
                     Settings.Default.CalibrationHexPath = form.CalibrationHexPathTextBox.Text;
                     Settings.Default.EEPROMSize = (int)form.EEPROMSizeNumericUpDown.Value;
                     Settings.Default.Save();
+                    AskProgrammerFirmwareVersion();
                 }
             }
+        }
+
+        /// <summary>
+        /// Asks the board on the selected interface for its firmware version, which tells whether
+        /// its ATmega answers (SPI); the interface is then selected again, so that the windows pick
+        /// their programming interface with that answer.
+        /// </summary>
+        public void AskProgrammerFirmwareVersion()
+        {
+            Win32PnPEntityClass portInfo = ControllerManager.DocumentModel.PortInfo;
+            if (portInfo == null)
+                return;
+            int version, revision;
+            ControllerManager.DoAction(delegate
+            {
+                ControllerManager.Actions.ProgrammerActions.GetCurrentFirmwareVersion(false, out version, out revision);
+            }, Resources.MsgGetFirmwareVersionProgress);
+            ControllerManager.DocumentModel.PortInfo = portInfo;
         }
         #endregion
 

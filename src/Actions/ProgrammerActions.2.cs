@@ -171,12 +171,11 @@ namespace Pridevex.ZWave.Programmer.Actions
                         builder2.AppendLine("");
                     }
                     builder.AppendLine("Sector (Flash content): " + pair.Key.ToString());
-                    // Each diff key is scaled by 0x10 to get the start address of this block, so
-                    // key 15 gives 0xF0 and the dump covers 0xF0 up to 0xF0 plus the buffer
-                    // length. Both dumps use the same start address, so their hex record lines
-                    // match one for one.
-                    string str = HexFileHelper.WriteIntelHexFile(pair.Value[0], 0x10 * pair.Key, (0x10 * pair.Key) + pair.Value[0].Length, 0x10, Constants.BLANK_VALUE, true);
-                    string str2 = HexFileHelper.WriteIntelHexFile(pair.Value[1], 0x10 * pair.Key, (0x10 * pair.Key) + pair.Value[1].Length, 0x10, Constants.BLANK_VALUE, true);
+                    // Each diff key is the index of its block, so the block starts at the key
+                    // times the block length (key 15 of a ZW050x gives 30720, as above). Both dumps
+                    // use the same start address, so their hex record lines match one for one.
+                    string str = HexFileHelper.WriteIntelHexFile(pair.Value[0], pair.Key * pair.Value[0].Length, (pair.Key * pair.Value[0].Length) + pair.Value[0].Length, 0x10, Constants.BLANK_VALUE, true);
+                    string str2 = HexFileHelper.WriteIntelHexFile(pair.Value[1], pair.Key * pair.Value[0].Length, (pair.Key * pair.Value[0].Length) + pair.Value[1].Length, 0x10, Constants.BLANK_VALUE, true);
                     // Splitting on both CR and LF gives an empty entry between each CR and LF
                     // pair. Those entries are equal in both arrays, so they become empty and are
                     // dropped when printed.
@@ -319,14 +318,16 @@ namespace Pridevex.ZWave.Programmer.Actions
                                 byte[] bytes = HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexFile(flashHexFilePath, Constants.BLANK_VALUE), device.Flash.FlashSize, Constants.BLANK_VALUE);
                                 if (bytes != null)
                                 {
-                                    // For chip type 5 the image first goes through CalculateCrc,
-                                    // so the comparison is made against the data that would
-                                    // actually be programmed. The success flag it returns is not
-                                    // used.
+                                    // For chip type 5 the image first gets the RF options and then
+                                    // goes through CalculateCrc, as Program writes it, so the
+                                    // comparison is made against the data that would actually be
+                                    // programmed. The success flag it returns is not used.
                                     if (device.ChipType == 5)
                                     {
                                         bool flag3;
                                         flag3 = false;
+                                        if (settings != null)
+                                            settings.StoreToBuffer(device.ChipType, 0, bytes);
                                         bytes = this.CalculateCrc(bytes, out flag3);
                                     }
                                     // A fresh device object of the same chip type does the

@@ -894,6 +894,14 @@ namespace Pridevex.ZWave.Programmer.Actions
                             byte[] fileMemoryBytes = HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexFile(hexFilePathFull, Constants.BLANK_VALUE), device.FlashSize, Constants.BLANK_VALUE);
                             if (fileMemoryBytes != null)
                             {
+                                // A ZW050x image gets the RF options and then its CRC, as Program writes it.
+                                if (device.ChipType == (int)ChipTypes.ZW050x)
+                                {
+                                    bool isCrcOk;
+                                    if (rfSettings != null)
+                                        rfSettings.StoreToBuffer(device.ChipType, 0, fileMemoryBytes);
+                                    fileMemoryBytes = CalculateCrc(fileMemoryBytes, out isCrcOk);
+                                }
                                 SortedList<int, List<byte[]>> wrongBlocks = null;
                                 result = device.Compare(deviceMemoryBytes, rfSettings, fileMemoryBytes, out wrongBlocks);
 

@@ -4,7 +4,8 @@
 // <temp>/zwave-sim-chip.bin), loaded when a device opens and saved after every change.
 // Sizes: flash 32 KB (ZW010x-ZW040x) or 128 KB (ZW050x), 64 pages; SRAM 4 KB, or 16 KB on ZW050x;
 // MTP 64 bytes; NVR 256 bytes; EEPROM as large as Memory.EepromSize asks (never-written bytes read
-// 0xFF), with the 4-byte home ID at EEPROM bytes 8..11; lock bytes: 9 on ZW050x, 1 on older chips.
+// 0xFF), with the 4-byte home ID at EEPROM bytes 8..11; lock bytes: 9 on ZW050x, 1 on older chips
+// (a new ZW040x starts with its lock byte clear, 0x00, as a set bit there means locked).
 // A fresh programmer reports firmware version 1, revision 0.
 namespace Pridevex.ZWave.Devices
 {
@@ -38,7 +39,7 @@ namespace Pridevex.ZWave.Devices
             Eeprom = Filled(16384, 0xFF);
             Sram = new byte[family == ChipTypes.ZW050x ? 16384 : 4096];
             Mtp = Filled(64, 0xFF);
-            LockBytes = Filled(family == ChipTypes.ZW050x ? 9 : 1, 0xFF);
+            LockBytes = Filled(family == ChipTypes.ZW050x ? 9 : 1, family == ChipTypes.ZW040x ? (byte)0x00 : (byte)0xFF);
         }
 
         internal static byte FamilyFromEnvironment()
