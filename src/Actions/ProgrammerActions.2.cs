@@ -174,8 +174,9 @@ namespace Pridevex.ZWave.Programmer.Actions
                     // Each diff key is the index of its block, so the block starts at the key
                     // times the block length (key 15 of a ZW050x gives 30720, as above). Both dumps
                     // use the same start address, so their hex record lines match one for one.
-                    string str = HexFileHelper.WriteIntelHexFile(pair.Value[0], pair.Key * pair.Value[0].Length, (pair.Key * pair.Value[0].Length) + pair.Value[0].Length, 0x10, Constants.BLANK_VALUE, true);
-                    string str2 = HexFileHelper.WriteIntelHexFile(pair.Value[1], pair.Key * pair.Value[0].Length, (pair.Key * pair.Value[0].Length) + pair.Value[1].Length, 0x10, Constants.BLANK_VALUE, true);
+                    int address = pair.Key * pair.Value[0].Length;
+                    string str = HexFileHelper.WriteIntelHexFile(pair.Value[0], address, address + pair.Value[0].Length, 0x10, Constants.BLANK_VALUE, true);
+                    string str2 = HexFileHelper.WriteIntelHexFile(pair.Value[1], address, address + pair.Value[1].Length, 0x10, Constants.BLANK_VALUE, true);
                     // Splitting on both CR and LF gives an empty entry between each CR and LF
                     // pair. Those entries are equal in both arrays, so they become empty and are
                     // dropped when printed.
