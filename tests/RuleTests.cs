@@ -86,7 +86,7 @@ namespace ZWaveProgrammer.Tests
             Assert.Equal("<no sectors protected>", placeholder);
             Assert.Contains("Lock bits: FFFFFFFFFFFFFFFFFB", Sim.Ok("ZW050x", "-lr"));
 
-            WindowSession.Run(w =>
+            WindowSession session = WindowSession.Run(w =>
             {
                 ZW050xForm form = w.OpenZW050x();
                 form.ProtectSectorTextBox.Text = "1-3, 8";
@@ -94,8 +94,12 @@ namespace ZWaveProgrammer.Tests
                 form.ProtectSectorTextBox.Text = "";
                 w.Click(form.LockBitsReadButton);
                 sectors = form.ProtectSectorTextBox.Text;
+                form.ProtectSectorTextBox.Text = "1-x";
+                w.Click(form.LockBitsSetButton);
             });
             Assert.Equal("1-3, 8", sectors);
+            // A range end that is not a number is reported, and the lock bits stay as they are.
+            Assert.Single(session.Messages);
             Assert.Contains("Lock bits: F1FEFFFFFFFFFFFFFF", Sim.Ok("ZW050x", "-lr"));
         }
 

@@ -25,11 +25,14 @@ namespace ZWaveProgrammer.Tests
                 w.Click(form.NvrReadButton);
                 txcal1 = form.Txcal1TextBox.Text;
                 txcal2 = form.Txcal2TextBox.Text;
+                // The NVR is no longer empty: the user confirms, and the flash is erased first.
+                form.Txcal2TextBox.Text = "23";
+                w.Click(form.NvrWriteButton);
             });
             Assert.Equal("21", txcal1);
             Assert.Equal("22", txcal2);
             byte[] nvr = Sim.HexInOutput(Sim.Ok("ZW050x", "-nr"), 256);
-            Assert.Equal(new byte[] { 0x21, 0x22 }, new ArraySegment<byte>(nvr, 49, 2));
+            Assert.Equal(new byte[] { 0x21, 0x23 }, new ArraySegment<byte>(nvr, 49, 2));
         }
 
         [Fact]
@@ -43,6 +46,7 @@ namespace ZWaveProgrammer.Tests
                 form.NormalTxPowerCh0TextBox.Text = "2A";
                 form.LowTxPowerCh0TextBox.Text = "0B";
                 w.Click(form.FlashWriteOptionsButton);
+                w.Click(form.SramWriteOptionsButton);
                 // Program puts the RF options into the image before its CRC, and Compare does the same.
                 w.Click(form.FlashProgramButton);
                 w.Click(form.FlashCompareButton);
@@ -50,6 +54,10 @@ namespace ZWaveProgrammer.Tests
             Assert.Equal(Resources.MsgWriteRfSettingsNoErrors, session.Messages.First());
             Assert.Equal(Resources.MsgCompareFlashSuccesful, session.Messages.Last());
             Assert.Contains("Channel 0:     0x2A          0x0B", Sim.Ok("ZW050x", "-fo"));
+            string sram = Sim.TempFile(null);
+            Sim.Ok("ZW050x", "-sr", sram);
+            byte[] options = Sim.ReadHex(sram, 16384, 0);
+            Assert.Equal(new byte[] { 0x2A, 0x0B }, new[] { options[0x0F05], options[0x0F08] });
         }
 
         [Fact]
@@ -57,6 +65,7 @@ namespace ZWaveProgrammer.Tests
         {
             Sim.NewChip("ZW050x");
             Sim.Ok("ZW050x", "-hw", "ABCDEF");
+            Assert.Equal(1, Sim.Run("-i", "SIM1", "-c", "ZW050x", "-hw", "XYZ").ExitCode);
             string readFromConsoleWrite = null, readFromWindowWrite = null;
             WindowSession.Run(w =>
             {
@@ -80,6 +89,9 @@ namespace ZWaveProgrammer.Tests
         public void CalibrateZW040xStoresTheValueInFlashPage0Byte6()
         {
             Sim.NewChip("ZW040x");
+            byte[] image = Sim.Pattern(64, 2);
+            image[6] = 0;
+            Sim.Ok("ZW040x", "-fw", Sim.HexFile(image, 0));
             WindowSession session = WindowSession.Run(w =>
             {
                 w.Main.ZW040xToolStripMenuItem.PerformClick();
@@ -89,7 +101,9 @@ namespace ZWaveProgrammer.Tests
             Assert.Empty(session.Messages);
             string read = Sim.TempFile(null);
             Sim.Ok("ZW040x", "-fr", read);
-            Assert.Equal(0x0B, Sim.ReadHex(read, 32768)[6]);
+            byte[] flash = Sim.ReadHex(read, 32768);
+            Assert.Equal(0x0B, flash[6]);
+            Assert.Equal(image[7], flash[7]);
         }
 
         [Fact]

@@ -102,7 +102,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 							// here.
 							if (autoProgDevice.ChipType == 5)
 							{
-								this.WriteFlash500(autoProgDevice, verify, isCommandPrompt, flashDataRaw, 2);
+								this.WriteFlash500(ref autoProgDevice, verify, isCommandPrompt, flashDataRaw, 2);
 								// Waits 3 seconds after a write before the device leaves
 								// programming mode and is closed.
 								System.Threading.Thread.Sleep(3000);
@@ -248,7 +248,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 				userFlashSettings.StoreToBuffer(device.ChipType, 0u, flashDataRaw);
 			}
 			device.Flash.ProgressChanged += new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
-			bool flag = device.Flash.Write(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, userFlashSettings, false);
+			bool flag = device.Flash.Write(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, userFlashSettings, verify);
 			device.Flash.ProgressChanged -= new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
 			string text = this.ReadProgrammingStatusesString(device);
 			if (flag && verify)
@@ -372,7 +372,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 			}
 			base.ControllerManager.DocumentModel.DeviceProgramButtonPressed = false;
 		}
-		private void WriteFlash500(AutoProgDevice device, bool verify, bool isCommandPrompt, byte[] flashDataRaw, int flashDataCount)
+		private void WriteFlash500(ref AutoProgDevice device, bool verify, bool isCommandPrompt, byte[] flashDataRaw, int flashDataCount)
 		{
 			this._isCommandPrompt = isCommandPrompt;
 			bool flag = false;
@@ -620,9 +620,8 @@ namespace Pridevex.ZWave.Programmer.Actions
 								}
 								// The crystal value from SRAM byte 4095 goes into NVR byte 17 only
 								// while byte 17 still holds 128 or 255, so an NVR that already has
-								// a crystal value keeps it. The condition also passes when flag5
-								// is set, provided neither TX value failed.
-								if ((!flag5 || (!flag6 && !flag7)) && (nvrRaw[17] == 128 || nvrRaw[17] == 255))
+								// a crystal value keeps it. A failed crystal value is not stored.
+								if (!flag5 && (nvrRaw[17] == 128 || nvrRaw[17] == 255))
 								{
 									nvrRaw[17] = sram[4095];
 									nvrRaw[16] = 1;
@@ -702,7 +701,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 					this.ClearAutoProg0(device);
 				}
 				device.ErasePage(0);
-				flag8 = device.FlashWriteSector0(flashDataRaw);
+				flag8 = device.FlashWriteSector0(flashDataRaw) && flag8;
 			}
 			else
 			{
@@ -716,6 +715,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 				{
 					this.ClearAutoProg0(device);
 				}
+				device.FlashProgressChanged -= new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
 				device.FlashProgressChanged += new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
 				flag8 = device.FlashWrite(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, userFlashSettings, false);
 			}
@@ -782,19 +782,17 @@ namespace Pridevex.ZWave.Programmer.Actions
 					{
 						base.ControllerManager.ShowProgrammerStatus(Resources.MsgProgramROMDone);
 					}
-					base.ControllerManager.ShowMessage(Resources.MsgProgramROMDone, false, isCommandPrompt);
+					base.ControllerManager.ShowMessage(Resources.MsgWriteROMDone + text2, false, isCommandPrompt);
 				}
 				else
 				{
 					flag8 = false;
 				}
-				base.ControllerManager.ShowMessage(Resources.MsgWriteROMDone + text2, false, isCommandPrompt);
 			}
 			if (!flag8)
 			{
 				base.ControllerManager.ShowMessage(Resources.ErrorProgramROMFailed + text2, true, isCommandPrompt);
 			}
-			device.Close();
 		}
 		/// <summary>
 		/// Compares NVR bytes 126 and 127 with a CRC that was already recomputed over the data.

@@ -208,7 +208,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                                     // uncalibrated marker, 128 or 255, so an existing crystal
                                     // value is kept. Setting byte 16 to 1 goes with every value
                                     // stored into the NVR.
-                                    if (!isXtalCalibrationFailed || !(isTX1CalibrationFailed || isTX2CalibrationFailed))
+                                    if (!isXtalCalibrationFailed)
                                     {
                                         if (nvrDataRaw[17] == 128 || nvrDataRaw[17] == 255)
                                         {
@@ -315,16 +315,13 @@ namespace Pridevex.ZWave.Programmer.Actions
                     // write successful
                     if (!isCommandPrompt)
                         ControllerManager.ShowProgrammerStatus(Resources.MsgProgramROMDone);
-                    ControllerManager.ShowMessage(Resources.MsgProgramROMDone, false, isCommandPrompt);
+                    ControllerManager.ShowMessage(Resources.MsgWriteROMDone + message, false, isCommandPrompt);
                 }
                 else
                 {
                     // write failed
                     isWriteSuccessful = false;
                 }
-                // In the non-verify path, this write-done message with the state appears even
-                // after the success message.
-                ControllerManager.ShowMessage(Resources.MsgWriteROMDone + message, false, isCommandPrompt);
             }
 
             if (!isWriteSuccessful)
@@ -531,7 +528,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         /// Returns null when no matching chip form is active. In that case the image is written
         /// without user radio settings.
         /// </summary>
-        private IFlashSettings GetUserFlashSettings(ChipTypes chipType)
+        internal IFlashSettings GetUserFlashSettings(ChipTypes chipType)
         {
             IFlashSettings flashSettings = null;
 

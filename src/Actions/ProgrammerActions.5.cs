@@ -734,9 +734,9 @@ namespace Pridevex.ZWave.Programmer.Actions
                                     }
                                     catch
                                     {
-                                        // A string that cannot be parsed as hex does not abort the
-                                        // write. A home ID of four zero bytes is written instead.
-                                        homeId = new byte[4];
+                                        // A string that cannot be parsed as hex writes nothing.
+                                        homeId = null;
+                                        ControllerManager.ShowMessage(Resources.ErrorCantWriteHomeId, true, isCommandPrompt);
                                     }
                                 }
                                 else

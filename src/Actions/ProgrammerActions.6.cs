@@ -171,10 +171,6 @@ namespace Pridevex.ZWave.Programmer.Actions
                                 result = false;
                             }
                         }
-                        device.Close();
-                        device.Dispose();
-
-                        ControllerManager.RestoreSelectedDevice();
                     }
                 }
                 catch (Exception ex)
@@ -195,7 +191,11 @@ namespace Pridevex.ZWave.Programmer.Actions
                     else
                     {
                         if (device != null)
+                        {
                             device.Close();
+                            device.Dispose();
+                        }
+                        ControllerManager.RestoreSelectedDevice();
                     }
                 }
             }
@@ -972,35 +972,39 @@ namespace Pridevex.ZWave.Programmer.Actions
                 {
                     IDevice device = ControllerManager.DeviceOpen();
 
-                    // The chip type is read before calibration, and programming mode is left again
-                    // for PerformCalibration.
-                    device.SetProgrammingMode(true);
-                    device.ReadSignatureBits();
-                    device.SetProgrammingMode(false);
-
-                    bool selfCalibration = false;
-                    sbyte calibrationValue = PerformCalibration(false, 0, device, out selfCalibration);
-
-                    // 0 and -128 are treated as no calibration value, so nothing is written.
-                    if (calibrationValue != 0 && calibrationValue != -128)
+                    try
                     {
+                        // The chip type is read before calibration, and programming mode is left again
+                        // for PerformCalibration.
                         device.SetProgrammingMode(true);
-                        //Read first page
-                        IFlashPage flashPage = device.Flash.ReadPage(ControllerManager.DocumentModel.IsAsic, 0);
-                        if (flashPage.Buffer.Length > 6)
-                        {
-                            //And write it only if calibration position value is not set up
-                            if (flashPage.Buffer[6] == 0)
-                            {
-                                flashPage.Buffer = new byte[flashPage.Buffer.Length];
-                                flashPage.Buffer[6] = (byte)calibrationValue;
-                                device.Flash.WritePage(flashPage, ControllerManager.DocumentModel.IsAsic, true);
-                            }
-                        }
+                        device.ReadSignatureBits();
                         device.SetProgrammingMode(false);
+
+                        bool selfCalibration = false;
+                        sbyte calibrationValue = PerformCalibration(false, 0, device, out selfCalibration);
+
+                        // 0 and -128 are treated as no calibration value, so nothing is written.
+                        if (calibrationValue != 0 && calibrationValue != -128)
+                        {
+                            device.SetProgrammingMode(true);
+                            //Read first page
+                            IFlashPage flashPage = device.Flash.ReadPage(ControllerManager.DocumentModel.IsAsic, 0);
+                            if (flashPage.Buffer.Length > 6)
+                            {
+                                //And write it only if calibration position value is not set up
+                                if (flashPage.Buffer[6] == 0)
+                                {
+                                    flashPage.Buffer[6] = (byte)calibrationValue;
+                                    device.Flash.WritePage(flashPage, ControllerManager.DocumentModel.IsAsic, true);
+                                }
+                            }
+                            device.SetProgrammingMode(false);
+                        }
                     }
-
-
+                    finally
+                    {
+                        ControllerManager.DeviceClose();
+                    }
                 }, Resources.MsgCalibrationProgress, false, 0);
         }
 

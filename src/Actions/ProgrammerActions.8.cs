@@ -163,8 +163,9 @@ namespace Pridevex.ZWave.Programmer.Actions
             bool disableDevMode;
             bool setModem;
 
-            // The parsed values are not written back to the form.
             ParseLockBitsByteZW040x(LockBitsRead(false), out disableReadBack, out disableDevMode, out setModem);
+            form.DisableChipReadBackCheckBox.Checked = disableReadBack;
+            form.DisableDevModeCheckBox.Checked = disableDevMode;
         }
 
         #endregion

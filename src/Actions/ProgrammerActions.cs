@@ -398,10 +398,8 @@ namespace Pridevex.ZWave.Programmer.Actions
                     {
                         if (!String.IsNullOrEmpty(flashReadHandlerResult))
                         {
-                            TextWriter OutputFile;
-                            OutputFile = new StreamWriter(fileName);
-                            OutputFile.Write(flashReadHandlerResult);
-                            OutputFile.Close();
+                            using (TextWriter OutputFile = new StreamWriter(fileName))
+                                OutputFile.Write(flashReadHandlerResult);
                         }
                     }
                     catch (Exception exception)
@@ -566,10 +564,8 @@ namespace Pridevex.ZWave.Programmer.Actions
                     {
                         if (!String.IsNullOrEmpty(flashReadHandlerResult))
                         {
-                            TextWriter OutputFile;
-                            OutputFile = new StreamWriter(fileName);
-                            OutputFile.Write(flashReadHandlerResult);
-                            OutputFile.Close();
+                            using (TextWriter OutputFile = new StreamWriter(fileName))
+                                OutputFile.Write(flashReadHandlerResult);
                         }
                     }
                     catch (Exception exception)

@@ -240,8 +240,8 @@ namespace Pridevex.ZWave.Programmer.Actions
 		#endregion
 		#region OnKeyDown
 		/// <summary>
-		/// The checks are independent and each tests one modifier, so Ctrl+Shift+W runs both the
-		/// Ctrl+W and the Shift+W action.
+		/// The checks are independent; Ctrl+Shift+W and Ctrl+Shift+R run only the Shift+W and
+		/// Shift+R option actions.
 		/// </summary>
 		public void OnKeyDown(object sender, KeyEventArgs e)
 		{
@@ -251,13 +251,13 @@ namespace Pridevex.ZWave.Programmer.Actions
 			if (e.Control && e.KeyCode == Keys.P) // Program
 				ControllerManager.Actions.ProgrammerActions.OnFlashProgramClick(null, null);
 
-			if (e.Control && e.KeyCode == Keys.W) // Write
+			if (e.Control && !e.Shift && e.KeyCode == Keys.W) // Write
 				ControllerManager.Actions.ProgrammerActions.OnFlashWriteClick(null, null);
 
 			if (e.Control && e.KeyCode == Keys.E) // Erase
 				ControllerManager.Actions.ProgrammerActions.OnFlashEraseClick(null, null);
 
-			if (e.Control && e.KeyCode == Keys.R) // Read
+			if (e.Control && !e.Shift && e.KeyCode == Keys.R) // Read
 				ControllerManager.Actions.ProgrammerActions.OnFlashReadClick(null, null);
 
 			if (e.Control && e.KeyCode == Keys.M) // Compare

@@ -725,7 +725,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
 
                                 WorkingModes workingMode = GetSelectedWorkingMode();
                                 // In this mode the MTP auto-erase step runs first. If MtpAutoErase
-                                // returns false, SRAM is not written and result stays true.
+                                // returns false, SRAM is not written and the write fails.
                                 if (workingMode == WorkingModes.ExecOutOfSRAMMode) {
                                     if (MtpAutoErase(device)) {
                                         if (!device.Memory.WriteSRAM(data, true)) {
@@ -734,6 +734,12 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                                 true, isCommandPrompt);
                                             result = false;
                                         }
+                                    }
+                                    else {
+                                        ControllerManager.ShowMessage(
+                                            Resources.ErrorCantSetProgrammingMode, 
+                                            true, isCommandPrompt);
+                                        result = false;
                                     }
                                 }
                                 else {
@@ -1437,16 +1443,17 @@ namespace Pridevex.ZWave.Programmer.Actions {
         }
 
         /// <summary>
-        /// Returns settings only for a ZW040x chip while a ZW050xForm is the active view. In every
-        /// other case it returns null, and the callers then store no RF values into the image.
+        /// Returns the RF options of the window only for a ZW050x chip while a ZW050xForm is the
+        /// active view. In every other case it returns null, and the callers then store no RF
+        /// values into the image.
         /// </summary>
         private IFlashSettings SramGetUserFlashSettings(ChipTypes chipType) {
             IFlashSettings userInput = null;
 
             if (ControllerManager.ActiveView != null) {
-                if (chipType == ChipTypes.ZW040x &&
+                if (chipType == ChipTypes.ZW050x &&
                     ControllerManager.ActiveView is ZW050xForm) {
-                    userInput = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                    userInput = ControllerManager.Actions.ProgrammerActions.GetUserFlashSettings(chipType);
                 }
             }
             return userInput;
@@ -1622,7 +1629,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
 
                     ControllerManager.Actions.ProgrammerActions.OnLockBitsSetZW050x(lockBits, false);
                 }
-                catch (ApplicationException ae) {
+                catch (Exception ae) {
                     ControllerManager.ShowMessage(ae.Message, MessageBoxButtons.OK, 
                         MessageBoxIcon.Error);
                 }
@@ -1928,9 +1935,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                 OnFlashBrowseHexFileClick(null, null);
             }
 
-            // Ctrl+Alt+C also meets this test, so that combination starts the CRC check as well as
-            // the SRAM compare below.
-            if (e.Control && e.KeyCode == Keys.C) {
+            if (e.Control && !e.Alt && e.KeyCode == Keys.C) {
                 ControllerManager.Actions.ZW050xFormActions.OnCrcCheckClick(null, null);
             }
 
@@ -2443,7 +2448,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
             try {
                 if (nvrData != null) {
                     // nvrData must hold at least 256 bytes. Bytes 9 to 255 are written and bytes 0
-                    // to 8 are skipped. Any exception is swallowed with no message.
+                    // to 8 are skipped. Any exception shows the write error.
                     for (int i = 9; i < 0x100; i++) {
                         device.Memory.WriteNvrByte((byte)i, nvrData[i]);
                     }
@@ -2452,7 +2457,9 @@ namespace Pridevex.ZWave.Programmer.Actions {
                     ControllerManager.ShowMessage(Resources.ErrorCantWriteNvr); 
                 }
             } 
-            catch { }
+            catch {
+                ControllerManager.ShowMessage(Resources.ErrorCantWriteNvr, true, isCommandPrompt);
+            }
             finally {
             }
         }
@@ -2473,7 +2480,9 @@ namespace Pridevex.ZWave.Programmer.Actions {
                     ControllerManager.ShowMessage(Resources.ErrorCantWriteNvr); 
                 }
             } 
-            catch {  }
+            catch {
+                ControllerManager.ShowMessage(Resources.ErrorCantWriteNvr, true, isCommandPrompt);
+            }
             finally {
             }
         }
@@ -2602,7 +2611,9 @@ namespace Pridevex.ZWave.Programmer.Actions {
                     ControllerManager.ShowMessage(Resources.ErrorCantSetProgrammingMode, true); 
                 }
             } 
-            catch { }
+            catch {
+                ControllerManager.ShowMessage(Resources.ErrorCantWriteNvr, true, isCommandPrompt);
+            }
             finally {
                 if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset)
                     device.SetProgrammingMode(false);
@@ -2735,7 +2746,9 @@ namespace Pridevex.ZWave.Programmer.Actions {
                     ControllerManager.ShowMessage(Resources.ErrorCantSetProgrammingMode); 
                 }
             } 
-            catch { }
+            catch {
+                ControllerManager.ShowMessage(Resources.ErrorCantWriteNvr, true, isCommandPrompt);
+            }
             finally {
                 if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset)
                         device.SetProgrammingMode(false);

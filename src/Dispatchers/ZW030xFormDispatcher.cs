@@ -80,6 +80,8 @@ namespace Pridevex.ZWave.Programmer.Dispatchers
             
             form.FlashBrowseHexFileButton.Click -= actions.ZW030xFormActions.OnFlashBrowseHexFileClick;
             form.EepromBrowseHexFileButton.Click -= actions.ZW030xFormActions.OnEEPROMBrowseHexFileClick;
+            form.FlashHexFileNameTextBox.TextChanged -= actions.ZW030xFormActions.OnFlashHexFileNameChanged;
+            form.EepromHexFileNameTextBox.TextChanged -= actions.ZW030xFormActions.OnEepromHexFileNameChanged;
             form.FlashEraseButton.Click -= actions.ProgrammerActions.OnFlashEraseClick;
             form.FlashReadButton.Click -= actions.ProgrammerActions.OnFlashReadClick;
             form.FlashWriteButton.Click -= actions.ProgrammerActions.OnFlashWriteClick;
