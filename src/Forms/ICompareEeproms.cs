@@ -2,7 +2,7 @@
 namespace Pridevex.ZWave.Programmer.Forms
 {
     /// <summary>
-    /// Marks a chip window whose EEPROM compare result is reported (see ProgrammerActions.5).
+    /// Marks a chip window whose EEPROM compare result is reported (see ProgrammerActions.EepromAndHomeId).
     /// </summary>
     public interface ICompareEeproms
     {
