@@ -119,7 +119,7 @@ namespace ZWaveProgrammer.Tests
                 w.Pump();
                 foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast().ToList())
                     if (form is ZW040xForm)
-                        w.Click(((ZW040xForm)form).CalibrateAndProgrammButton);
+                        w.Click(((ZW040xForm)form).CalibrateAndProgramButton);
             });
             string read = Sim.TempFile(null);
             Sim.Ok("ZW040x", "-fr", read);

@@ -104,7 +104,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 
 					// Flash
 					ControllerManager.ZW040xForm.FlashProgramButton.Enabled =
-					ControllerManager.ZW040xForm.CalibrateAndProgrammButton.Enabled =
+					ControllerManager.ZW040xForm.CalibrateAndProgramButton.Enabled =
 					ControllerManager.ZW040xForm.FlashWriteButton.Enabled =
 					ControllerManager.ZW040xForm.FlashCompareButton.Enabled = ControllerManager.DocumentModel.FlashHexFileSelected(ChipTypes.ZW040x);
 

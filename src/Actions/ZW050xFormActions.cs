@@ -1886,7 +1886,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                         OnDocumentModelStateChangedDelegate(OnDocumentModelStateChanged));
                 } else {
 
-                    ControllerManager.ZW050xForm.CalibrateAndProgrammButton.Enabled = true;
+                    ControllerManager.ZW050xForm.CalibrateAndProgramButton.Enabled = true;
 
                     // Compare and program buttons follow whether a hex file is selected for that
                     // memory.

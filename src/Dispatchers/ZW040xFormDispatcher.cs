@@ -25,7 +25,7 @@ namespace Pridevex.ZWave.Programmer.Dispatchers
             zW040xForm.FlashCompareButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashCompareClick);
             zW040xForm.FlashReadOptionsButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashReadOptionsClick);
             zW040xForm.FlashWriteOptionsButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashWriteOptionsClick);
-            zW040xForm.CalibrateAndProgrammButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashCalibrateAndProgramClick);
+            zW040xForm.CalibrateAndProgramButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashCalibrateAndProgramClick);
             zW040xForm.EepromEraseButton.Click += new System.EventHandler(actions.ProgrammerActions.OnEEPROMEraseClick);
             zW040xForm.EepromReadButton.Click += new System.EventHandler(actions.ProgrammerActions.OnEEPROMReadClick);
             zW040xForm.EepromProgramButton.Click += new System.EventHandler(actions.ProgrammerActions.OnEEPROMWriteClick);
@@ -62,7 +62,7 @@ namespace Pridevex.ZWave.Programmer.Dispatchers
             zW040xForm.FlashCompareButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashCompareClick);
             zW040xForm.FlashReadOptionsButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashReadOptionsClick);
             zW040xForm.FlashWriteOptionsButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashWriteOptionsClick);
-            zW040xForm.CalibrateAndProgrammButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashCalibrateAndProgramClick);
+            zW040xForm.CalibrateAndProgramButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashCalibrateAndProgramClick);
             zW040xForm.EepromEraseButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnEEPROMEraseClick);
             zW040xForm.EepromReadButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnEEPROMReadClick);
             zW040xForm.EepromProgramButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnEEPROMWriteClick);

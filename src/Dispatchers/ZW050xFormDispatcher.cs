@@ -25,7 +25,7 @@ namespace Pridevex.ZWave.Programmer.Dispatchers
             zW050xForm.FlashCompareButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashCompareClick);
             zW050xForm.FlashReadOptionsButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashReadOptionsClick);
             zW050xForm.FlashWriteOptionsButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashWriteOptionsClick);
-            zW050xForm.CalibrateAndProgrammButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashCalibrateAndProgramClick);
+            zW050xForm.CalibrateAndProgramButton.Click += new System.EventHandler(actions.ProgrammerActions.OnFlashCalibrateAndProgramClick);
             zW050xForm.EepromEraseButton.Click += new System.EventHandler(actions.ProgrammerActions.OnEEPROMEraseClick);
             zW050xForm.EepromReadButton.Click += new System.EventHandler(actions.ProgrammerActions.OnEEPROMReadClick);
             zW050xForm.EepromProgramButton.Click += new System.EventHandler(actions.ProgrammerActions.OnEEPROMWriteClick);
@@ -84,7 +84,7 @@ namespace Pridevex.ZWave.Programmer.Dispatchers
             zW050xForm.FlashCompareButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashCompareClick);
             zW050xForm.FlashReadOptionsButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashReadOptionsClick);
             zW050xForm.FlashWriteOptionsButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashWriteOptionsClick);
-            zW050xForm.CalibrateAndProgrammButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashCalibrateAndProgramClick);
+            zW050xForm.CalibrateAndProgramButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnFlashCalibrateAndProgramClick);
             zW050xForm.EepromEraseButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnEEPROMEraseClick);
             zW050xForm.EepromReadButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnEEPROMReadClick);
             zW050xForm.EepromProgramButton.Click -= new System.EventHandler(actions.ProgrammerActions.OnEEPROMWriteClick);

@@ -39,9 +39,9 @@ namespace Pridevex.ZWave.Programmer.UI
             this.DetectTargetOnStartupCheckBox = new System.Windows.Forms.CheckBox();
             this.ShowHexFilesPathCheckBox = new System.Windows.Forms.CheckBox();
             this.FilesGroupBox = new System.Windows.Forms.GroupBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.CalibrationHexPathLabel = new System.Windows.Forms.Label();
             this.CalibrationHexPathTextBox = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.EEPROMSizeLabel = new System.Windows.Forms.Label();
             this.EEPROMSizeNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.OkButton = new System.Windows.Forms.Button();
             this.CancelButton = new System.Windows.Forms.Button();
@@ -136,9 +136,9 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // FilesGroupBox
             // 
-            this.FilesGroupBox.Controls.Add(this.label1);
+            this.FilesGroupBox.Controls.Add(this.CalibrationHexPathLabel);
             this.FilesGroupBox.Controls.Add(this.CalibrationHexPathTextBox);
-            this.FilesGroupBox.Controls.Add(this.label2);
+            this.FilesGroupBox.Controls.Add(this.EEPROMSizeLabel);
             this.FilesGroupBox.Controls.Add(this.EEPROMSizeNumericUpDown);
             this.FilesGroupBox.Location = new System.Drawing.Point(8, 252);
             this.FilesGroupBox.Name = "FilesGroupBox";
@@ -147,13 +147,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FilesGroupBox.TabStop = false;
             this.FilesGroupBox.Text = "Calibration and EEPROM";
             // 
-            // label1
+            // CalibrationHexPathLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(10, 25);
-            this.label1.Name = "label1";
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Calibration hex file path:";
+            this.CalibrationHexPathLabel.AutoSize = true;
+            this.CalibrationHexPathLabel.Location = new System.Drawing.Point(10, 25);
+            this.CalibrationHexPathLabel.Name = "CalibrationHexPathLabel";
+            this.CalibrationHexPathLabel.TabIndex = 0;
+            this.CalibrationHexPathLabel.Text = "Calibration hex file path:";
             // 
             // CalibrationHexPathTextBox
             // 
@@ -162,13 +162,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.CalibrationHexPathTextBox.Size = new System.Drawing.Size(230, 20);
             this.CalibrationHexPathTextBox.TabIndex = 1;
             // 
-            // label2
+            // EEPROMSizeLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(10, 53);
-            this.label2.Name = "label2";
-            this.label2.TabIndex = 2;
-            this.label2.Text = "EEPROM size (bytes):";
+            this.EEPROMSizeLabel.AutoSize = true;
+            this.EEPROMSizeLabel.Location = new System.Drawing.Point(10, 53);
+            this.EEPROMSizeLabel.Name = "EEPROMSizeLabel";
+            this.EEPROMSizeLabel.TabIndex = 2;
+            this.EEPROMSizeLabel.Text = "EEPROM size (bytes):";
             // 
             // EEPROMSizeNumericUpDown
             // 
@@ -246,9 +246,9 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.CheckBox DetectTargetOnStartupCheckBox;
         public System.Windows.Forms.CheckBox ShowHexFilesPathCheckBox;
         private System.Windows.Forms.GroupBox FilesGroupBox;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label CalibrationHexPathLabel;
         public System.Windows.Forms.TextBox CalibrationHexPathTextBox;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label EEPROMSizeLabel;
         public System.Windows.Forms.NumericUpDown EEPROMSizeNumericUpDown;
         public System.Windows.Forms.Button OkButton;
         public new System.Windows.Forms.Button CancelButton;

@@ -30,7 +30,7 @@ namespace Pridevex.ZWave.Programmer.UI
         private void InitializeComponent()
         {
             this.FlashGroupBox = new System.Windows.Forms.GroupBox();
-            this.label7 = new System.Windows.Forms.Label();
+            this.FlashHexFileLabel = new System.Windows.Forms.Label();
             this.FlashHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.FlashBrowseHexFileButton = new System.Windows.Forms.Button();
             this.FlashEraseButton = new System.Windows.Forms.Button();
@@ -41,7 +41,7 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashReadOptionsButton = new System.Windows.Forms.Button();
             this.FlashWriteOptionsButton = new System.Windows.Forms.Button();
             this.EepromGroupBox = new System.Windows.Forms.GroupBox();
-            this.label8 = new System.Windows.Forms.Label();
+            this.EepromHexFileLabel = new System.Windows.Forms.Label();
             this.EepromHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.EepromBrowseHexFileButton = new System.Windows.Forms.Button();
             this.EepromEraseButton = new System.Windows.Forms.Button();
@@ -49,30 +49,30 @@ namespace Pridevex.ZWave.Programmer.UI
             this.EepromProgramButton = new System.Windows.Forms.Button();
             this.EepromCompareButton = new System.Windows.Forms.Button();
             this.HomeIdGroupBox = new System.Windows.Forms.GroupBox();
-            this.label9 = new System.Windows.Forms.Label();
+            this.CurrentHomeIdLabel = new System.Windows.Forms.Label();
             this.CurrentHomeIdTextBox = new System.Windows.Forms.TextBox();
-            this.label10 = new System.Windows.Forms.Label();
+            this.ReadHomeIdLabel = new System.Windows.Forms.Label();
             this.ReadHomeIdTextBox = new System.Windows.Forms.TextBox();
             this.AutoIncrementHomeIdCheckBox = new System.Windows.Forms.CheckBox();
             this.ReadHomeIdButton = new System.Windows.Forms.Button();
             this.ChangeHomeIdButton = new System.Windows.Forms.Button();
             this.RfOptionsGroupBox = new System.Windows.Forms.GroupBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.FrequencyLabel = new System.Windows.Forms.Label();
             this.DefaultRadioButton = new System.Windows.Forms.RadioButton();
             this.UsRadioButton = new System.Windows.Forms.RadioButton();
             this.EuRadioButton = new System.Windows.Forms.RadioButton();
-            this.label2 = new System.Windows.Forms.Label();
+            this.NormalTxPowerLabel = new System.Windows.Forms.Label();
             this.NormalTxPowerTextBox = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.LowTxPowerLabel = new System.Windows.Forms.Label();
             this.LowTxPowerTextBox = new System.Windows.Forms.TextBox();
-            this.label4 = new System.Windows.Forms.Label();
+            this.RxMatchLabel = new System.Windows.Forms.Label();
             this.RxMatchTextBox = new System.Windows.Forms.TextBox();
-            this.label5 = new System.Windows.Forms.Label();
+            this.TxMatchLabel = new System.Windows.Forms.Label();
             this.TxMatchTextBox = new System.Windows.Forms.TextBox();
             this.LockBitsGroupBox = new System.Windows.Forms.GroupBox();
             this.LockBitsDisableFlashReadCheckBox = new System.Windows.Forms.CheckBox();
             this.LockBitsBootBlockLockCheckBox = new System.Windows.Forms.CheckBox();
-            this.label6 = new System.Windows.Forms.Label();
+            this.LockBitsBootSectorSizeLabel = new System.Windows.Forms.Label();
             this.LockBitsBootSectorSizeComboBox = new System.Windows.Forms.ComboBox();
             this.LockBitsReadButton = new System.Windows.Forms.Button();
             this.LockBitsSetButton = new System.Windows.Forms.Button();
@@ -85,7 +85,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // FlashGroupBox
             // 
-            this.FlashGroupBox.Controls.Add(this.label7);
+            this.FlashGroupBox.Controls.Add(this.FlashHexFileLabel);
             this.FlashGroupBox.Controls.Add(this.FlashHexFileNameTextBox);
             this.FlashGroupBox.Controls.Add(this.FlashBrowseHexFileButton);
             this.FlashGroupBox.Controls.Add(this.FlashEraseButton);
@@ -102,13 +102,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashGroupBox.TabStop = false;
             this.FlashGroupBox.Text = "Flash";
             // 
-            // label7
+            // FlashHexFileLabel
             // 
-            this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(10, 25);
-            this.label7.Name = "label7";
-            this.label7.TabIndex = 0;
-            this.label7.Text = "Hex file:";
+            this.FlashHexFileLabel.AutoSize = true;
+            this.FlashHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.FlashHexFileLabel.Name = "FlashHexFileLabel";
+            this.FlashHexFileLabel.TabIndex = 0;
+            this.FlashHexFileLabel.Text = "Hex file:";
             // 
             // FlashHexFileNameTextBox
             // 
@@ -183,7 +183,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // EepromGroupBox
             // 
-            this.EepromGroupBox.Controls.Add(this.label8);
+            this.EepromGroupBox.Controls.Add(this.EepromHexFileLabel);
             this.EepromGroupBox.Controls.Add(this.EepromHexFileNameTextBox);
             this.EepromGroupBox.Controls.Add(this.EepromBrowseHexFileButton);
             this.EepromGroupBox.Controls.Add(this.EepromEraseButton);
@@ -197,13 +197,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.EepromGroupBox.TabStop = false;
             this.EepromGroupBox.Text = "EEPROM";
             // 
-            // label8
+            // EepromHexFileLabel
             // 
-            this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(10, 25);
-            this.label8.Name = "label8";
-            this.label8.TabIndex = 0;
-            this.label8.Text = "Hex file:";
+            this.EepromHexFileLabel.AutoSize = true;
+            this.EepromHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.EepromHexFileLabel.Name = "EepromHexFileLabel";
+            this.EepromHexFileLabel.TabIndex = 0;
+            this.EepromHexFileLabel.Text = "Hex file:";
             // 
             // EepromHexFileNameTextBox
             // 
@@ -254,9 +254,9 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // HomeIdGroupBox
             // 
-            this.HomeIdGroupBox.Controls.Add(this.label9);
+            this.HomeIdGroupBox.Controls.Add(this.CurrentHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.CurrentHomeIdTextBox);
-            this.HomeIdGroupBox.Controls.Add(this.label10);
+            this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdTextBox);
             this.HomeIdGroupBox.Controls.Add(this.AutoIncrementHomeIdCheckBox);
             this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdButton);
@@ -268,13 +268,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.HomeIdGroupBox.TabStop = false;
             this.HomeIdGroupBox.Text = "Home ID";
             // 
-            // label9
+            // CurrentHomeIdLabel
             // 
-            this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(10, 25);
-            this.label9.Name = "label9";
-            this.label9.TabIndex = 0;
-            this.label9.Text = "Current Home ID:";
+            this.CurrentHomeIdLabel.AutoSize = true;
+            this.CurrentHomeIdLabel.Location = new System.Drawing.Point(10, 25);
+            this.CurrentHomeIdLabel.Name = "CurrentHomeIdLabel";
+            this.CurrentHomeIdLabel.TabIndex = 0;
+            this.CurrentHomeIdLabel.Text = "Current Home ID:";
             // 
             // CurrentHomeIdTextBox
             // 
@@ -283,13 +283,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.CurrentHomeIdTextBox.Size = new System.Drawing.Size(90, 20);
             this.CurrentHomeIdTextBox.TabIndex = 1;
             // 
-            // label10
+            // ReadHomeIdLabel
             // 
-            this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(225, 25);
-            this.label10.Name = "label10";
-            this.label10.TabIndex = 2;
-            this.label10.Text = "Read Home ID:";
+            this.ReadHomeIdLabel.AutoSize = true;
+            this.ReadHomeIdLabel.Location = new System.Drawing.Point(225, 25);
+            this.ReadHomeIdLabel.Name = "ReadHomeIdLabel";
+            this.ReadHomeIdLabel.TabIndex = 2;
+            this.ReadHomeIdLabel.Text = "Read Home ID:";
             // 
             // ReadHomeIdTextBox
             // 
@@ -325,17 +325,17 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // RfOptionsGroupBox
             // 
-            this.RfOptionsGroupBox.Controls.Add(this.label1);
+            this.RfOptionsGroupBox.Controls.Add(this.FrequencyLabel);
             this.RfOptionsGroupBox.Controls.Add(this.DefaultRadioButton);
             this.RfOptionsGroupBox.Controls.Add(this.UsRadioButton);
             this.RfOptionsGroupBox.Controls.Add(this.EuRadioButton);
-            this.RfOptionsGroupBox.Controls.Add(this.label2);
+            this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerLabel);
             this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerTextBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label3);
+            this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerLabel);
             this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerTextBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label4);
+            this.RfOptionsGroupBox.Controls.Add(this.RxMatchLabel);
             this.RfOptionsGroupBox.Controls.Add(this.RxMatchTextBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label5);
+            this.RfOptionsGroupBox.Controls.Add(this.TxMatchLabel);
             this.RfOptionsGroupBox.Controls.Add(this.TxMatchTextBox);
             this.RfOptionsGroupBox.Location = new System.Drawing.Point(456, 8);
             this.RfOptionsGroupBox.Name = "RfOptionsGroupBox";
@@ -344,13 +344,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.RfOptionsGroupBox.TabStop = false;
             this.RfOptionsGroupBox.Text = "RF options";
             // 
-            // label1
+            // FrequencyLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(10, 25);
-            this.label1.Name = "label1";
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Frequency:";
+            this.FrequencyLabel.AutoSize = true;
+            this.FrequencyLabel.Location = new System.Drawing.Point(10, 25);
+            this.FrequencyLabel.Name = "FrequencyLabel";
+            this.FrequencyLabel.TabIndex = 0;
+            this.FrequencyLabel.Text = "Frequency:";
             // 
             // DefaultRadioButton
             // 
@@ -378,13 +378,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.EuRadioButton.TabIndex = 3;
             this.EuRadioButton.Text = "EU";
             // 
-            // label2
+            // NormalTxPowerLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(10, 55);
-            this.label2.Name = "label2";
-            this.label2.TabIndex = 4;
-            this.label2.Text = "Normal TX power (hex):";
+            this.NormalTxPowerLabel.AutoSize = true;
+            this.NormalTxPowerLabel.Location = new System.Drawing.Point(10, 55);
+            this.NormalTxPowerLabel.Name = "NormalTxPowerLabel";
+            this.NormalTxPowerLabel.TabIndex = 4;
+            this.NormalTxPowerLabel.Text = "Normal TX power (hex):";
             // 
             // NormalTxPowerTextBox
             // 
@@ -393,13 +393,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.NormalTxPowerTextBox.Size = new System.Drawing.Size(60, 20);
             this.NormalTxPowerTextBox.TabIndex = 5;
             // 
-            // label3
+            // LowTxPowerLabel
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(10, 83);
-            this.label3.Name = "label3";
-            this.label3.TabIndex = 6;
-            this.label3.Text = "Low TX power (hex):";
+            this.LowTxPowerLabel.AutoSize = true;
+            this.LowTxPowerLabel.Location = new System.Drawing.Point(10, 83);
+            this.LowTxPowerLabel.Name = "LowTxPowerLabel";
+            this.LowTxPowerLabel.TabIndex = 6;
+            this.LowTxPowerLabel.Text = "Low TX power (hex):";
             // 
             // LowTxPowerTextBox
             // 
@@ -408,13 +408,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.LowTxPowerTextBox.Size = new System.Drawing.Size(60, 20);
             this.LowTxPowerTextBox.TabIndex = 7;
             // 
-            // label4
+            // RxMatchLabel
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(10, 111);
-            this.label4.Name = "label4";
-            this.label4.TabIndex = 8;
-            this.label4.Text = "RX match (hex):";
+            this.RxMatchLabel.AutoSize = true;
+            this.RxMatchLabel.Location = new System.Drawing.Point(10, 111);
+            this.RxMatchLabel.Name = "RxMatchLabel";
+            this.RxMatchLabel.TabIndex = 8;
+            this.RxMatchLabel.Text = "RX match (hex):";
             // 
             // RxMatchTextBox
             // 
@@ -423,13 +423,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.RxMatchTextBox.Size = new System.Drawing.Size(60, 20);
             this.RxMatchTextBox.TabIndex = 9;
             // 
-            // label5
+            // TxMatchLabel
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(10, 139);
-            this.label5.Name = "label5";
-            this.label5.TabIndex = 10;
-            this.label5.Text = "TX match (hex):";
+            this.TxMatchLabel.AutoSize = true;
+            this.TxMatchLabel.Location = new System.Drawing.Point(10, 139);
+            this.TxMatchLabel.Name = "TxMatchLabel";
+            this.TxMatchLabel.TabIndex = 10;
+            this.TxMatchLabel.Text = "TX match (hex):";
             // 
             // TxMatchTextBox
             // 
@@ -442,7 +442,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             this.LockBitsGroupBox.Controls.Add(this.LockBitsDisableFlashReadCheckBox);
             this.LockBitsGroupBox.Controls.Add(this.LockBitsBootBlockLockCheckBox);
-            this.LockBitsGroupBox.Controls.Add(this.label6);
+            this.LockBitsGroupBox.Controls.Add(this.LockBitsBootSectorSizeLabel);
             this.LockBitsGroupBox.Controls.Add(this.LockBitsBootSectorSizeComboBox);
             this.LockBitsGroupBox.Controls.Add(this.LockBitsReadButton);
             this.LockBitsGroupBox.Controls.Add(this.LockBitsSetButton);
@@ -469,13 +469,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.LockBitsBootBlockLockCheckBox.TabIndex = 1;
             this.LockBitsBootBlockLockCheckBox.Text = "Lock boot block";
             // 
-            // label6
+            // LockBitsBootSectorSizeLabel
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(10, 77);
-            this.label6.Name = "label6";
-            this.label6.TabIndex = 2;
-            this.label6.Text = "Boot sector size:";
+            this.LockBitsBootSectorSizeLabel.AutoSize = true;
+            this.LockBitsBootSectorSizeLabel.Location = new System.Drawing.Point(10, 77);
+            this.LockBitsBootSectorSizeLabel.Name = "LockBitsBootSectorSizeLabel";
+            this.LockBitsBootSectorSizeLabel.TabIndex = 2;
+            this.LockBitsBootSectorSizeLabel.Text = "Boot sector size:";
             // 
             // LockBitsBootSectorSizeComboBox
             // 
@@ -534,7 +534,7 @@ namespace Pridevex.ZWave.Programmer.UI
         #endregion
 
         private System.Windows.Forms.GroupBox FlashGroupBox;
-        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label FlashHexFileLabel;
         public System.Windows.Forms.TextBox FlashHexFileNameTextBox;
         public System.Windows.Forms.Button FlashBrowseHexFileButton;
         public System.Windows.Forms.Button FlashEraseButton;
@@ -545,7 +545,7 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button FlashReadOptionsButton;
         public System.Windows.Forms.Button FlashWriteOptionsButton;
         private System.Windows.Forms.GroupBox EepromGroupBox;
-        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label EepromHexFileLabel;
         public System.Windows.Forms.TextBox EepromHexFileNameTextBox;
         public System.Windows.Forms.Button EepromBrowseHexFileButton;
         public System.Windows.Forms.Button EepromEraseButton;
@@ -553,30 +553,30 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button EepromProgramButton;
         public System.Windows.Forms.Button EepromCompareButton;
         private System.Windows.Forms.GroupBox HomeIdGroupBox;
-        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label CurrentHomeIdLabel;
         public System.Windows.Forms.TextBox CurrentHomeIdTextBox;
-        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label ReadHomeIdLabel;
         public System.Windows.Forms.TextBox ReadHomeIdTextBox;
         public System.Windows.Forms.CheckBox AutoIncrementHomeIdCheckBox;
         public System.Windows.Forms.Button ReadHomeIdButton;
         public System.Windows.Forms.Button ChangeHomeIdButton;
         private System.Windows.Forms.GroupBox RfOptionsGroupBox;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label FrequencyLabel;
         public System.Windows.Forms.RadioButton DefaultRadioButton;
         public System.Windows.Forms.RadioButton UsRadioButton;
         public System.Windows.Forms.RadioButton EuRadioButton;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label NormalTxPowerLabel;
         public System.Windows.Forms.TextBox NormalTxPowerTextBox;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label LowTxPowerLabel;
         public System.Windows.Forms.TextBox LowTxPowerTextBox;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label RxMatchLabel;
         public System.Windows.Forms.TextBox RxMatchTextBox;
-        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label TxMatchLabel;
         public System.Windows.Forms.TextBox TxMatchTextBox;
         private System.Windows.Forms.GroupBox LockBitsGroupBox;
         public System.Windows.Forms.CheckBox LockBitsDisableFlashReadCheckBox;
         public System.Windows.Forms.CheckBox LockBitsBootBlockLockCheckBox;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label LockBitsBootSectorSizeLabel;
         public System.Windows.Forms.ComboBox LockBitsBootSectorSizeComboBox;
         public System.Windows.Forms.Button LockBitsReadButton;
         public System.Windows.Forms.Button LockBitsSetButton;

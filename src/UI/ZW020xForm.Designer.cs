@@ -30,7 +30,7 @@ namespace Pridevex.ZWave.Programmer.UI
         private void InitializeComponent()
         {
             this.FlashGroupBox = new System.Windows.Forms.GroupBox();
-            this.label4 = new System.Windows.Forms.Label();
+            this.FlashHexFileLabel = new System.Windows.Forms.Label();
             this.FlashHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.FlashBrowseHexFileButton = new System.Windows.Forms.Button();
             this.FlashEraseButton = new System.Windows.Forms.Button();
@@ -41,7 +41,7 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashReadOptionsButton = new System.Windows.Forms.Button();
             this.FlashWriteOptionsButton = new System.Windows.Forms.Button();
             this.EepromGroupBox = new System.Windows.Forms.GroupBox();
-            this.label5 = new System.Windows.Forms.Label();
+            this.EepromHexFileLabel = new System.Windows.Forms.Label();
             this.EepromHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.EepromBrowseHexFileButton = new System.Windows.Forms.Button();
             this.EepromEraseButton = new System.Windows.Forms.Button();
@@ -49,19 +49,19 @@ namespace Pridevex.ZWave.Programmer.UI
             this.EepromProgramButton = new System.Windows.Forms.Button();
             this.EepromCompareButton = new System.Windows.Forms.Button();
             this.HomeIdGroupBox = new System.Windows.Forms.GroupBox();
-            this.label6 = new System.Windows.Forms.Label();
+            this.CurrentHomeIdLabel = new System.Windows.Forms.Label();
             this.CurrentHomeIdTextBox = new System.Windows.Forms.TextBox();
-            this.label7 = new System.Windows.Forms.Label();
+            this.ReadHomeIdLabel = new System.Windows.Forms.Label();
             this.ReadHomeIdTextBox = new System.Windows.Forms.TextBox();
             this.AutoIncrementHomeIdCheckBox = new System.Windows.Forms.CheckBox();
             this.ReadHomeIdButton = new System.Windows.Forms.Button();
             this.ChangeHomeIdButton = new System.Windows.Forms.Button();
             this.RfOptionsGroupBox = new System.Windows.Forms.GroupBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.FrequencyLabel = new System.Windows.Forms.Label();
             this.FrequencyComboBox = new System.Windows.Forms.ComboBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.NormalTxPowerLabel = new System.Windows.Forms.Label();
             this.NormalTxPowerTextBox = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.LowTxPowerLabel = new System.Windows.Forms.Label();
             this.LowTxPowerTextBox = new System.Windows.Forms.TextBox();
             this.LockBitsGroupBox = new System.Windows.Forms.GroupBox();
             this.LockBitsReadButton = new System.Windows.Forms.Button();
@@ -75,7 +75,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // FlashGroupBox
             // 
-            this.FlashGroupBox.Controls.Add(this.label4);
+            this.FlashGroupBox.Controls.Add(this.FlashHexFileLabel);
             this.FlashGroupBox.Controls.Add(this.FlashHexFileNameTextBox);
             this.FlashGroupBox.Controls.Add(this.FlashBrowseHexFileButton);
             this.FlashGroupBox.Controls.Add(this.FlashEraseButton);
@@ -92,13 +92,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashGroupBox.TabStop = false;
             this.FlashGroupBox.Text = "Flash";
             // 
-            // label4
+            // FlashHexFileLabel
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(10, 25);
-            this.label4.Name = "label4";
-            this.label4.TabIndex = 0;
-            this.label4.Text = "Hex file:";
+            this.FlashHexFileLabel.AutoSize = true;
+            this.FlashHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.FlashHexFileLabel.Name = "FlashHexFileLabel";
+            this.FlashHexFileLabel.TabIndex = 0;
+            this.FlashHexFileLabel.Text = "Hex file:";
             // 
             // FlashHexFileNameTextBox
             // 
@@ -173,7 +173,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // EepromGroupBox
             // 
-            this.EepromGroupBox.Controls.Add(this.label5);
+            this.EepromGroupBox.Controls.Add(this.EepromHexFileLabel);
             this.EepromGroupBox.Controls.Add(this.EepromHexFileNameTextBox);
             this.EepromGroupBox.Controls.Add(this.EepromBrowseHexFileButton);
             this.EepromGroupBox.Controls.Add(this.EepromEraseButton);
@@ -187,13 +187,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.EepromGroupBox.TabStop = false;
             this.EepromGroupBox.Text = "EEPROM";
             // 
-            // label5
+            // EepromHexFileLabel
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(10, 25);
-            this.label5.Name = "label5";
-            this.label5.TabIndex = 0;
-            this.label5.Text = "Hex file:";
+            this.EepromHexFileLabel.AutoSize = true;
+            this.EepromHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.EepromHexFileLabel.Name = "EepromHexFileLabel";
+            this.EepromHexFileLabel.TabIndex = 0;
+            this.EepromHexFileLabel.Text = "Hex file:";
             // 
             // EepromHexFileNameTextBox
             // 
@@ -244,9 +244,9 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // HomeIdGroupBox
             // 
-            this.HomeIdGroupBox.Controls.Add(this.label6);
+            this.HomeIdGroupBox.Controls.Add(this.CurrentHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.CurrentHomeIdTextBox);
-            this.HomeIdGroupBox.Controls.Add(this.label7);
+            this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdTextBox);
             this.HomeIdGroupBox.Controls.Add(this.AutoIncrementHomeIdCheckBox);
             this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdButton);
@@ -258,13 +258,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.HomeIdGroupBox.TabStop = false;
             this.HomeIdGroupBox.Text = "Home ID";
             // 
-            // label6
+            // CurrentHomeIdLabel
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(10, 25);
-            this.label6.Name = "label6";
-            this.label6.TabIndex = 0;
-            this.label6.Text = "Current Home ID:";
+            this.CurrentHomeIdLabel.AutoSize = true;
+            this.CurrentHomeIdLabel.Location = new System.Drawing.Point(10, 25);
+            this.CurrentHomeIdLabel.Name = "CurrentHomeIdLabel";
+            this.CurrentHomeIdLabel.TabIndex = 0;
+            this.CurrentHomeIdLabel.Text = "Current Home ID:";
             // 
             // CurrentHomeIdTextBox
             // 
@@ -273,13 +273,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.CurrentHomeIdTextBox.Size = new System.Drawing.Size(90, 20);
             this.CurrentHomeIdTextBox.TabIndex = 1;
             // 
-            // label7
+            // ReadHomeIdLabel
             // 
-            this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(225, 25);
-            this.label7.Name = "label7";
-            this.label7.TabIndex = 2;
-            this.label7.Text = "Read Home ID:";
+            this.ReadHomeIdLabel.AutoSize = true;
+            this.ReadHomeIdLabel.Location = new System.Drawing.Point(225, 25);
+            this.ReadHomeIdLabel.Name = "ReadHomeIdLabel";
+            this.ReadHomeIdLabel.TabIndex = 2;
+            this.ReadHomeIdLabel.Text = "Read Home ID:";
             // 
             // ReadHomeIdTextBox
             // 
@@ -315,11 +315,11 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // RfOptionsGroupBox
             // 
-            this.RfOptionsGroupBox.Controls.Add(this.label1);
+            this.RfOptionsGroupBox.Controls.Add(this.FrequencyLabel);
             this.RfOptionsGroupBox.Controls.Add(this.FrequencyComboBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label2);
+            this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerLabel);
             this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerTextBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label3);
+            this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerLabel);
             this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerTextBox);
             this.RfOptionsGroupBox.Location = new System.Drawing.Point(456, 8);
             this.RfOptionsGroupBox.Name = "RfOptionsGroupBox";
@@ -328,13 +328,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.RfOptionsGroupBox.TabStop = false;
             this.RfOptionsGroupBox.Text = "RF options";
             // 
-            // label1
+            // FrequencyLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(10, 25);
-            this.label1.Name = "label1";
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Frequency:";
+            this.FrequencyLabel.AutoSize = true;
+            this.FrequencyLabel.Location = new System.Drawing.Point(10, 25);
+            this.FrequencyLabel.Name = "FrequencyLabel";
+            this.FrequencyLabel.TabIndex = 0;
+            this.FrequencyLabel.Text = "Frequency:";
             // 
             // FrequencyComboBox
             // 
@@ -349,13 +349,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FrequencyComboBox.Size = new System.Drawing.Size(110, 21);
             this.FrequencyComboBox.TabIndex = 1;
             // 
-            // label2
+            // NormalTxPowerLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(10, 55);
-            this.label2.Name = "label2";
-            this.label2.TabIndex = 2;
-            this.label2.Text = "Normal TX power (hex):";
+            this.NormalTxPowerLabel.AutoSize = true;
+            this.NormalTxPowerLabel.Location = new System.Drawing.Point(10, 55);
+            this.NormalTxPowerLabel.Name = "NormalTxPowerLabel";
+            this.NormalTxPowerLabel.TabIndex = 2;
+            this.NormalTxPowerLabel.Text = "Normal TX power (hex):";
             // 
             // NormalTxPowerTextBox
             // 
@@ -364,13 +364,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.NormalTxPowerTextBox.Size = new System.Drawing.Size(60, 20);
             this.NormalTxPowerTextBox.TabIndex = 3;
             // 
-            // label3
+            // LowTxPowerLabel
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(10, 83);
-            this.label3.Name = "label3";
-            this.label3.TabIndex = 4;
-            this.label3.Text = "Low TX power (hex):";
+            this.LowTxPowerLabel.AutoSize = true;
+            this.LowTxPowerLabel.Location = new System.Drawing.Point(10, 83);
+            this.LowTxPowerLabel.Name = "LowTxPowerLabel";
+            this.LowTxPowerLabel.TabIndex = 4;
+            this.LowTxPowerLabel.Text = "Low TX power (hex):";
             // 
             // LowTxPowerTextBox
             // 
@@ -438,7 +438,7 @@ namespace Pridevex.ZWave.Programmer.UI
         #endregion
 
         private System.Windows.Forms.GroupBox FlashGroupBox;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label FlashHexFileLabel;
         public System.Windows.Forms.TextBox FlashHexFileNameTextBox;
         public System.Windows.Forms.Button FlashBrowseHexFileButton;
         public System.Windows.Forms.Button FlashEraseButton;
@@ -449,7 +449,7 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button FlashReadOptionsButton;
         public System.Windows.Forms.Button FlashWriteOptionsButton;
         private System.Windows.Forms.GroupBox EepromGroupBox;
-        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label EepromHexFileLabel;
         public System.Windows.Forms.TextBox EepromHexFileNameTextBox;
         public System.Windows.Forms.Button EepromBrowseHexFileButton;
         public System.Windows.Forms.Button EepromEraseButton;
@@ -457,19 +457,19 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button EepromProgramButton;
         public System.Windows.Forms.Button EepromCompareButton;
         private System.Windows.Forms.GroupBox HomeIdGroupBox;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label CurrentHomeIdLabel;
         public System.Windows.Forms.TextBox CurrentHomeIdTextBox;
-        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label ReadHomeIdLabel;
         public System.Windows.Forms.TextBox ReadHomeIdTextBox;
         public System.Windows.Forms.CheckBox AutoIncrementHomeIdCheckBox;
         public System.Windows.Forms.Button ReadHomeIdButton;
         public System.Windows.Forms.Button ChangeHomeIdButton;
         private System.Windows.Forms.GroupBox RfOptionsGroupBox;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label FrequencyLabel;
         public System.Windows.Forms.ComboBox FrequencyComboBox;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label NormalTxPowerLabel;
         public System.Windows.Forms.TextBox NormalTxPowerTextBox;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label LowTxPowerLabel;
         public System.Windows.Forms.TextBox LowTxPowerTextBox;
         private System.Windows.Forms.GroupBox LockBitsGroupBox;
         public System.Windows.Forms.Button LockBitsReadButton;

@@ -30,7 +30,7 @@ namespace Pridevex.ZWave.Programmer.UI
         private void InitializeComponent()
         {
             this.FlashGroupBox = new System.Windows.Forms.GroupBox();
-            this.label7 = new System.Windows.Forms.Label();
+            this.FlashHexFileLabel = new System.Windows.Forms.Label();
             this.FlashHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.FlashBrowseHexFileButton = new System.Windows.Forms.Button();
             this.FlashEraseButton = new System.Windows.Forms.Button();
@@ -40,9 +40,9 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashCompareButton = new System.Windows.Forms.Button();
             this.FlashReadOptionsButton = new System.Windows.Forms.Button();
             this.FlashWriteOptionsButton = new System.Windows.Forms.Button();
-            this.CalibrateAndProgrammButton = new System.Windows.Forms.Button();
+            this.CalibrateAndProgramButton = new System.Windows.Forms.Button();
             this.EepromGroupBox = new System.Windows.Forms.GroupBox();
-            this.label8 = new System.Windows.Forms.Label();
+            this.EepromHexFileLabel = new System.Windows.Forms.Label();
             this.EepromHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.EepromBrowseHexFileButton = new System.Windows.Forms.Button();
             this.EepromEraseButton = new System.Windows.Forms.Button();
@@ -50,26 +50,26 @@ namespace Pridevex.ZWave.Programmer.UI
             this.EepromProgramButton = new System.Windows.Forms.Button();
             this.EepromCompareButton = new System.Windows.Forms.Button();
             this.HomeIdGroupBox = new System.Windows.Forms.GroupBox();
-            this.label9 = new System.Windows.Forms.Label();
+            this.CurrentHomeIdLabel = new System.Windows.Forms.Label();
             this.CurrentHomeIdTextBox = new System.Windows.Forms.TextBox();
-            this.label10 = new System.Windows.Forms.Label();
+            this.ReadHomeIdLabel = new System.Windows.Forms.Label();
             this.ReadHomeIdTextBox = new System.Windows.Forms.TextBox();
             this.AutoIncrementHomeIdCheckBox = new System.Windows.Forms.CheckBox();
             this.ReadHomeIdButton = new System.Windows.Forms.Button();
             this.ChangeHomeIdButton = new System.Windows.Forms.Button();
             this.RfOptionsGroupBox = new System.Windows.Forms.GroupBox();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this.NormalTxPowerHeaderLabel = new System.Windows.Forms.Label();
+            this.LowTxPowerHeaderLabel = new System.Windows.Forms.Label();
+            this.Channel0Label = new System.Windows.Forms.Label();
             this.NormalTxPowerCh0TextBox = new System.Windows.Forms.TextBox();
             this.LowTxPowerCh0TextBox = new System.Windows.Forms.TextBox();
-            this.label4 = new System.Windows.Forms.Label();
+            this.Channel1Label = new System.Windows.Forms.Label();
             this.NormalTxPowerCh1TextBox = new System.Windows.Forms.TextBox();
             this.LowTxPowerCh1TextBox = new System.Windows.Forms.TextBox();
-            this.label5 = new System.Windows.Forms.Label();
+            this.Channel2Label = new System.Windows.Forms.Label();
             this.NormalTxPowerCh2TextBox = new System.Windows.Forms.TextBox();
             this.LowTxPowerCh2TextBox = new System.Windows.Forms.TextBox();
-            this.label6 = new System.Windows.Forms.Label();
+            this.CalibrationValueLabel = new System.Windows.Forms.Label();
             this.CalibrationValueTextBox = new System.Windows.Forms.TextBox();
             this.LockBitsGroupBox = new System.Windows.Forms.GroupBox();
             this.DisableChipReadBackCheckBox = new System.Windows.Forms.CheckBox();
@@ -85,7 +85,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // FlashGroupBox
             // 
-            this.FlashGroupBox.Controls.Add(this.label7);
+            this.FlashGroupBox.Controls.Add(this.FlashHexFileLabel);
             this.FlashGroupBox.Controls.Add(this.FlashHexFileNameTextBox);
             this.FlashGroupBox.Controls.Add(this.FlashBrowseHexFileButton);
             this.FlashGroupBox.Controls.Add(this.FlashEraseButton);
@@ -95,7 +95,7 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashGroupBox.Controls.Add(this.FlashCompareButton);
             this.FlashGroupBox.Controls.Add(this.FlashReadOptionsButton);
             this.FlashGroupBox.Controls.Add(this.FlashWriteOptionsButton);
-            this.FlashGroupBox.Controls.Add(this.CalibrateAndProgrammButton);
+            this.FlashGroupBox.Controls.Add(this.CalibrateAndProgramButton);
             this.FlashGroupBox.Location = new System.Drawing.Point(8, 8);
             this.FlashGroupBox.Name = "FlashGroupBox";
             this.FlashGroupBox.Size = new System.Drawing.Size(440, 118);
@@ -103,13 +103,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashGroupBox.TabStop = false;
             this.FlashGroupBox.Text = "Flash";
             // 
-            // label7
+            // FlashHexFileLabel
             // 
-            this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(10, 25);
-            this.label7.Name = "label7";
-            this.label7.TabIndex = 0;
-            this.label7.Text = "Hex file:";
+            this.FlashHexFileLabel.AutoSize = true;
+            this.FlashHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.FlashHexFileLabel.Name = "FlashHexFileLabel";
+            this.FlashHexFileLabel.TabIndex = 0;
+            this.FlashHexFileLabel.Text = "Hex file:";
             // 
             // FlashHexFileNameTextBox
             // 
@@ -182,17 +182,17 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashWriteOptionsButton.TabIndex = 9;
             this.FlashWriteOptionsButton.Text = "Write options";
             // 
-            // CalibrateAndProgrammButton
+            // CalibrateAndProgramButton
             // 
-            this.CalibrateAndProgrammButton.Location = new System.Drawing.Point(270, 82);
-            this.CalibrateAndProgrammButton.Name = "CalibrateAndProgrammButton";
-            this.CalibrateAndProgrammButton.Size = new System.Drawing.Size(160, 25);
-            this.CalibrateAndProgrammButton.TabIndex = 10;
-            this.CalibrateAndProgrammButton.Text = "Calibrate and program";
+            this.CalibrateAndProgramButton.Location = new System.Drawing.Point(270, 82);
+            this.CalibrateAndProgramButton.Name = "CalibrateAndProgramButton";
+            this.CalibrateAndProgramButton.Size = new System.Drawing.Size(160, 25);
+            this.CalibrateAndProgramButton.TabIndex = 10;
+            this.CalibrateAndProgramButton.Text = "Calibrate and program";
             // 
             // EepromGroupBox
             // 
-            this.EepromGroupBox.Controls.Add(this.label8);
+            this.EepromGroupBox.Controls.Add(this.EepromHexFileLabel);
             this.EepromGroupBox.Controls.Add(this.EepromHexFileNameTextBox);
             this.EepromGroupBox.Controls.Add(this.EepromBrowseHexFileButton);
             this.EepromGroupBox.Controls.Add(this.EepromEraseButton);
@@ -206,13 +206,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.EepromGroupBox.TabStop = false;
             this.EepromGroupBox.Text = "EEPROM";
             // 
-            // label8
+            // EepromHexFileLabel
             // 
-            this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(10, 25);
-            this.label8.Name = "label8";
-            this.label8.TabIndex = 0;
-            this.label8.Text = "Hex file:";
+            this.EepromHexFileLabel.AutoSize = true;
+            this.EepromHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.EepromHexFileLabel.Name = "EepromHexFileLabel";
+            this.EepromHexFileLabel.TabIndex = 0;
+            this.EepromHexFileLabel.Text = "Hex file:";
             // 
             // EepromHexFileNameTextBox
             // 
@@ -263,9 +263,9 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // HomeIdGroupBox
             // 
-            this.HomeIdGroupBox.Controls.Add(this.label9);
+            this.HomeIdGroupBox.Controls.Add(this.CurrentHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.CurrentHomeIdTextBox);
-            this.HomeIdGroupBox.Controls.Add(this.label10);
+            this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdTextBox);
             this.HomeIdGroupBox.Controls.Add(this.AutoIncrementHomeIdCheckBox);
             this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdButton);
@@ -277,13 +277,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.HomeIdGroupBox.TabStop = false;
             this.HomeIdGroupBox.Text = "Home ID";
             // 
-            // label9
+            // CurrentHomeIdLabel
             // 
-            this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(10, 25);
-            this.label9.Name = "label9";
-            this.label9.TabIndex = 0;
-            this.label9.Text = "Current Home ID:";
+            this.CurrentHomeIdLabel.AutoSize = true;
+            this.CurrentHomeIdLabel.Location = new System.Drawing.Point(10, 25);
+            this.CurrentHomeIdLabel.Name = "CurrentHomeIdLabel";
+            this.CurrentHomeIdLabel.TabIndex = 0;
+            this.CurrentHomeIdLabel.Text = "Current Home ID:";
             // 
             // CurrentHomeIdTextBox
             // 
@@ -292,13 +292,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.CurrentHomeIdTextBox.Size = new System.Drawing.Size(90, 20);
             this.CurrentHomeIdTextBox.TabIndex = 1;
             // 
-            // label10
+            // ReadHomeIdLabel
             // 
-            this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(225, 25);
-            this.label10.Name = "label10";
-            this.label10.TabIndex = 2;
-            this.label10.Text = "Read Home ID:";
+            this.ReadHomeIdLabel.AutoSize = true;
+            this.ReadHomeIdLabel.Location = new System.Drawing.Point(225, 25);
+            this.ReadHomeIdLabel.Name = "ReadHomeIdLabel";
+            this.ReadHomeIdLabel.TabIndex = 2;
+            this.ReadHomeIdLabel.Text = "Read Home ID:";
             // 
             // ReadHomeIdTextBox
             // 
@@ -334,18 +334,18 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // RfOptionsGroupBox
             // 
-            this.RfOptionsGroupBox.Controls.Add(this.label1);
-            this.RfOptionsGroupBox.Controls.Add(this.label2);
-            this.RfOptionsGroupBox.Controls.Add(this.label3);
+            this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerHeaderLabel);
+            this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerHeaderLabel);
+            this.RfOptionsGroupBox.Controls.Add(this.Channel0Label);
             this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerCh0TextBox);
             this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerCh0TextBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label4);
+            this.RfOptionsGroupBox.Controls.Add(this.Channel1Label);
             this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerCh1TextBox);
             this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerCh1TextBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label5);
+            this.RfOptionsGroupBox.Controls.Add(this.Channel2Label);
             this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerCh2TextBox);
             this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerCh2TextBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label6);
+            this.RfOptionsGroupBox.Controls.Add(this.CalibrationValueLabel);
             this.RfOptionsGroupBox.Controls.Add(this.CalibrationValueTextBox);
             this.RfOptionsGroupBox.Location = new System.Drawing.Point(456, 8);
             this.RfOptionsGroupBox.Name = "RfOptionsGroupBox";
@@ -354,29 +354,29 @@ namespace Pridevex.ZWave.Programmer.UI
             this.RfOptionsGroupBox.TabStop = false;
             this.RfOptionsGroupBox.Text = "RF options";
             // 
-            // label1
+            // NormalTxPowerHeaderLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(110, 25);
-            this.label1.Name = "label1";
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Normal TX (hex)";
+            this.NormalTxPowerHeaderLabel.AutoSize = true;
+            this.NormalTxPowerHeaderLabel.Location = new System.Drawing.Point(110, 25);
+            this.NormalTxPowerHeaderLabel.Name = "NormalTxPowerHeaderLabel";
+            this.NormalTxPowerHeaderLabel.TabIndex = 0;
+            this.NormalTxPowerHeaderLabel.Text = "Normal TX (hex)";
             // 
-            // label2
+            // LowTxPowerHeaderLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(210, 25);
-            this.label2.Name = "label2";
-            this.label2.TabIndex = 1;
-            this.label2.Text = "Low TX (hex)";
+            this.LowTxPowerHeaderLabel.AutoSize = true;
+            this.LowTxPowerHeaderLabel.Location = new System.Drawing.Point(210, 25);
+            this.LowTxPowerHeaderLabel.Name = "LowTxPowerHeaderLabel";
+            this.LowTxPowerHeaderLabel.TabIndex = 1;
+            this.LowTxPowerHeaderLabel.Text = "Low TX (hex)";
             // 
-            // label3
+            // Channel0Label
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(10, 47);
-            this.label3.Name = "label3";
-            this.label3.TabIndex = 2;
-            this.label3.Text = "Channel 0:";
+            this.Channel0Label.AutoSize = true;
+            this.Channel0Label.Location = new System.Drawing.Point(10, 47);
+            this.Channel0Label.Name = "Channel0Label";
+            this.Channel0Label.TabIndex = 2;
+            this.Channel0Label.Text = "Channel 0:";
             // 
             // NormalTxPowerCh0TextBox
             // 
@@ -392,13 +392,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.LowTxPowerCh0TextBox.Size = new System.Drawing.Size(60, 20);
             this.LowTxPowerCh0TextBox.TabIndex = 4;
             // 
-            // label4
+            // Channel1Label
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(10, 75);
-            this.label4.Name = "label4";
-            this.label4.TabIndex = 5;
-            this.label4.Text = "Channel 1:";
+            this.Channel1Label.AutoSize = true;
+            this.Channel1Label.Location = new System.Drawing.Point(10, 75);
+            this.Channel1Label.Name = "Channel1Label";
+            this.Channel1Label.TabIndex = 5;
+            this.Channel1Label.Text = "Channel 1:";
             // 
             // NormalTxPowerCh1TextBox
             // 
@@ -414,13 +414,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.LowTxPowerCh1TextBox.Size = new System.Drawing.Size(60, 20);
             this.LowTxPowerCh1TextBox.TabIndex = 7;
             // 
-            // label5
+            // Channel2Label
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(10, 103);
-            this.label5.Name = "label5";
-            this.label5.TabIndex = 8;
-            this.label5.Text = "Channel 2:";
+            this.Channel2Label.AutoSize = true;
+            this.Channel2Label.Location = new System.Drawing.Point(10, 103);
+            this.Channel2Label.Name = "Channel2Label";
+            this.Channel2Label.TabIndex = 8;
+            this.Channel2Label.Text = "Channel 2:";
             // 
             // NormalTxPowerCh2TextBox
             // 
@@ -436,13 +436,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.LowTxPowerCh2TextBox.Size = new System.Drawing.Size(60, 20);
             this.LowTxPowerCh2TextBox.TabIndex = 10;
             // 
-            // label6
+            // CalibrationValueLabel
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(10, 131);
-            this.label6.Name = "label6";
-            this.label6.TabIndex = 11;
-            this.label6.Text = "Calibration value (hex):";
+            this.CalibrationValueLabel.AutoSize = true;
+            this.CalibrationValueLabel.Location = new System.Drawing.Point(10, 131);
+            this.CalibrationValueLabel.Name = "CalibrationValueLabel";
+            this.CalibrationValueLabel.TabIndex = 11;
+            this.CalibrationValueLabel.Text = "Calibration value (hex):";
             // 
             // CalibrationValueTextBox
             // 
@@ -528,7 +528,7 @@ namespace Pridevex.ZWave.Programmer.UI
         #endregion
 
         private System.Windows.Forms.GroupBox FlashGroupBox;
-        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label FlashHexFileLabel;
         public System.Windows.Forms.TextBox FlashHexFileNameTextBox;
         public System.Windows.Forms.Button FlashBrowseHexFileButton;
         public System.Windows.Forms.Button FlashEraseButton;
@@ -538,9 +538,9 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button FlashCompareButton;
         public System.Windows.Forms.Button FlashReadOptionsButton;
         public System.Windows.Forms.Button FlashWriteOptionsButton;
-        public System.Windows.Forms.Button CalibrateAndProgrammButton;
+        public System.Windows.Forms.Button CalibrateAndProgramButton;
         private System.Windows.Forms.GroupBox EepromGroupBox;
-        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label EepromHexFileLabel;
         public System.Windows.Forms.TextBox EepromHexFileNameTextBox;
         public System.Windows.Forms.Button EepromBrowseHexFileButton;
         public System.Windows.Forms.Button EepromEraseButton;
@@ -548,26 +548,26 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button EepromProgramButton;
         public System.Windows.Forms.Button EepromCompareButton;
         private System.Windows.Forms.GroupBox HomeIdGroupBox;
-        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label CurrentHomeIdLabel;
         public System.Windows.Forms.TextBox CurrentHomeIdTextBox;
-        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label ReadHomeIdLabel;
         public System.Windows.Forms.TextBox ReadHomeIdTextBox;
         public System.Windows.Forms.CheckBox AutoIncrementHomeIdCheckBox;
         public System.Windows.Forms.Button ReadHomeIdButton;
         public System.Windows.Forms.Button ChangeHomeIdButton;
         private System.Windows.Forms.GroupBox RfOptionsGroupBox;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label NormalTxPowerHeaderLabel;
+        private System.Windows.Forms.Label LowTxPowerHeaderLabel;
+        private System.Windows.Forms.Label Channel0Label;
         public System.Windows.Forms.TextBox NormalTxPowerCh0TextBox;
         public System.Windows.Forms.TextBox LowTxPowerCh0TextBox;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label Channel1Label;
         public System.Windows.Forms.TextBox NormalTxPowerCh1TextBox;
         public System.Windows.Forms.TextBox LowTxPowerCh1TextBox;
-        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label Channel2Label;
         public System.Windows.Forms.TextBox NormalTxPowerCh2TextBox;
         public System.Windows.Forms.TextBox LowTxPowerCh2TextBox;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label CalibrationValueLabel;
         public System.Windows.Forms.TextBox CalibrationValueTextBox;
         private System.Windows.Forms.GroupBox LockBitsGroupBox;
         public System.Windows.Forms.CheckBox DisableChipReadBackCheckBox;

@@ -32,7 +32,7 @@ namespace Pridevex.ZWave.Programmer.UI
             this.tabControl = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.FlashGroupBox = new System.Windows.Forms.GroupBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.FlashHexFileLabel = new System.Windows.Forms.Label();
             this.FlashHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.FlashBrowseHexFileButton = new System.Windows.Forms.Button();
             this.FlashEraseButton = new System.Windows.Forms.Button();
@@ -43,9 +43,9 @@ namespace Pridevex.ZWave.Programmer.UI
             this.CrcCheckButton = new System.Windows.Forms.Button();
             this.FlashReadOptionsButton = new System.Windows.Forms.Button();
             this.FlashWriteOptionsButton = new System.Windows.Forms.Button();
-            this.CalibrateAndProgrammButton = new System.Windows.Forms.Button();
+            this.CalibrateAndProgramButton = new System.Windows.Forms.Button();
             this.EepromGroupBox = new System.Windows.Forms.GroupBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.EepromHexFileLabel = new System.Windows.Forms.Label();
             this.EepromHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.EepromBrowseHexFileButton = new System.Windows.Forms.Button();
             this.EepromEraseButton = new System.Windows.Forms.Button();
@@ -53,7 +53,7 @@ namespace Pridevex.ZWave.Programmer.UI
             this.EepromProgramButton = new System.Windows.Forms.Button();
             this.EepromCompareButton = new System.Windows.Forms.Button();
             this.SramGroupBox = new System.Windows.Forms.GroupBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.SramHexFileLabel = new System.Windows.Forms.Label();
             this.SramHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.SramBrowseHexFileButton = new System.Windows.Forms.Button();
             this.SramReadButton = new System.Windows.Forms.Button();
@@ -67,7 +67,7 @@ namespace Pridevex.ZWave.Programmer.UI
             this.UartRadioButton = new System.Windows.Forms.RadioButton();
             this.I2cRadioButton = new System.Windows.Forms.RadioButton();
             this.MtpGroupBox = new System.Windows.Forms.GroupBox();
-            this.label4 = new System.Windows.Forms.Label();
+            this.MtpHexFileLabel = new System.Windows.Forms.Label();
             this.MtpHexFileNameTextBox = new System.Windows.Forms.TextBox();
             this.MtpBrowseHexFileButton = new System.Windows.Forms.Button();
             this.MtpReadButton = new System.Windows.Forms.Button();
@@ -76,7 +76,7 @@ namespace Pridevex.ZWave.Programmer.UI
             this.MtpCompareButton = new System.Windows.Forms.Button();
             this.MtpAutoEraseCheckBox = new System.Windows.Forms.CheckBox();
             this.LockBitsGroupBox = new System.Windows.Forms.GroupBox();
-            this.label5 = new System.Windows.Forms.Label();
+            this.ProtectSectorLabel = new System.Windows.Forms.Label();
             this.ProtectSectorTextBox = new System.Windows.Forms.TextBox();
             this.ReadBackProtectionCheckBox = new System.Windows.Forms.CheckBox();
             this.Autoprog0CheckBox = new System.Windows.Forms.CheckBox();
@@ -85,60 +85,60 @@ namespace Pridevex.ZWave.Programmer.UI
             this.LockBitsSetButton = new System.Windows.Forms.Button();
             this.LockBitsSetAPMButton = new System.Windows.Forms.Button();
             this.HomeIdGroupBox = new System.Windows.Forms.GroupBox();
-            this.label6 = new System.Windows.Forms.Label();
+            this.CurrentHomeIdLabel = new System.Windows.Forms.Label();
             this.CurrentHomeIdTextBox = new System.Windows.Forms.TextBox();
-            this.label7 = new System.Windows.Forms.Label();
+            this.ReadHomeIdLabel = new System.Windows.Forms.Label();
             this.ReadHomeIdTextBox = new System.Windows.Forms.TextBox();
             this.AutoIncrementHomeIdCheckBox = new System.Windows.Forms.CheckBox();
-            this.label8 = new System.Windows.Forms.Label();
+            this.StartHomeIdLabel = new System.Windows.Forms.Label();
             this.StartHomeIdTextBox = new System.Windows.Forms.TextBox();
-            this.label9 = new System.Windows.Forms.Label();
+            this.EndHomeIdLabel = new System.Windows.Forms.Label();
             this.EndHomeIdTextBox = new System.Windows.Forms.TextBox();
             this.ReadHomeIdButton = new System.Windows.Forms.Button();
             this.ChangeHomeIdButton = new System.Windows.Forms.Button();
             this.NvrGroupBox = new System.Windows.Forms.GroupBox();
-            this.label10 = new System.Windows.Forms.Label();
+            this.RevLabel = new System.Windows.Forms.Label();
             this.RevTextBox = new System.Windows.Forms.TextBox();
-            this.label11 = new System.Windows.Forms.Label();
+            this.CcalLabel = new System.Windows.Forms.Label();
             this.CcalTextBox = new System.Windows.Forms.TextBox();
-            this.label12 = new System.Windows.Forms.Label();
+            this.PinsLabel = new System.Windows.Forms.Label();
             this.PinsTextBox = new System.Windows.Forms.TextBox();
-            this.label13 = new System.Windows.Forms.Label();
+            this.NvmcsLabel = new System.Windows.Forms.Label();
             this.NvmcsTextBox = new System.Windows.Forms.TextBox();
-            this.label14 = new System.Windows.Forms.Label();
+            this.SawcLabel = new System.Windows.Forms.Label();
             this.SawcTextBox = new System.Windows.Forms.TextBox();
-            this.label15 = new System.Windows.Forms.Label();
+            this.SawbLabel = new System.Windows.Forms.Label();
             this.SawbTextBox = new System.Windows.Forms.TextBox();
-            this.label16 = new System.Windows.Forms.Label();
+            this.NvmtLabel = new System.Windows.Forms.Label();
             this.NvmtTextBox = new System.Windows.Forms.TextBox();
-            this.label17 = new System.Windows.Forms.Label();
+            this.NvmsLabel = new System.Windows.Forms.Label();
             this.NvmsTextBox = new System.Windows.Forms.TextBox();
-            this.label18 = new System.Windows.Forms.Label();
+            this.NvmpLabel = new System.Windows.Forms.Label();
             this.NvmpTextBox = new System.Windows.Forms.TextBox();
-            this.label19 = new System.Windows.Forms.Label();
+            this.UuidLabel = new System.Windows.Forms.Label();
             this.UuidTextBox = new System.Windows.Forms.TextBox();
-            this.label20 = new System.Windows.Forms.Label();
+            this.IdVenLabel = new System.Windows.Forms.Label();
             this.IdVenTextBox = new System.Windows.Forms.TextBox();
-            this.label21 = new System.Windows.Forms.Label();
+            this.IdProdLabel = new System.Windows.Forms.Label();
             this.IdProdTextBox = new System.Windows.Forms.TextBox();
-            this.label22 = new System.Windows.Forms.Label();
+            this.Txcal1Label = new System.Windows.Forms.Label();
             this.Txcal1TextBox = new System.Windows.Forms.TextBox();
-            this.label23 = new System.Windows.Forms.Label();
+            this.Txcal2Label = new System.Windows.Forms.Label();
             this.Txcal2TextBox = new System.Windows.Forms.TextBox();
-            this.label24 = new System.Windows.Forms.Label();
+            this.Crc16Label = new System.Windows.Forms.Label();
             this.Crc16TextBox = new System.Windows.Forms.TextBox();
             this.NvrReadButton = new System.Windows.Forms.Button();
             this.NvrWriteButton = new System.Windows.Forms.Button();
             this.RfOptionsGroupBox = new System.Windows.Forms.GroupBox();
-            this.label25 = new System.Windows.Forms.Label();
-            this.label26 = new System.Windows.Forms.Label();
-            this.label27 = new System.Windows.Forms.Label();
+            this.NormalTxPowerHeaderLabel = new System.Windows.Forms.Label();
+            this.LowTxPowerHeaderLabel = new System.Windows.Forms.Label();
+            this.Channel0Label = new System.Windows.Forms.Label();
             this.NormalTxPowerCh0TextBox = new System.Windows.Forms.TextBox();
             this.LowTxPowerCh0TextBox = new System.Windows.Forms.TextBox();
-            this.label28 = new System.Windows.Forms.Label();
+            this.Channel1Label = new System.Windows.Forms.Label();
             this.NormalTxPowerCh1TextBox = new System.Windows.Forms.TextBox();
             this.LowTxPowerCh1TextBox = new System.Windows.Forms.TextBox();
-            this.label29 = new System.Windows.Forms.Label();
+            this.Channel2Label = new System.Windows.Forms.Label();
             this.NormalTxPowerCh2TextBox = new System.Windows.Forms.TextBox();
             this.LowTxPowerCh2TextBox = new System.Windows.Forms.TextBox();
             this.tabControl.SuspendLayout();
@@ -180,7 +180,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // FlashGroupBox
             // 
-            this.FlashGroupBox.Controls.Add(this.label1);
+            this.FlashGroupBox.Controls.Add(this.FlashHexFileLabel);
             this.FlashGroupBox.Controls.Add(this.FlashHexFileNameTextBox);
             this.FlashGroupBox.Controls.Add(this.FlashBrowseHexFileButton);
             this.FlashGroupBox.Controls.Add(this.FlashEraseButton);
@@ -191,7 +191,7 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashGroupBox.Controls.Add(this.CrcCheckButton);
             this.FlashGroupBox.Controls.Add(this.FlashReadOptionsButton);
             this.FlashGroupBox.Controls.Add(this.FlashWriteOptionsButton);
-            this.FlashGroupBox.Controls.Add(this.CalibrateAndProgrammButton);
+            this.FlashGroupBox.Controls.Add(this.CalibrateAndProgramButton);
             this.FlashGroupBox.Location = new System.Drawing.Point(6, 6);
             this.FlashGroupBox.Name = "FlashGroupBox";
             this.FlashGroupBox.Size = new System.Drawing.Size(296, 172);
@@ -199,13 +199,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashGroupBox.TabStop = false;
             this.FlashGroupBox.Text = "Flash";
             // 
-            // label1
+            // FlashHexFileLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(10, 25);
-            this.label1.Name = "label1";
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Hex file:";
+            this.FlashHexFileLabel.AutoSize = true;
+            this.FlashHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.FlashHexFileLabel.Name = "FlashHexFileLabel";
+            this.FlashHexFileLabel.TabIndex = 0;
+            this.FlashHexFileLabel.Text = "Hex file:";
             // 
             // FlashHexFileNameTextBox
             // 
@@ -286,17 +286,17 @@ namespace Pridevex.ZWave.Programmer.UI
             this.FlashWriteOptionsButton.TabIndex = 10;
             this.FlashWriteOptionsButton.Text = "Write options";
             // 
-            // CalibrateAndProgrammButton
+            // CalibrateAndProgramButton
             // 
-            this.CalibrateAndProgrammButton.Location = new System.Drawing.Point(10, 140);
-            this.CalibrateAndProgrammButton.Name = "CalibrateAndProgrammButton";
-            this.CalibrateAndProgrammButton.Size = new System.Drawing.Size(182, 25);
-            this.CalibrateAndProgrammButton.TabIndex = 11;
-            this.CalibrateAndProgrammButton.Text = "Calibrate and program";
+            this.CalibrateAndProgramButton.Location = new System.Drawing.Point(10, 140);
+            this.CalibrateAndProgramButton.Name = "CalibrateAndProgramButton";
+            this.CalibrateAndProgramButton.Size = new System.Drawing.Size(182, 25);
+            this.CalibrateAndProgramButton.TabIndex = 11;
+            this.CalibrateAndProgramButton.Text = "Calibrate and program";
             // 
             // EepromGroupBox
             // 
-            this.EepromGroupBox.Controls.Add(this.label2);
+            this.EepromGroupBox.Controls.Add(this.EepromHexFileLabel);
             this.EepromGroupBox.Controls.Add(this.EepromHexFileNameTextBox);
             this.EepromGroupBox.Controls.Add(this.EepromBrowseHexFileButton);
             this.EepromGroupBox.Controls.Add(this.EepromEraseButton);
@@ -310,13 +310,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.EepromGroupBox.TabStop = false;
             this.EepromGroupBox.Text = "EEPROM";
             // 
-            // label2
+            // EepromHexFileLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(10, 25);
-            this.label2.Name = "label2";
-            this.label2.TabIndex = 0;
-            this.label2.Text = "Hex file:";
+            this.EepromHexFileLabel.AutoSize = true;
+            this.EepromHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.EepromHexFileLabel.Name = "EepromHexFileLabel";
+            this.EepromHexFileLabel.TabIndex = 0;
+            this.EepromHexFileLabel.Text = "Hex file:";
             // 
             // EepromHexFileNameTextBox
             // 
@@ -367,7 +367,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // SramGroupBox
             // 
-            this.SramGroupBox.Controls.Add(this.label3);
+            this.SramGroupBox.Controls.Add(this.SramHexFileLabel);
             this.SramGroupBox.Controls.Add(this.SramHexFileNameTextBox);
             this.SramGroupBox.Controls.Add(this.SramBrowseHexFileButton);
             this.SramGroupBox.Controls.Add(this.SramReadButton);
@@ -383,13 +383,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.SramGroupBox.TabStop = false;
             this.SramGroupBox.Text = "SRAM";
             // 
-            // label3
+            // SramHexFileLabel
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(10, 25);
-            this.label3.Name = "label3";
-            this.label3.TabIndex = 0;
-            this.label3.Text = "Hex file:";
+            this.SramHexFileLabel.AutoSize = true;
+            this.SramHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.SramHexFileLabel.Name = "SramHexFileLabel";
+            this.SramHexFileLabel.TabIndex = 0;
+            this.SramHexFileLabel.Text = "Hex file:";
             // 
             // SramHexFileNameTextBox
             // 
@@ -494,7 +494,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // MtpGroupBox
             // 
-            this.MtpGroupBox.Controls.Add(this.label4);
+            this.MtpGroupBox.Controls.Add(this.MtpHexFileLabel);
             this.MtpGroupBox.Controls.Add(this.MtpHexFileNameTextBox);
             this.MtpGroupBox.Controls.Add(this.MtpBrowseHexFileButton);
             this.MtpGroupBox.Controls.Add(this.MtpReadButton);
@@ -509,13 +509,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.MtpGroupBox.TabStop = false;
             this.MtpGroupBox.Text = "MTP";
             // 
-            // label4
+            // MtpHexFileLabel
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(10, 25);
-            this.label4.Name = "label4";
-            this.label4.TabIndex = 0;
-            this.label4.Text = "Hex file:";
+            this.MtpHexFileLabel.AutoSize = true;
+            this.MtpHexFileLabel.Location = new System.Drawing.Point(10, 25);
+            this.MtpHexFileLabel.Name = "MtpHexFileLabel";
+            this.MtpHexFileLabel.TabIndex = 0;
+            this.MtpHexFileLabel.Text = "Hex file:";
             // 
             // MtpHexFileNameTextBox
             // 
@@ -574,7 +574,7 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // LockBitsGroupBox
             // 
-            this.LockBitsGroupBox.Controls.Add(this.label5);
+            this.LockBitsGroupBox.Controls.Add(this.ProtectSectorLabel);
             this.LockBitsGroupBox.Controls.Add(this.ProtectSectorTextBox);
             this.LockBitsGroupBox.Controls.Add(this.ReadBackProtectionCheckBox);
             this.LockBitsGroupBox.Controls.Add(this.Autoprog0CheckBox);
@@ -589,13 +589,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.LockBitsGroupBox.TabStop = false;
             this.LockBitsGroupBox.Text = "Lock bits";
             // 
-            // label5
+            // ProtectSectorLabel
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(10, 25);
-            this.label5.Name = "label5";
-            this.label5.TabIndex = 0;
-            this.label5.Text = "Protected sectors:";
+            this.ProtectSectorLabel.AutoSize = true;
+            this.ProtectSectorLabel.Location = new System.Drawing.Point(10, 25);
+            this.ProtectSectorLabel.Name = "ProtectSectorLabel";
+            this.ProtectSectorLabel.TabIndex = 0;
+            this.ProtectSectorLabel.Text = "Protected sectors:";
             // 
             // ProtectSectorTextBox
             // 
@@ -654,14 +654,14 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // HomeIdGroupBox
             // 
-            this.HomeIdGroupBox.Controls.Add(this.label6);
+            this.HomeIdGroupBox.Controls.Add(this.CurrentHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.CurrentHomeIdTextBox);
-            this.HomeIdGroupBox.Controls.Add(this.label7);
+            this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdTextBox);
             this.HomeIdGroupBox.Controls.Add(this.AutoIncrementHomeIdCheckBox);
-            this.HomeIdGroupBox.Controls.Add(this.label8);
+            this.HomeIdGroupBox.Controls.Add(this.StartHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.StartHomeIdTextBox);
-            this.HomeIdGroupBox.Controls.Add(this.label9);
+            this.HomeIdGroupBox.Controls.Add(this.EndHomeIdLabel);
             this.HomeIdGroupBox.Controls.Add(this.EndHomeIdTextBox);
             this.HomeIdGroupBox.Controls.Add(this.ReadHomeIdButton);
             this.HomeIdGroupBox.Controls.Add(this.ChangeHomeIdButton);
@@ -672,13 +672,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.HomeIdGroupBox.TabStop = false;
             this.HomeIdGroupBox.Text = "Home ID";
             // 
-            // label6
+            // CurrentHomeIdLabel
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(10, 25);
-            this.label6.Name = "label6";
-            this.label6.TabIndex = 0;
-            this.label6.Text = "Current Home ID:";
+            this.CurrentHomeIdLabel.AutoSize = true;
+            this.CurrentHomeIdLabel.Location = new System.Drawing.Point(10, 25);
+            this.CurrentHomeIdLabel.Name = "CurrentHomeIdLabel";
+            this.CurrentHomeIdLabel.TabIndex = 0;
+            this.CurrentHomeIdLabel.Text = "Current Home ID:";
             // 
             // CurrentHomeIdTextBox
             // 
@@ -687,13 +687,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.CurrentHomeIdTextBox.Size = new System.Drawing.Size(90, 20);
             this.CurrentHomeIdTextBox.TabIndex = 1;
             // 
-            // label7
+            // ReadHomeIdLabel
             // 
-            this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(10, 51);
-            this.label7.Name = "label7";
-            this.label7.TabIndex = 2;
-            this.label7.Text = "Read Home ID:";
+            this.ReadHomeIdLabel.AutoSize = true;
+            this.ReadHomeIdLabel.Location = new System.Drawing.Point(10, 51);
+            this.ReadHomeIdLabel.Name = "ReadHomeIdLabel";
+            this.ReadHomeIdLabel.TabIndex = 2;
+            this.ReadHomeIdLabel.Text = "Read Home ID:";
             // 
             // ReadHomeIdTextBox
             // 
@@ -711,13 +711,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.AutoIncrementHomeIdCheckBox.TabIndex = 4;
             this.AutoIncrementHomeIdCheckBox.Text = "Auto increment Home ID";
             // 
-            // label8
+            // StartHomeIdLabel
             // 
-            this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(10, 103);
-            this.label8.Name = "label8";
-            this.label8.TabIndex = 5;
-            this.label8.Text = "Start:";
+            this.StartHomeIdLabel.AutoSize = true;
+            this.StartHomeIdLabel.Location = new System.Drawing.Point(10, 103);
+            this.StartHomeIdLabel.Name = "StartHomeIdLabel";
+            this.StartHomeIdLabel.TabIndex = 5;
+            this.StartHomeIdLabel.Text = "Start:";
             // 
             // StartHomeIdTextBox
             // 
@@ -726,13 +726,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.StartHomeIdTextBox.Size = new System.Drawing.Size(80, 20);
             this.StartHomeIdTextBox.TabIndex = 6;
             // 
-            // label9
+            // EndHomeIdLabel
             // 
-            this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(145, 103);
-            this.label9.Name = "label9";
-            this.label9.TabIndex = 7;
-            this.label9.Text = "End:";
+            this.EndHomeIdLabel.AutoSize = true;
+            this.EndHomeIdLabel.Location = new System.Drawing.Point(145, 103);
+            this.EndHomeIdLabel.Name = "EndHomeIdLabel";
+            this.EndHomeIdLabel.TabIndex = 7;
+            this.EndHomeIdLabel.Text = "End:";
             // 
             // EndHomeIdTextBox
             // 
@@ -759,35 +759,35 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // NvrGroupBox
             // 
-            this.NvrGroupBox.Controls.Add(this.label10);
+            this.NvrGroupBox.Controls.Add(this.RevLabel);
             this.NvrGroupBox.Controls.Add(this.RevTextBox);
-            this.NvrGroupBox.Controls.Add(this.label11);
+            this.NvrGroupBox.Controls.Add(this.CcalLabel);
             this.NvrGroupBox.Controls.Add(this.CcalTextBox);
-            this.NvrGroupBox.Controls.Add(this.label12);
+            this.NvrGroupBox.Controls.Add(this.PinsLabel);
             this.NvrGroupBox.Controls.Add(this.PinsTextBox);
-            this.NvrGroupBox.Controls.Add(this.label13);
+            this.NvrGroupBox.Controls.Add(this.NvmcsLabel);
             this.NvrGroupBox.Controls.Add(this.NvmcsTextBox);
-            this.NvrGroupBox.Controls.Add(this.label14);
+            this.NvrGroupBox.Controls.Add(this.SawcLabel);
             this.NvrGroupBox.Controls.Add(this.SawcTextBox);
-            this.NvrGroupBox.Controls.Add(this.label15);
+            this.NvrGroupBox.Controls.Add(this.SawbLabel);
             this.NvrGroupBox.Controls.Add(this.SawbTextBox);
-            this.NvrGroupBox.Controls.Add(this.label16);
+            this.NvrGroupBox.Controls.Add(this.NvmtLabel);
             this.NvrGroupBox.Controls.Add(this.NvmtTextBox);
-            this.NvrGroupBox.Controls.Add(this.label17);
+            this.NvrGroupBox.Controls.Add(this.NvmsLabel);
             this.NvrGroupBox.Controls.Add(this.NvmsTextBox);
-            this.NvrGroupBox.Controls.Add(this.label18);
+            this.NvrGroupBox.Controls.Add(this.NvmpLabel);
             this.NvrGroupBox.Controls.Add(this.NvmpTextBox);
-            this.NvrGroupBox.Controls.Add(this.label19);
+            this.NvrGroupBox.Controls.Add(this.UuidLabel);
             this.NvrGroupBox.Controls.Add(this.UuidTextBox);
-            this.NvrGroupBox.Controls.Add(this.label20);
+            this.NvrGroupBox.Controls.Add(this.IdVenLabel);
             this.NvrGroupBox.Controls.Add(this.IdVenTextBox);
-            this.NvrGroupBox.Controls.Add(this.label21);
+            this.NvrGroupBox.Controls.Add(this.IdProdLabel);
             this.NvrGroupBox.Controls.Add(this.IdProdTextBox);
-            this.NvrGroupBox.Controls.Add(this.label22);
+            this.NvrGroupBox.Controls.Add(this.Txcal1Label);
             this.NvrGroupBox.Controls.Add(this.Txcal1TextBox);
-            this.NvrGroupBox.Controls.Add(this.label23);
+            this.NvrGroupBox.Controls.Add(this.Txcal2Label);
             this.NvrGroupBox.Controls.Add(this.Txcal2TextBox);
-            this.NvrGroupBox.Controls.Add(this.label24);
+            this.NvrGroupBox.Controls.Add(this.Crc16Label);
             this.NvrGroupBox.Controls.Add(this.Crc16TextBox);
             this.NvrGroupBox.Controls.Add(this.NvrReadButton);
             this.NvrGroupBox.Controls.Add(this.NvrWriteButton);
@@ -798,13 +798,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.NvrGroupBox.TabStop = false;
             this.NvrGroupBox.Text = "NVR";
             // 
-            // label10
+            // RevLabel
             // 
-            this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(10, 23);
-            this.label10.Name = "label10";
-            this.label10.TabIndex = 0;
-            this.label10.Text = "REV:";
+            this.RevLabel.AutoSize = true;
+            this.RevLabel.Location = new System.Drawing.Point(10, 23);
+            this.RevLabel.Name = "RevLabel";
+            this.RevLabel.TabIndex = 0;
+            this.RevLabel.Text = "REV:";
             // 
             // RevTextBox
             // 
@@ -813,13 +813,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.RevTextBox.Size = new System.Drawing.Size(216, 20);
             this.RevTextBox.TabIndex = 1;
             // 
-            // label11
+            // CcalLabel
             // 
-            this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(10, 47);
-            this.label11.Name = "label11";
-            this.label11.TabIndex = 2;
-            this.label11.Text = "CCAL:";
+            this.CcalLabel.AutoSize = true;
+            this.CcalLabel.Location = new System.Drawing.Point(10, 47);
+            this.CcalLabel.Name = "CcalLabel";
+            this.CcalLabel.TabIndex = 2;
+            this.CcalLabel.Text = "CCAL:";
             // 
             // CcalTextBox
             // 
@@ -828,13 +828,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.CcalTextBox.Size = new System.Drawing.Size(216, 20);
             this.CcalTextBox.TabIndex = 3;
             // 
-            // label12
+            // PinsLabel
             // 
-            this.label12.AutoSize = true;
-            this.label12.Location = new System.Drawing.Point(10, 71);
-            this.label12.Name = "label12";
-            this.label12.TabIndex = 4;
-            this.label12.Text = "PINS:";
+            this.PinsLabel.AutoSize = true;
+            this.PinsLabel.Location = new System.Drawing.Point(10, 71);
+            this.PinsLabel.Name = "PinsLabel";
+            this.PinsLabel.TabIndex = 4;
+            this.PinsLabel.Text = "PINS:";
             // 
             // PinsTextBox
             // 
@@ -843,13 +843,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.PinsTextBox.Size = new System.Drawing.Size(216, 20);
             this.PinsTextBox.TabIndex = 5;
             // 
-            // label13
+            // NvmcsLabel
             // 
-            this.label13.AutoSize = true;
-            this.label13.Location = new System.Drawing.Point(10, 95);
-            this.label13.Name = "label13";
-            this.label13.TabIndex = 6;
-            this.label13.Text = "NVMCS:";
+            this.NvmcsLabel.AutoSize = true;
+            this.NvmcsLabel.Location = new System.Drawing.Point(10, 95);
+            this.NvmcsLabel.Name = "NvmcsLabel";
+            this.NvmcsLabel.TabIndex = 6;
+            this.NvmcsLabel.Text = "NVMCS:";
             // 
             // NvmcsTextBox
             // 
@@ -858,13 +858,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.NvmcsTextBox.Size = new System.Drawing.Size(216, 20);
             this.NvmcsTextBox.TabIndex = 7;
             // 
-            // label14
+            // SawcLabel
             // 
-            this.label14.AutoSize = true;
-            this.label14.Location = new System.Drawing.Point(10, 119);
-            this.label14.Name = "label14";
-            this.label14.TabIndex = 8;
-            this.label14.Text = "SAWC:";
+            this.SawcLabel.AutoSize = true;
+            this.SawcLabel.Location = new System.Drawing.Point(10, 119);
+            this.SawcLabel.Name = "SawcLabel";
+            this.SawcLabel.TabIndex = 8;
+            this.SawcLabel.Text = "SAWC:";
             // 
             // SawcTextBox
             // 
@@ -873,13 +873,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.SawcTextBox.Size = new System.Drawing.Size(216, 20);
             this.SawcTextBox.TabIndex = 9;
             // 
-            // label15
+            // SawbLabel
             // 
-            this.label15.AutoSize = true;
-            this.label15.Location = new System.Drawing.Point(10, 143);
-            this.label15.Name = "label15";
-            this.label15.TabIndex = 10;
-            this.label15.Text = "SAWB:";
+            this.SawbLabel.AutoSize = true;
+            this.SawbLabel.Location = new System.Drawing.Point(10, 143);
+            this.SawbLabel.Name = "SawbLabel";
+            this.SawbLabel.TabIndex = 10;
+            this.SawbLabel.Text = "SAWB:";
             // 
             // SawbTextBox
             // 
@@ -888,13 +888,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.SawbTextBox.Size = new System.Drawing.Size(216, 20);
             this.SawbTextBox.TabIndex = 11;
             // 
-            // label16
+            // NvmtLabel
             // 
-            this.label16.AutoSize = true;
-            this.label16.Location = new System.Drawing.Point(10, 167);
-            this.label16.Name = "label16";
-            this.label16.TabIndex = 12;
-            this.label16.Text = "NVMT:";
+            this.NvmtLabel.AutoSize = true;
+            this.NvmtLabel.Location = new System.Drawing.Point(10, 167);
+            this.NvmtLabel.Name = "NvmtLabel";
+            this.NvmtLabel.TabIndex = 12;
+            this.NvmtLabel.Text = "NVMT:";
             // 
             // NvmtTextBox
             // 
@@ -903,13 +903,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.NvmtTextBox.Size = new System.Drawing.Size(216, 20);
             this.NvmtTextBox.TabIndex = 13;
             // 
-            // label17
+            // NvmsLabel
             // 
-            this.label17.AutoSize = true;
-            this.label17.Location = new System.Drawing.Point(10, 191);
-            this.label17.Name = "label17";
-            this.label17.TabIndex = 14;
-            this.label17.Text = "NVMS:";
+            this.NvmsLabel.AutoSize = true;
+            this.NvmsLabel.Location = new System.Drawing.Point(10, 191);
+            this.NvmsLabel.Name = "NvmsLabel";
+            this.NvmsLabel.TabIndex = 14;
+            this.NvmsLabel.Text = "NVMS:";
             // 
             // NvmsTextBox
             // 
@@ -918,13 +918,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.NvmsTextBox.Size = new System.Drawing.Size(216, 20);
             this.NvmsTextBox.TabIndex = 15;
             // 
-            // label18
+            // NvmpLabel
             // 
-            this.label18.AutoSize = true;
-            this.label18.Location = new System.Drawing.Point(10, 215);
-            this.label18.Name = "label18";
-            this.label18.TabIndex = 16;
-            this.label18.Text = "NVMP:";
+            this.NvmpLabel.AutoSize = true;
+            this.NvmpLabel.Location = new System.Drawing.Point(10, 215);
+            this.NvmpLabel.Name = "NvmpLabel";
+            this.NvmpLabel.TabIndex = 16;
+            this.NvmpLabel.Text = "NVMP:";
             // 
             // NvmpTextBox
             // 
@@ -933,13 +933,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.NvmpTextBox.Size = new System.Drawing.Size(216, 20);
             this.NvmpTextBox.TabIndex = 17;
             // 
-            // label19
+            // UuidLabel
             // 
-            this.label19.AutoSize = true;
-            this.label19.Location = new System.Drawing.Point(10, 239);
-            this.label19.Name = "label19";
-            this.label19.TabIndex = 18;
-            this.label19.Text = "UUID:";
+            this.UuidLabel.AutoSize = true;
+            this.UuidLabel.Location = new System.Drawing.Point(10, 239);
+            this.UuidLabel.Name = "UuidLabel";
+            this.UuidLabel.TabIndex = 18;
+            this.UuidLabel.Text = "UUID:";
             // 
             // UuidTextBox
             // 
@@ -948,13 +948,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.UuidTextBox.Size = new System.Drawing.Size(216, 20);
             this.UuidTextBox.TabIndex = 19;
             // 
-            // label20
+            // IdVenLabel
             // 
-            this.label20.AutoSize = true;
-            this.label20.Location = new System.Drawing.Point(10, 263);
-            this.label20.Name = "label20";
-            this.label20.TabIndex = 20;
-            this.label20.Text = "IDVEN:";
+            this.IdVenLabel.AutoSize = true;
+            this.IdVenLabel.Location = new System.Drawing.Point(10, 263);
+            this.IdVenLabel.Name = "IdVenLabel";
+            this.IdVenLabel.TabIndex = 20;
+            this.IdVenLabel.Text = "IDVEN:";
             // 
             // IdVenTextBox
             // 
@@ -963,13 +963,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.IdVenTextBox.Size = new System.Drawing.Size(216, 20);
             this.IdVenTextBox.TabIndex = 21;
             // 
-            // label21
+            // IdProdLabel
             // 
-            this.label21.AutoSize = true;
-            this.label21.Location = new System.Drawing.Point(10, 287);
-            this.label21.Name = "label21";
-            this.label21.TabIndex = 22;
-            this.label21.Text = "IDPROD:";
+            this.IdProdLabel.AutoSize = true;
+            this.IdProdLabel.Location = new System.Drawing.Point(10, 287);
+            this.IdProdLabel.Name = "IdProdLabel";
+            this.IdProdLabel.TabIndex = 22;
+            this.IdProdLabel.Text = "IDPROD:";
             // 
             // IdProdTextBox
             // 
@@ -978,13 +978,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.IdProdTextBox.Size = new System.Drawing.Size(216, 20);
             this.IdProdTextBox.TabIndex = 23;
             // 
-            // label22
+            // Txcal1Label
             // 
-            this.label22.AutoSize = true;
-            this.label22.Location = new System.Drawing.Point(10, 311);
-            this.label22.Name = "label22";
-            this.label22.TabIndex = 24;
-            this.label22.Text = "TXCAL1:";
+            this.Txcal1Label.AutoSize = true;
+            this.Txcal1Label.Location = new System.Drawing.Point(10, 311);
+            this.Txcal1Label.Name = "Txcal1Label";
+            this.Txcal1Label.TabIndex = 24;
+            this.Txcal1Label.Text = "TXCAL1:";
             // 
             // Txcal1TextBox
             // 
@@ -993,13 +993,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.Txcal1TextBox.Size = new System.Drawing.Size(216, 20);
             this.Txcal1TextBox.TabIndex = 25;
             // 
-            // label23
+            // Txcal2Label
             // 
-            this.label23.AutoSize = true;
-            this.label23.Location = new System.Drawing.Point(10, 335);
-            this.label23.Name = "label23";
-            this.label23.TabIndex = 26;
-            this.label23.Text = "TXCAL2:";
+            this.Txcal2Label.AutoSize = true;
+            this.Txcal2Label.Location = new System.Drawing.Point(10, 335);
+            this.Txcal2Label.Name = "Txcal2Label";
+            this.Txcal2Label.TabIndex = 26;
+            this.Txcal2Label.Text = "TXCAL2:";
             // 
             // Txcal2TextBox
             // 
@@ -1008,13 +1008,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.Txcal2TextBox.Size = new System.Drawing.Size(216, 20);
             this.Txcal2TextBox.TabIndex = 27;
             // 
-            // label24
+            // Crc16Label
             // 
-            this.label24.AutoSize = true;
-            this.label24.Location = new System.Drawing.Point(10, 359);
-            this.label24.Name = "label24";
-            this.label24.TabIndex = 28;
-            this.label24.Text = "CRC16:";
+            this.Crc16Label.AutoSize = true;
+            this.Crc16Label.Location = new System.Drawing.Point(10, 359);
+            this.Crc16Label.Name = "Crc16Label";
+            this.Crc16Label.TabIndex = 28;
+            this.Crc16Label.Text = "CRC16:";
             // 
             // Crc16TextBox
             // 
@@ -1042,15 +1042,15 @@ namespace Pridevex.ZWave.Programmer.UI
             // 
             // RfOptionsGroupBox
             // 
-            this.RfOptionsGroupBox.Controls.Add(this.label25);
-            this.RfOptionsGroupBox.Controls.Add(this.label26);
-            this.RfOptionsGroupBox.Controls.Add(this.label27);
+            this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerHeaderLabel);
+            this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerHeaderLabel);
+            this.RfOptionsGroupBox.Controls.Add(this.Channel0Label);
             this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerCh0TextBox);
             this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerCh0TextBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label28);
+            this.RfOptionsGroupBox.Controls.Add(this.Channel1Label);
             this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerCh1TextBox);
             this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerCh1TextBox);
-            this.RfOptionsGroupBox.Controls.Add(this.label29);
+            this.RfOptionsGroupBox.Controls.Add(this.Channel2Label);
             this.RfOptionsGroupBox.Controls.Add(this.NormalTxPowerCh2TextBox);
             this.RfOptionsGroupBox.Controls.Add(this.LowTxPowerCh2TextBox);
             this.RfOptionsGroupBox.Location = new System.Drawing.Point(614, 426);
@@ -1060,29 +1060,29 @@ namespace Pridevex.ZWave.Programmer.UI
             this.RfOptionsGroupBox.TabStop = false;
             this.RfOptionsGroupBox.Text = "RF options";
             // 
-            // label25
+            // NormalTxPowerHeaderLabel
             // 
-            this.label25.AutoSize = true;
-            this.label25.Location = new System.Drawing.Point(110, 25);
-            this.label25.Name = "label25";
-            this.label25.TabIndex = 0;
-            this.label25.Text = "Normal TX (hex)";
+            this.NormalTxPowerHeaderLabel.AutoSize = true;
+            this.NormalTxPowerHeaderLabel.Location = new System.Drawing.Point(110, 25);
+            this.NormalTxPowerHeaderLabel.Name = "NormalTxPowerHeaderLabel";
+            this.NormalTxPowerHeaderLabel.TabIndex = 0;
+            this.NormalTxPowerHeaderLabel.Text = "Normal TX (hex)";
             // 
-            // label26
+            // LowTxPowerHeaderLabel
             // 
-            this.label26.AutoSize = true;
-            this.label26.Location = new System.Drawing.Point(210, 25);
-            this.label26.Name = "label26";
-            this.label26.TabIndex = 1;
-            this.label26.Text = "Low TX (hex)";
+            this.LowTxPowerHeaderLabel.AutoSize = true;
+            this.LowTxPowerHeaderLabel.Location = new System.Drawing.Point(210, 25);
+            this.LowTxPowerHeaderLabel.Name = "LowTxPowerHeaderLabel";
+            this.LowTxPowerHeaderLabel.TabIndex = 1;
+            this.LowTxPowerHeaderLabel.Text = "Low TX (hex)";
             // 
-            // label27
+            // Channel0Label
             // 
-            this.label27.AutoSize = true;
-            this.label27.Location = new System.Drawing.Point(10, 47);
-            this.label27.Name = "label27";
-            this.label27.TabIndex = 2;
-            this.label27.Text = "Channel 0:";
+            this.Channel0Label.AutoSize = true;
+            this.Channel0Label.Location = new System.Drawing.Point(10, 47);
+            this.Channel0Label.Name = "Channel0Label";
+            this.Channel0Label.TabIndex = 2;
+            this.Channel0Label.Text = "Channel 0:";
             // 
             // NormalTxPowerCh0TextBox
             // 
@@ -1098,13 +1098,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.LowTxPowerCh0TextBox.Size = new System.Drawing.Size(60, 20);
             this.LowTxPowerCh0TextBox.TabIndex = 4;
             // 
-            // label28
+            // Channel1Label
             // 
-            this.label28.AutoSize = true;
-            this.label28.Location = new System.Drawing.Point(10, 75);
-            this.label28.Name = "label28";
-            this.label28.TabIndex = 5;
-            this.label28.Text = "Channel 1:";
+            this.Channel1Label.AutoSize = true;
+            this.Channel1Label.Location = new System.Drawing.Point(10, 75);
+            this.Channel1Label.Name = "Channel1Label";
+            this.Channel1Label.TabIndex = 5;
+            this.Channel1Label.Text = "Channel 1:";
             // 
             // NormalTxPowerCh1TextBox
             // 
@@ -1120,13 +1120,13 @@ namespace Pridevex.ZWave.Programmer.UI
             this.LowTxPowerCh1TextBox.Size = new System.Drawing.Size(60, 20);
             this.LowTxPowerCh1TextBox.TabIndex = 7;
             // 
-            // label29
+            // Channel2Label
             // 
-            this.label29.AutoSize = true;
-            this.label29.Location = new System.Drawing.Point(10, 103);
-            this.label29.Name = "label29";
-            this.label29.TabIndex = 8;
-            this.label29.Text = "Channel 2:";
+            this.Channel2Label.AutoSize = true;
+            this.Channel2Label.Location = new System.Drawing.Point(10, 103);
+            this.Channel2Label.Name = "Channel2Label";
+            this.Channel2Label.TabIndex = 8;
+            this.Channel2Label.Text = "Channel 2:";
             // 
             // NormalTxPowerCh2TextBox
             // 
@@ -1183,7 +1183,7 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.GroupBox FlashGroupBox;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label FlashHexFileLabel;
         public System.Windows.Forms.TextBox FlashHexFileNameTextBox;
         public System.Windows.Forms.Button FlashBrowseHexFileButton;
         public System.Windows.Forms.Button FlashEraseButton;
@@ -1194,9 +1194,9 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button CrcCheckButton;
         public System.Windows.Forms.Button FlashReadOptionsButton;
         public System.Windows.Forms.Button FlashWriteOptionsButton;
-        public System.Windows.Forms.Button CalibrateAndProgrammButton;
+        public System.Windows.Forms.Button CalibrateAndProgramButton;
         private System.Windows.Forms.GroupBox EepromGroupBox;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label EepromHexFileLabel;
         public System.Windows.Forms.TextBox EepromHexFileNameTextBox;
         public System.Windows.Forms.Button EepromBrowseHexFileButton;
         public System.Windows.Forms.Button EepromEraseButton;
@@ -1204,7 +1204,7 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button EepromProgramButton;
         public System.Windows.Forms.Button EepromCompareButton;
         private System.Windows.Forms.GroupBox SramGroupBox;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label SramHexFileLabel;
         public System.Windows.Forms.TextBox SramHexFileNameTextBox;
         public System.Windows.Forms.Button SramBrowseHexFileButton;
         public System.Windows.Forms.Button SramReadButton;
@@ -1218,7 +1218,7 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.RadioButton UartRadioButton;
         public System.Windows.Forms.RadioButton I2cRadioButton;
         private System.Windows.Forms.GroupBox MtpGroupBox;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label MtpHexFileLabel;
         public System.Windows.Forms.TextBox MtpHexFileNameTextBox;
         public System.Windows.Forms.Button MtpBrowseHexFileButton;
         public System.Windows.Forms.Button MtpReadButton;
@@ -1227,7 +1227,7 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button MtpCompareButton;
         public System.Windows.Forms.CheckBox MtpAutoEraseCheckBox;
         private System.Windows.Forms.GroupBox LockBitsGroupBox;
-        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label ProtectSectorLabel;
         public System.Windows.Forms.TextBox ProtectSectorTextBox;
         public System.Windows.Forms.CheckBox ReadBackProtectionCheckBox;
         public System.Windows.Forms.CheckBox Autoprog0CheckBox;
@@ -1236,60 +1236,60 @@ namespace Pridevex.ZWave.Programmer.UI
         public System.Windows.Forms.Button LockBitsSetButton;
         public System.Windows.Forms.Button LockBitsSetAPMButton;
         private System.Windows.Forms.GroupBox HomeIdGroupBox;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label CurrentHomeIdLabel;
         public System.Windows.Forms.TextBox CurrentHomeIdTextBox;
-        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label ReadHomeIdLabel;
         public System.Windows.Forms.TextBox ReadHomeIdTextBox;
         public System.Windows.Forms.CheckBox AutoIncrementHomeIdCheckBox;
-        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label StartHomeIdLabel;
         public System.Windows.Forms.TextBox StartHomeIdTextBox;
-        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label EndHomeIdLabel;
         public System.Windows.Forms.TextBox EndHomeIdTextBox;
         public System.Windows.Forms.Button ReadHomeIdButton;
         public System.Windows.Forms.Button ChangeHomeIdButton;
         private System.Windows.Forms.GroupBox NvrGroupBox;
-        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label RevLabel;
         public System.Windows.Forms.TextBox RevTextBox;
-        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label CcalLabel;
         public System.Windows.Forms.TextBox CcalTextBox;
-        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Label PinsLabel;
         public System.Windows.Forms.TextBox PinsTextBox;
-        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label NvmcsLabel;
         public System.Windows.Forms.TextBox NvmcsTextBox;
-        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label SawcLabel;
         public System.Windows.Forms.TextBox SawcTextBox;
-        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Label SawbLabel;
         public System.Windows.Forms.TextBox SawbTextBox;
-        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label NvmtLabel;
         public System.Windows.Forms.TextBox NvmtTextBox;
-        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label NvmsLabel;
         public System.Windows.Forms.TextBox NvmsTextBox;
-        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label NvmpLabel;
         public System.Windows.Forms.TextBox NvmpTextBox;
-        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.Label UuidLabel;
         public System.Windows.Forms.TextBox UuidTextBox;
-        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.Label IdVenLabel;
         public System.Windows.Forms.TextBox IdVenTextBox;
-        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.Label IdProdLabel;
         public System.Windows.Forms.TextBox IdProdTextBox;
-        private System.Windows.Forms.Label label22;
+        private System.Windows.Forms.Label Txcal1Label;
         public System.Windows.Forms.TextBox Txcal1TextBox;
-        private System.Windows.Forms.Label label23;
+        private System.Windows.Forms.Label Txcal2Label;
         public System.Windows.Forms.TextBox Txcal2TextBox;
-        private System.Windows.Forms.Label label24;
+        private System.Windows.Forms.Label Crc16Label;
         public System.Windows.Forms.TextBox Crc16TextBox;
         public System.Windows.Forms.Button NvrReadButton;
         public System.Windows.Forms.Button NvrWriteButton;
         private System.Windows.Forms.GroupBox RfOptionsGroupBox;
-        private System.Windows.Forms.Label label25;
-        private System.Windows.Forms.Label label26;
-        private System.Windows.Forms.Label label27;
+        private System.Windows.Forms.Label NormalTxPowerHeaderLabel;
+        private System.Windows.Forms.Label LowTxPowerHeaderLabel;
+        private System.Windows.Forms.Label Channel0Label;
         public System.Windows.Forms.TextBox NormalTxPowerCh0TextBox;
         public System.Windows.Forms.TextBox LowTxPowerCh0TextBox;
-        private System.Windows.Forms.Label label28;
+        private System.Windows.Forms.Label Channel1Label;
         public System.Windows.Forms.TextBox NormalTxPowerCh1TextBox;
         public System.Windows.Forms.TextBox LowTxPowerCh1TextBox;
-        private System.Windows.Forms.Label label29;
+        private System.Windows.Forms.Label Channel2Label;
         public System.Windows.Forms.TextBox NormalTxPowerCh2TextBox;
         public System.Windows.Forms.TextBox LowTxPowerCh2TextBox;
     }
