@@ -1,5 +1,4 @@
 // Actions shared by every chip window: chip family check, hex file dialog, auto-increment choice.
-// New file (the first commit calls these members but holds no class for them).
 using System;
 using System.Windows.Forms;
 using Pridevex.ZWave.Devices;

@@ -1,5 +1,4 @@
 // Form action class for the ZW020xForm, the members ZW020xFormDispatcher binds.
-// New file, modelled on ZW010xFormActions.
 using System;
 using System.Windows.Forms;
 using Pridevex.Framework;

@@ -1,5 +1,5 @@
 // Form action class for the ZW040xForm (the members ZW040xFormDispatcher binds and those
-// ProgrammerActions calls). New file, modelled on ZW010xFormActions and ZW050xFormActions.
+// ProgrammerActions calls).
 using System;
 using System.IO;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
-// Binds and drops the ZW010x window's events to their actions (new file, in the style of
-// ZW020xFormDispatcher).
+// Binds and drops the ZW010x window's events to their actions.
 namespace Pridevex.ZWave.Programmer.Dispatchers
 {
     public class ZW010xFormDispatcher : Pridevex.ZWave.Programmer.Interfaces.IViewDispatcher
