@@ -458,7 +458,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                             ControllerManager.ZW050xForm.BeginInvoke(new EventHandler(delegate(object e, EventArgs p)
                             {
                                 ControllerManager.ZW050xForm.SetProgrammingInterface(1); //set Uart as default
-                                ControllerManager.mIsRESET_NAvailable = true; //Uart programming interface allow RESET_N pin manipulation
+                                ControllerManager.IsResetNAvailable = true; //Uart programming interface allow RESET_N pin manipulation
                                 ControllerManager.IsAtmegaDetected = false;
                             }));
                         }

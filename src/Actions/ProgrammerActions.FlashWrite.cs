@@ -546,7 +546,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 					if (!flag2 && !device.isInAutoProg)
 					{
 						device.FlashErase(true);
-						if (!base.ControllerManager.mIsRESET_NAvailable)
+						if (!base.ControllerManager.IsResetNAvailable)
 						{
 							this.ClearAutoProg0(device);
 						}
@@ -554,7 +554,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 						if (device.FlashWrite(base.ControllerManager.DocumentModel.IsAsic, array, null, false))
 						{
 							device.SetProgrammingMode(false);
-							if (!base.ControllerManager.mIsRESET_NAvailable)
+							if (!base.ControllerManager.IsResetNAvailable)
 							{
 								this.ClearAutoProg1(device);
 							}
@@ -568,7 +568,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 							base.ControllerManager.SetProgressInfo("Calibrating....", isCommandPrompt);
 							// This is set after the first calibration reset, so later steps skip
 							// ClearAutoProg0 and ClearAutoProg1.
-							base.ControllerManager.mIsRESET_NAvailable = true;
+							base.ControllerManager.IsResetNAvailable = true;
 							System.Threading.Thread.Sleep(3000);
 							device.SetProgrammingMode(true);
 						}
@@ -696,7 +696,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 				device.FlashProgressChanged += new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
 				device.SetProgrammingMode(true);
 				device.SyncDevice(true);
-				if (!base.ControllerManager.mIsRESET_NAvailable)
+				if (!base.ControllerManager.IsResetNAvailable)
 				{
 					this.ClearAutoProg0(device);
 				}
@@ -711,7 +711,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 				{
 					device.WriteLockBit(i, list[i]);
 				}
-				if (!base.ControllerManager.mIsRESET_NAvailable)
+				if (!base.ControllerManager.IsResetNAvailable)
 				{
 					this.ClearAutoProg0(device);
 				}
@@ -735,7 +735,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 				// other state turns a successful write into a failure report.
 				if (b2 == 2)
 				{
-					if (!base.ControllerManager.mIsRESET_NAvailable)
+					if (!base.ControllerManager.IsResetNAvailable)
 					{
 						this.ClearAutoProg1(device);
 					}
@@ -764,7 +764,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 			{
 				if (b2 == 2)
 				{
-					if (!base.ControllerManager.mIsRESET_NAvailable)
+					if (!base.ControllerManager.IsResetNAvailable)
 					{
 						this.ClearAutoProg1(device);
 					}

@@ -130,7 +130,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                                                            // Both flags are set before the read so that the
                                                            // device created for interface 1 sees them already
                                                            // in place.
-                                                           ControllerManager.mIsRESET_NAvailable = true;
+                                                           ControllerManager.IsResetNAvailable = true;
                                                            ControllerManager.IsAtmegaDetected = false;
                                                        };
                                                        ControllerManager.DoAction(eventHandlerDelegate, Resources.MsgLockBitsReadProgress, false);

@@ -100,16 +100,15 @@ namespace Pridevex.ZWave.Programmer.Actions
 				else
 				{
 					// Enable/disable buttons
-					bool enabled;
 					
 					// Flash
 					ControllerManager.ZW010xForm.FlashProgramButton.Enabled = 
 					ControllerManager.ZW010xForm.FlashWriteButton.Enabled = 
-					ControllerManager.ZW010xForm.FlashCompareButton.Enabled = enabled = ControllerManager.DocumentModel.FlashHexFileSelected(ChipTypes.ZW010x);
+					ControllerManager.ZW010xForm.FlashCompareButton.Enabled = ControllerManager.DocumentModel.FlashHexFileSelected(ChipTypes.ZW010x);
 
 					// EEPROM
 					ControllerManager.ZW010xForm.EepromProgramButton.Enabled = 
-					ControllerManager.ZW010xForm.EepromCompareButton.Enabled = enabled = ControllerManager.DocumentModel.EepromHexFileSelected(ChipTypes.ZW010x);
+					ControllerManager.ZW010xForm.EepromCompareButton.Enabled = ControllerManager.DocumentModel.EepromHexFileSelected(ChipTypes.ZW010x);
 				}
 			}
 		}

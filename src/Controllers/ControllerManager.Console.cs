@@ -106,7 +106,7 @@ namespace Pridevex.ZWave.Programmer.Controllers
                 }
                 else if (name == "-c")
                 {
-                    byte chip = 1;
+                    byte chip = ChipTypes.ZW010x;
                     while (chip <= ChipTypes.ZW050x && !String.Equals(((ChipTypes)chip).ToString(), value, StringComparison.OrdinalIgnoreCase))
                         chip++;
                     if (chip > ChipTypes.ZW050x)

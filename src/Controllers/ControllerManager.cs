@@ -106,7 +106,7 @@ namespace Pridevex.ZWave.Programmer.Controllers
         public IView ActiveView { get; set; }
 
         public bool IsAtmegaDetected { get; set; }
-        public bool mIsRESET_NAvailable { get; set; }
+        public bool IsResetNAvailable { get; set; }
 
         #endregion
 

@@ -24,42 +24,42 @@ namespace Pridevex.ZWave.Programmer.Dispatchers
         public void Bind(IView view, ActionCollection actions, DocumentModel documentModel)
         {
             // Binding main form view from actions and menus, buttons, etc from actions
-            MainForm activeView = (MainForm)view; 
+            MainForm mainForm = (MainForm)view; 
 
             // Form events
-            activeView.Load += new EventHandler(actions.MainFormActions.OnFormLoad);
+            mainForm.Load += new EventHandler(actions.MainFormActions.OnFormLoad);
             // Closing must reach the actions so the layout and form size can be stored before the
             // window goes away.
-            activeView.FormClosing += new System.Windows.Forms.FormClosingEventHandler(actions.MainFormActions.OnFormClosing);
+            mainForm.FormClosing += new System.Windows.Forms.FormClosingEventHandler(actions.MainFormActions.OnFormClosing);
             // Fires whenever the focused docked panel changes, which lets the actions follow the
             // active content.
-            activeView.MainDockPanel.ActiveContentChanged += new EventHandler(actions.MainFormActions.OnActiveContentChanged);
+            mainForm.MainDockPanel.ActiveContentChanged += new EventHandler(actions.MainFormActions.OnActiveContentChanged);
 
             // Menu events
-            activeView.ZW010xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW010xClick);
+            mainForm.ZW010xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW010xClick);
             // Each chip family menu entry has its own handler, so adding a family means adding a
             // line here and a matching removal in Drop.
-            activeView.ZW020xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW020xClick);
-            activeView.ZW030xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW030xClick);
-            activeView.ZW040xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW040xClick);
-            activeView.ZW050xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW050xClick);
-            activeView.ConsoleToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnConsoleClick);
-            activeView.LogToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnLogClick);
-            activeView.SettingsToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnSettingsClick);
-            activeView.DetectTargetToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnDetectTargetClick);
-            activeView.UpgradeFirmwareToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnUpgradeFirmwareClick);
-            activeView.UploadFirmwareToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnUploadFirmwareClick);
-            activeView.CalibrateToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnCalibrateClick);
-            activeView.ExitToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnExitClick);
+            mainForm.ZW020xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW020xClick);
+            mainForm.ZW030xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW030xClick);
+            mainForm.ZW040xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW040xClick);
+            mainForm.ZW050xToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnZW050xClick);
+            mainForm.ConsoleToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnConsoleClick);
+            mainForm.LogToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnLogClick);
+            mainForm.SettingsToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnSettingsClick);
+            mainForm.DetectTargetToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnDetectTargetClick);
+            mainForm.UpgradeFirmwareToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnUpgradeFirmwareClick);
+            mainForm.UploadFirmwareToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnUploadFirmwareClick);
+            mainForm.CalibrateToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnCalibrateClick);
+            mainForm.ExitToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnExitClick);
             // The exit and reset entries are wired like the others; ordering among these
             // subscriptions has no effect.
-            activeView.ResetZWaveModuleToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnResetZWaveModuleClick);
+            mainForm.ResetZWaveModuleToolStripMenuItem.Click += new EventHandler(actions.MainFormActions.OnResetZWaveModuleClick);
 
             // update working_area, targethandler, virtualdevicehandler and BootloaderHandler states
             documentModel.DocumentModelStateChanged += new EventHandler<EventArgs>(actions.MainFormActions.OnDocumentModelStateChanged);
 
             // Key handling
-            activeView.KeyDown += new System.Windows.Forms.KeyEventHandler(actions.MainFormActions.OnKeyDown);
+            mainForm.KeyDown += new System.Windows.Forms.KeyEventHandler(actions.MainFormActions.OnKeyDown);
         }
 
         /// <summary>
@@ -71,34 +71,34 @@ namespace Pridevex.ZWave.Programmer.Dispatchers
         {
             // The cast throws InvalidCastException if a view other than MainForm is passed,
             // matching Bind.
-            MainForm activeView = (MainForm)view;
+            MainForm mainForm = (MainForm)view;
 
             // Form events
-            activeView.Load -= new EventHandler(actions.MainFormActions.OnFormLoad);
-            activeView.FormClosing -= new System.Windows.Forms.FormClosingEventHandler(actions.MainFormActions.OnFormClosing);
-            activeView.MainDockPanel.ActiveContentChanged -= new EventHandler(actions.MainFormActions.OnActiveContentChanged);
+            mainForm.Load -= new EventHandler(actions.MainFormActions.OnFormLoad);
+            mainForm.FormClosing -= new System.Windows.Forms.FormClosingEventHandler(actions.MainFormActions.OnFormClosing);
+            mainForm.MainDockPanel.ActiveContentChanged -= new EventHandler(actions.MainFormActions.OnActiveContentChanged);
 
             // Menu events
-            activeView.ZW010xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW010xClick);
-            activeView.ZW020xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW020xClick);
-            activeView.ZW030xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW030xClick);
-            activeView.ZW040xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW040xClick);
-            activeView.ZW050xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW050xClick);
-            activeView.ConsoleToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnConsoleClick);
-            activeView.LogToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnLogClick);
-            activeView.SettingsToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnSettingsClick);
-            activeView.DetectTargetToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnDetectTargetClick);
-            activeView.UpgradeFirmwareToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnUpgradeFirmwareClick);
-            activeView.UploadFirmwareToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnUploadFirmwareClick);
-            activeView.CalibrateToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnCalibrateClick);
-            activeView.ExitToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnExitClick);
-            activeView.ResetZWaveModuleToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnResetZWaveModuleClick);
+            mainForm.ZW010xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW010xClick);
+            mainForm.ZW020xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW020xClick);
+            mainForm.ZW030xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW030xClick);
+            mainForm.ZW040xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW040xClick);
+            mainForm.ZW050xToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnZW050xClick);
+            mainForm.ConsoleToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnConsoleClick);
+            mainForm.LogToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnLogClick);
+            mainForm.SettingsToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnSettingsClick);
+            mainForm.DetectTargetToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnDetectTargetClick);
+            mainForm.UpgradeFirmwareToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnUpgradeFirmwareClick);
+            mainForm.UploadFirmwareToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnUploadFirmwareClick);
+            mainForm.CalibrateToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnCalibrateClick);
+            mainForm.ExitToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnExitClick);
+            mainForm.ResetZWaveModuleToolStripMenuItem.Click -= new EventHandler(actions.MainFormActions.OnResetZWaveModuleClick);
 
             // update working_area, targethandler, virtualdevicehandler and BootloaderHandler states
             documentModel.DocumentModelStateChanged -= new EventHandler<EventArgs>(actions.MainFormActions.OnDocumentModelStateChanged);
 
             // Key handling
-            activeView.KeyDown -= new System.Windows.Forms.KeyEventHandler(actions.MainFormActions.OnKeyDown);
+            mainForm.KeyDown -= new System.Windows.Forms.KeyEventHandler(actions.MainFormActions.OnKeyDown);
         }
 #pragma warning restore
     }

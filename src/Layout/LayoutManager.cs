@@ -78,16 +78,16 @@ namespace Pridevex.ZWave.Programmer.Layout
             // Main Form
             try
             {
-                StringBuilder sb1 = new StringBuilder();
-                using (TextWriter tw = new StringWriter(sb1))
+                StringBuilder layoutXml = new StringBuilder();
+                using (TextWriter writer = new StringWriter(layoutXml))
                 {
                     // Serializes the current dock panel arrangement into the StringBuilder; the
                     // later Close is redundant with the using block but harmless.
-                    Controller.MainForm.MainDockPanel.SaveAsXml(tw);
-                    tw.Close();
+                    Controller.MainForm.MainDockPanel.SaveAsXml(writer);
+                    writer.Close();
                 }
 
-                Settings.Default.UserLayout = sb1.ToString();
+                Settings.Default.UserLayout = layoutXml.ToString();
                 // An IOException while saving drops the new layout silently and the previous
                 // stored layout stays in effect.
                 Settings.Default.Save();
