@@ -381,7 +381,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             if (calibrationValue == 0)
             {
                 ControllerManager.SetProgressInfo(Resources.MsgCalibrationProgress, isCommandPrompt);
-                if (ControllerManager.Actions.ZW040xFormActions.WirteHEXToSRAM(isCommandPrompt, device, string.IsNullOrEmpty(ControllerManager.DocumentModel.Settings.CalibrationHexPath) ? Application.StartupPath + "\\calibration.hex" : ControllerManager.DocumentModel.Settings.CalibrationHexPath, null))
+                if (ControllerManager.Actions.ZW040xFormActions.WriteHEXToSRAM(isCommandPrompt, device, string.IsNullOrEmpty(ControllerManager.DocumentModel.Settings.CalibrationHexPath) ? Application.StartupPath + "\\calibration.hex" : ControllerManager.DocumentModel.Settings.CalibrationHexPath, null))
                 {
                     device.SetProgrammingMode(true);
                     device.SetMode(WorkingModes.Calibration);

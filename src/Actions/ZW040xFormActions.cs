@@ -165,14 +165,14 @@ namespace Pridevex.ZWave.Programmer.Actions
 		}
 
 		/// <summary>
-		/// Wirte SRAM file to device.
+		/// Write SRAM file to device.
 		/// </summary>
 		/// <param name="isCommandPrompt"> True if programmer run in command prompt mode </param>
 		/// <param name="device"> Opened device </param>
 		/// <param name="fileName"> Name of SRAM file </param>
 		/// <param name="rfSettings"> RF settings object containing user defined values (or null) </param>
 		/// <returns> True if succeeded, false if failed </returns>
-		public bool WirteHEXToSRAM(bool isCommandPrompt, IDevice device, string fileName, IFlashSettings rfSettings)
+		public bool WriteHEXToSRAM(bool isCommandPrompt, IDevice device, string fileName, IFlashSettings rfSettings)
 		{
 			bool result = true;
 
@@ -186,7 +186,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 					{
 						if (File.Exists(fileName))
 						{
-							byte[] data = HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexFile(fileName, 0), (int)device.Memory.SramSize, 0);
+							byte[] data = HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexFile(fileName, 0), device.Memory.SramSize, 0);
 							if (data != null)
 							{
 								// update values in programming buffer

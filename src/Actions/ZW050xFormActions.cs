@@ -595,7 +595,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
         }
 
         /// <summary>
-        /// Wirte SRAM file to device <br/>
+        /// Write SRAM file to device <br/>
         /// </summary>
         /// <param name="isCommandPrompt"> True if programmer run in command prompt mode </param>
         /// <param name="device"> Opened device </param>
@@ -604,7 +604,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
         /// <param name="sramOffset"> Offset where sram data starts</param>
         /// <param name="rfSettings"> RF settings object containing user defined values </param>
         /// <returns> True if succeeded, false if failed </returns>
-        public Boolean WirteHEXToSRAM(Boolean isCommandPrompt, AutoProgDevice device, 
+        public Boolean WriteHEXToSRAM(Boolean isCommandPrompt, AutoProgDevice device, 
             String fileName, int fileOffset, int sramOffset, IFlashSettings rfSettings) {
             Boolean result = true;
 
@@ -659,22 +659,22 @@ namespace Pridevex.ZWave.Programmer.Actions {
         }
 
         /// <summary>
-        /// Wirte SRAM file to device. 
+        /// Write SRAM file to device. 
         /// </summary>
         /// <param name="isCommandPrompt"> True if programmer run in command prompt mode </param>
         /// <param name="device"> Opened device </param>
         /// <param name="fileName"> Name of SRAM file </param>
         /// <param name="rfSettings"> RF settings object containing user defined values </param>
         /// <returns> True if succeeded, false if failed </returns>
-        public Boolean WirteHEXToSRAM(Boolean isCommandPrompt, IDevice device, 
+        public Boolean WriteHEXToSRAM(Boolean isCommandPrompt, IDevice device, 
             String fileName, IFlashSettings rfSettings) {
             // A zero file offset and a zero SRAM offset write the hex image at SRAM address 0 with
             // no shift.
-            return WirteHEXToSRAM(isCommandPrompt, device, fileName, 0, 0, rfSettings);
+            return WriteHEXToSRAM(isCommandPrompt, device, fileName, 0, 0, rfSettings);
         }
 
         /// <summary>
-        /// Wirte SRAM file to device <br/>
+        /// Write SRAM file to device <br/>
         /// </summary>
         /// <param name="isCommandPrompt"> True if programmer run in command prompt mode </param>
         /// <param name="device"> Opened device </param>
@@ -683,7 +683,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
         /// <param name="sramWriteOffset"> Offset where sram data starts</param>
         /// <param name="rfSettings"> RF settings object containing user defined values </param>
         /// <returns> True if succeeded, false if failed </returns>
-        private Boolean WirteHEXToSRAM(Boolean isCommandPrompt, IDevice device, 
+        private Boolean WriteHEXToSRAM(Boolean isCommandPrompt, IDevice device, 
             String fileName, int fileUseFromOffset, int sramWriteOffset, 
             IFlashSettings rfSettings) {
             Boolean result = true;
@@ -699,7 +699,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                             // SramSize - 1 in this array.
                             byte[] data = HexFileHelper.GetBytes(
                                 HexFileHelper.ReadIntelHexFile(hexFileName, 0), 
-                                (int)device.Memory.SramSize, 0);
+                                device.Memory.SramSize, 0);
                             if (data != null) {
 
                                 // update values in programming buffer
@@ -714,7 +714,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                 // moved. With an offset of 4096, data[4096] takes data[0], and the
                                 // last 4096 bytes of the file image fall off the end.
                                 if (sramWriteOffset != 0) {
-                                    for (int i = (int)device.Memory.SramSize - 1; 
+                                    for (int i = device.Memory.SramSize - 1; 
                                             i >= sramWriteOffset; i--) {
                                         data[i] = data[i - sramWriteOffset];
                                     }
@@ -823,7 +823,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                 break;
                         }
 
-                        if (WirteHEXToSRAM(isCommandPrompt, device, 
+                        if (WriteHEXToSRAM(isCommandPrompt, device, 
                                 hexFileName, fileOffset, sramOffset, rfSettings)) {
                             ControllerManager.ShowMessage("Write SRAM completed.", false, 
                                 isCommandPrompt, !isCommandPrompt);
@@ -894,7 +894,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                 break;
                         }
 
-                        if (WirteHEXToSRAM(isCommandPrompt, device,
+                        if (WriteHEXToSRAM(isCommandPrompt, device,
                                 hexFileName, fileOffset, sramOffset, rfSettings)) {
                             ControllerManager.ShowMessage("Write SRAM completed.", false, 
                                 isCommandPrompt, !isCommandPrompt);
@@ -930,7 +930,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
             if (isCommandPrompt) {
                 ControllerManager.ShowMessage(Resources.MsgReadSramProgress, false, isCommandPrompt);
             }
-            Boolean compareSuccedeed = false; 
+            Boolean compareSucceeded = false; 
             IDevice device = ControllerManager.DeviceOpen();
 
             try {       
@@ -960,7 +960,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                 }
 
                                 byte[] data = HexFileHelper.GetBytes(HexFileHelper.
-                                    ReadIntelHexFile(hexFileName, 0), (int)device.Memory.SramSize, 0);
+                                    ReadIntelHexFile(hexFileName, 0), device.Memory.SramSize, 0);
                                 if (data != null) {
                                     led.SetState(true);
                                     if (device.Memory.ReadSRAM()) {
@@ -969,10 +969,10 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                             // minus sramOffset has exactly the length of the file
                                             // image. A length mismatch counts as a failed compare.
                                             if (device.Memory.Buffer.Length - sramOffset == data.Length) {
-                                                compareSuccedeed = true;
+                                                compareSucceeded = true;
                                                 for (int i = 0; i < data.Length; i++) {
                                                     if (device.Memory.Buffer[sramOffset + i] != data[i]) {
-                                                        compareSuccedeed = false;
+                                                        compareSucceeded = false;
                                                         break;
                                                     }
                                                 }
@@ -982,7 +982,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                     led.SetState(false);
                                 }
 
-                                if (compareSuccedeed) {
+                                if (compareSucceeded) {
                                     ControllerManager.ShowMessage(Resources.
                                         MsgCompareSRAMSuccesful, false, isCommandPrompt);
                                 }
@@ -1036,7 +1036,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
             if (isCommandPrompt) {
                 ControllerManager.ShowMessage(Resources.MsgReadSramProgress, false, isCommandPrompt);
             }
-            Boolean compareSuccedeed = false; 
+            Boolean compareSucceeded = false; 
             AutoProgDevice device = new AutoProgDevice(progInterface, portInfo, ControllerManager);
 
             try {
@@ -1054,7 +1054,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                         }
 
                         if (!String.IsNullOrEmpty(hexFileName) && File.Exists(hexFileName)) {
-                            int sisFileOffset = 0, sramOffset = 0;
+                            int fileOffset = 0, sramOffset = 0;
 
                             byte[] data = HexFileHelper.GetBytes(HexFileHelper.
                                     ReadIntelHexFile(hexFileName, 0), device.SramSize, 0);
@@ -1064,10 +1064,10 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                     // sramOffset is always 0 here, so the whole SRAM read back
                                     // must match the file image byte for byte.
                                     if (buffer.Length - sramOffset == data.Length) {
-                                        compareSuccedeed = true;
+                                        compareSucceeded = true;
                                         for (int i = 0; i < data.Length; i++) {
                                             if (buffer[sramOffset + i] != data[i]) {
-                                                compareSuccedeed = false;
+                                                compareSucceeded = false;
                                                 break;
                                             }
                                         }
@@ -1075,7 +1075,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                 }
                             }
                             
-                            if (compareSuccedeed) {
+                            if (compareSucceeded) {
                                 ControllerManager.ShowMessage(Resources.
                                     MsgCompareSRAMSuccesful, false, isCommandPrompt);
                             }
@@ -1182,7 +1182,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                             rfSettings = SramGetUserFlashSettings((ChipTypes)device.ChipType);
                         }
                         
-                        if (WirteHEXToSRAM(isCommandPrompt, device, hexFileName,
+                        if (WriteHEXToSRAM(isCommandPrompt, device, hexFileName,
                                 device.Flash.FlashSize - 12288, 4096, rfSettings)) {
                             if (device.SetMode(WorkingModes.DevelopmentMode)) {
                                 ControllerManager.ShowMessage("Write SRAM completed. Development mode enabled.", 
@@ -1238,13 +1238,13 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                 (ChipTypes)device.ChipType);
                         }
                         
-                        if (WirteHEXToSRAM(isCommandPrompt, device, hexFileName, 0, 0, null)) {
+                        if (WriteHEXToSRAM(isCommandPrompt, device, hexFileName, 0, 0, null)) {
                             Boolean success = false; 
                             // Only a ZW050x chip counts as success after the mode switch. Any
                             // other chip type reports that the working mode could not be set, even
                             // though SetMode returned true.
                             if (device.SetMode(WorkingModes.ExecOutOfSRAMMode)) {
-                                if (device.ChipType == (int)ChipTypes.ZW050x) {
+                                if (device.ChipType == ChipTypes.ZW050x) {
                                     // The 300 ms pause comes between the switch to
                                     // execute-out-of-SRAM and the flash state query.
                                     Thread.Sleep(300);
@@ -1308,10 +1308,10 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                 (ChipTypes)device.ChipType);
                         }
                         
-                        if (WirteHEXToSRAM(isCommandPrompt, device, hexFileName, null)) {
+                        if (WriteHEXToSRAM(isCommandPrompt, device, hexFileName, null)) {
                             Boolean success = false; 
                             if (device.SetMode(WorkingModes.ExecOutOfSRAMMode)) {
-                                if (device.ChipType == (int)ChipTypes.ZW050x) {
+                                if (device.ChipType == ChipTypes.ZW050x) {
                                     Thread.Sleep(300);
                                     device.Flash.CheckState();
                                     success = true;
@@ -1562,7 +1562,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
         }
 
         private void ShowCrcCheckResult(bool isCommandPrompt, byte state) {
-            if (state == 0x02)
+            if (state == (byte)Constants.StateBits.CrcDone)
                 ControllerManager.ShowMessage(String.Format("CRC check passed. State: {0} {1:X2}", 
                     (Constants.StateBits)state, state), false, isCommandPrompt);
             else
@@ -1601,13 +1601,13 @@ namespace Pridevex.ZWave.Programmer.Actions {
                     // The lock byte starts with all bits set. Each checked box clears its bit: bit
                     // 0 for read-back protection, bit 1 for Autoprog0 and bit 2 for Autoprog1.
                     // With all three checked the byte is 0xF8.
-                    byte lockBytes = 0xFF;
+                    byte lockByte = 0xFF;
                     if (ControllerManager.ZW050xForm.ReadBackProtectionCheckBox.Checked)
-                        lockBytes = SetBit(lockBytes, 0, false);
+                        lockByte = SetBit(lockByte, 0, false);
                     if (ControllerManager.ZW050xForm.Autoprog0CheckBox.Checked)
-                        lockBytes = SetBit(lockBytes, 1, false);
+                        lockByte = SetBit(lockByte, 1, false);
                     if (ControllerManager.ZW050xForm.Autoprog1CheckBox.Checked)
-                        lockBytes = SetBit(lockBytes, 2, false);
+                        lockByte = SetBit(lockByte, 2, false);
                     
                     // An empty text box or the placeholder sends eight 0xFF sector bytes, so the
                     // list is always sectors first and then the lock byte.
@@ -1625,7 +1625,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                     
                     // The lock byte must come last, after the sector bytes. OnLockBitsReadClick
                     // reads it back from index 8.
-                    lockBits.Add(lockBytes);
+                    lockBits.Add(lockByte);
 
                     ControllerManager.Actions.ProgrammerActions.OnLockBitsSetZW050x(lockBits, false);
                 }
@@ -1687,29 +1687,29 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                     // up with the same call.
                                     index = index - index / 8 * 8;
                                     protectFlag[i / 8] = SetBit(
-                                        Convert.ToByte(protectFlag[i / 8]), (byte)index, false);
+                                        protectFlag[i / 8], (byte)index, false);
                                 }
                                 else
                                 {
-                                    protectFlag[i / 8] = SetBit(Convert.ToByte(
-                                        protectFlag[i / 8]), (byte)index, false);
+                                    protectFlag[i / 8] = SetBit(
+                                        protectFlag[i / 8], (byte)index, false);
                                 }
                             }
                         }
                     }
                     else
                     {
-                        int test = 0;
+                        int sector = 0;
                         // A single entry that is not a number, such as an empty piece from "3,,5",
                         // is skipped without an error.
-                        if (int.TryParse(str, out test))
+                        if (int.TryParse(str, out sector))
                         {
                             // Sector numbers must stay within 0..63, the 8 bytes times 8 bits held
                             // in protectFlag.
-                            if (test < 0 || test >= 64)
+                            if (sector < 0 || sector >= 64)
                             {
                                 throw new ApplicationException(
-                                    "Invalid LockBit value: '" + test.ToString() + "'");
+                                    "Invalid LockBit value: '" + sector.ToString() + "'");
                             }
 
                             // Protect sectors
@@ -1718,13 +1718,13 @@ namespace Pridevex.ZWave.Programmer.Actions {
                             if (index > 7)
                             {
                                 index = index - index / 8 * 8;
-                                protectFlag[test / 8] = SetBit(Convert.ToByte(
-                                    protectFlag[test / 8]), (byte)index, false);
+                                protectFlag[sector / 8] = SetBit(
+                                    protectFlag[sector / 8], (byte)index, false);
                             }
                             else
                             {
-                                protectFlag[test / 8] = SetBit(Convert.ToByte(
-                                    protectFlag[test / 8]), (byte)index, false);
+                                protectFlag[sector / 8] = SetBit(
+                                    protectFlag[sector / 8], (byte)index, false);
                             }
                         }
                     }
@@ -1859,8 +1859,8 @@ namespace Pridevex.ZWave.Programmer.Actions {
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         internal void OnMtpAutoEraseClick(object sender, EventArgs e) {
             if (sender is CheckBox) {
-                CheckBox mtpAuteErase = (CheckBox)sender;
-                Form form = mtpAuteErase.FindForm();
+                CheckBox mtpAutoEraseCheckBox = (CheckBox)sender;
+                Form form = mtpAutoEraseCheckBox.FindForm();
                 if (form != null) {
                     if (form is ZW050xForm) {
                         // The note is shown only when the box ends up checked, not when it is
@@ -2223,7 +2223,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                             File.Exists(hexFileName)) {
                             byte[] data = HexFileHelper.GetBytes(HexFileHelper.
                                 ReadIntelHexFile(hexFileName, 0), 
-                                (int)device.Memory.MtpSize, 0);
+                                device.Memory.MtpSize, 0);
                             if (data != null) {
                                 IDeviceLed led = device.Leds.
                                     GetByType(Pridevex.ZWave.Enums.LedTypes.Write);
@@ -2325,7 +2325,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
                                         File.Exists(hexFileName)) {
                                         byte[] data = HexFileHelper.GetBytes(HexFileHelper.
                                             ReadIntelHexFile(hexFileName, 0),
-                                            (int)device.Memory.MtpSize, 0);
+                                            device.Memory.MtpSize, 0);
                                         if (data != null) {
                                             IDeviceLed led = device.Leds.GetByType(Pridevex.ZWave.Enums.LedTypes.Write);
                                             if (led != null) {
@@ -2868,9 +2868,8 @@ namespace Pridevex.ZWave.Programmer.Actions {
             int progInterface) {
             // The cast from byte[] compiles only through an explicit conversion that NVRData
             // defines. A null read result reaches that conversion as null.
-            NVRData readData = (NVRData)NvrDataRead(isCommandPrompt, portInfo, progInterface,
+            return (NVRData)NvrDataRead(isCommandPrompt, portInfo, progInterface,
                 false);
-            return readData;
         }
 
         /// <summary>
@@ -2894,9 +2893,8 @@ namespace Pridevex.ZWave.Programmer.Actions {
                             if (!isCommandPrompt) {
                                 // The read result is shown as Intel hex with 0xFF as the fill
                                 // value.
-                                String consoleInfo = HexFileHelper.WriteIntelHexFile(buffer,
-                                    0, buffer.Length, 16, 0xFF, false);
-                                ControllerManager.ShowConsoleInfo(consoleInfo);
+                                ControllerManager.ShowConsoleInfo(HexFileHelper.WriteIntelHexFile(buffer,
+                                    0, buffer.Length, 16, 0xFF, false));
                             }
                         }
                         else {
@@ -2948,9 +2946,8 @@ namespace Pridevex.ZWave.Programmer.Actions {
                             if (buffer != null) {
                                 result = buffer;
                                 if (!isCommandPrompt) {
-                                    String consoleInfo = HexFileHelper.WriteIntelHexFile(buffer,
-                                        0, buffer.Length, 16, 0xFF, false);
-                                    ControllerManager.ShowConsoleInfo(consoleInfo);
+                                    ControllerManager.ShowConsoleInfo(HexFileHelper.WriteIntelHexFile(buffer,
+                                        0, buffer.Length, 16, 0xFF, false));
                                 }
                             }
                             else {
@@ -2989,8 +2986,7 @@ namespace Pridevex.ZWave.Programmer.Actions {
         /// </summary>
         /// <returns> NVRData with read data </returns>
         public NVRData NvrDataRead(Boolean isCommandPrompt) {
-            NVRData readData = (NVRData)NvrDataRead(isCommandPrompt, false);
-            return readData;
+            return (NVRData)NvrDataRead(isCommandPrompt, false);
         }
     }
 }
