@@ -115,7 +115,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                     progInterface = ControllerManager.GetProgrammingInterface();
                     // Interface 0 goes through the standard device from DeviceOpen; every other
                     // value goes through an AutoProgDevice built for that interface number.
-                    if (progInterface == 0)
+                    if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                     {
                         // Standard device
                         IDevice it = ControllerManager.DeviceOpen();
@@ -184,7 +184,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                     // The cleanup path follows the interface number read at the start. If
                     // GetProgrammingInterface throws, progInterface is still 0, so DeviceClose is
                     // used.
-                    if (progInterface == 0)
+                    if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                     {
                         ControllerManager.DeviceClose();
                     }
@@ -457,7 +457,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                             // returned.
                             ControllerManager.ZW050xForm.BeginInvoke(new EventHandler(delegate(object e, EventArgs p)
                             {
-                                ControllerManager.ZW050xForm.SetProgrammingInterface(1); //set Uart as default
+                                ControllerManager.ZW050xForm.SetProgrammingInterface((int)ProgInterface.SerialApiProgrammingInterface); //set Uart as default
                                 ControllerManager.IsResetNAvailable = true; //Uart programming interface allow RESET_N pin manipulation
                                 ControllerManager.IsAtmegaDetected = false;
                             }));
@@ -489,7 +489,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
               // Only interfaces 0 and 1 are handled. Any other value returns without a message.
-              if (progInterface == 0)
+              if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     try
                     {
@@ -525,7 +525,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                         ControllerManager.DeviceClose();
                     }
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     ControllerManager.DeviceInit();
 
@@ -1022,19 +1022,19 @@ namespace Pridevex.ZWave.Programmer.Actions
                 int progInterface = ControllerManager.GetProgrammingInterface();
                 // The interface number is read here and passed to LockBitsSetZW050x. Values other
                 // than 0 and 1 do nothing.
-                if (progInterface == 0)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate
                         {
-                            LockBitsSetZW050x(lockBits, isCommandPrompt, 0);
+                            LockBitsSetZW050x(lockBits, isCommandPrompt, (int)ProgInterface.SerialPortApplicationProgrammingInterface);
                         },
                         Resources.MsgLockBitsSetProgress);
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate(object e, EventArgs p)
                         {
-                            LockBitsSetZW050x(lockBits, isCommandPrompt, 1);
+                            LockBitsSetZW050x(lockBits, isCommandPrompt, (int)ProgInterface.SerialApiProgrammingInterface);
                         },
                         Resources.MsgLockBitsSetProgress);
                 }

@@ -191,9 +191,9 @@ namespace Pridevex.ZWave.Programmer.Actions
             if (ControllerManager.DocumentModel.PortInfo != null)
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
-                if (progInterface == 0) //SD PI
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface) //SPI
                     ControllerManager.DoAction((object s, EventArgs p) => EEPROMRead(false, null), Resources.MsgReadEEPROMProgress);
-                else // U Art and USB
+                else // UART and USB
                     ControllerManager.ShowMessage("External NVM Read is not implemented for UART/USB programming interfaces", true);
             }
             else
@@ -316,9 +316,9 @@ namespace Pridevex.ZWave.Programmer.Actions
             if (ControllerManager.DocumentModel.PortInfo != null)
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
-                if (progInterface == 0) //SD PI
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface) //SPI
                     ControllerManager.DoAction((object s, EventArgs p) => EEPROMWrite(false, null), Resources.MsgWriteEEPROMProgress);
-                else // U Art and USB
+                else // UART and USB
                     ControllerManager.ShowMessage("External NVM Write is not implemented for UART/USB programming interfaces", true);
             }
             else
@@ -450,7 +450,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         public void OnEEPROMCompareClick(object sender, EventArgs e)
         {
             int progInterface = ControllerManager.GetProgrammingInterface();
-            if (progInterface == 0) //SD PI
+            if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface) //SPI
             {
                 bool compareResult = false;
 
@@ -568,7 +568,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                 else
                     ControllerManager.ShowMessage(Resources.MsgInterfaceNotSelected, true);
             }
-            else // U Art and USB
+            else // UART and USB
                 ControllerManager.ShowMessage("EEPROM Compare is not implemented for UART/USB programming interfaces", true);
         }
 
@@ -580,7 +580,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         public void OnReadHomeIdClick(object sender, EventArgs e)
         {
             int progInterface = ControllerManager.GetProgrammingInterface();
-            if (progInterface == 0) //SD PI
+            if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface) //SPI
             {
                 ChipTypes deviceChipType = 0;
                 byte[] homeId = null;
@@ -650,7 +650,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                 else
                     ControllerManager.ShowMessage(Resources.MsgInterfaceNotSelected, true);
             }
-            else // U Art and USB
+            else // UART and USB
                 ControllerManager.ShowMessage("Read Home ID is not implemented for UART/USB programming interfaces", true);
         }
 
@@ -659,9 +659,9 @@ namespace Pridevex.ZWave.Programmer.Actions
             if (ControllerManager.DocumentModel.PortInfo != null)
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
-                if (progInterface == 0) //SD PI
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface) //SPI
                     ControllerManager.DoAction((object s, EventArgs p) =>  WriteHomeId(false, null), Resources.MsgWriteHomeIdProgress);
-                else // U Art and USB
+                else // UART and USB
                     ControllerManager.ShowMessage("Write Home ID is not implemented for UART/USB programming interfaces", true);
             }
             else

@@ -24,226 +24,226 @@ namespace Pridevex.ZWave.Programmer.Actions
         {
             if ((diffs != null) && (diffs.Count > 0))
             {
-                // The flag is set only when the RF option page is among the diffs. The decoded RF
+                // The hasRfOptionsDiff is set only when the RF option page is among the diffs. The decoded RF
                 // summary is then placed at the very top of the console output.
-                bool flag = false;
+                bool hasRfOptionsDiff = false;
                 StringBuilder builder = new StringBuilder();
-                StringBuilder builder2 = new StringBuilder();
+                StringBuilder rfOptionsBuilder = new StringBuilder();
                 foreach (KeyValuePair<int, List<byte[]>> pair in diffs)
                 {
                     if (chipType == ChipTypes.ZW010x)
                     {
                         if (pair.Key == (Constants.PAGES_IN_FLASH - 1))
                         {
-                            flag = true;
+                            hasRfOptionsDiff = true;
                             // The address is the start of the last flash page, which is FLASH_SIZE
                             // - FLASH_SIZE / PAGES_IN_FLASH. For example, a 32768-byte flash split
                             // into 64 pages gives 32768 - 512 = 32256.
                             uint sourceIndex = ((uint) Constants.FLASH_SIZE) - (((uint) Constants.FLASH_SIZE) / ((uint) Constants.PAGES_IN_FLASH));
-                            IFlashSettings settings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
-                            IFlashSettings settings2 = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                            IFlashSettings chipSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                            IFlashSettings fileSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
                             // Value[0] holds the bytes read from the chip and Value[1] holds the
                             // bytes from the hex file, matching the "Flash content" and "Source
                             // HEX file" labels. Every entry must hold at least two buffers.
-                            settings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[0]);
-                            settings2.ParseBuffer((byte) chipType, sourceIndex, pair.Value[1]);
-                            builder2.AppendLine("RF options are different:");
-                            builder2.AppendLine("(Flash content)");
-                            builder2.AppendLine("----------------------------------------");
-                            builder2.AppendLine("Normal TX Power: 0x" + settings.NormalPower.ToString("X2"));
-                            builder2.AppendLine("Low Tx Power: 0x" + settings.LowPower.ToString("X2"));
-                            builder2.AppendLine("Rx Match: 0x" + settings.RxMatch.ToString("X2"));
-                            builder2.AppendLine("Tx Match: 0x" + settings.TxMatch.ToString("X2"));
-                            builder2.AppendLine("Frequency: 0x" + settings.Frequency.ToString("X2"));
-                            builder2.AppendLine("");
-                            builder2.AppendLine("(Source HEX file)");
-                            builder2.AppendLine("----------------------------------------");
-                            builder2.AppendLine("Normal TX Power: 0x" + settings2.NormalPower.ToString("X2"));
-                            builder2.AppendLine("Low Tx Power: 0x" + settings2.LowPower.ToString("X2"));
-                            builder2.AppendLine("Rx Match: 0x" + settings2.RxMatch.ToString("X2"));
-                            builder2.AppendLine("Tx Match: 0x" + settings2.TxMatch.ToString("X2"));
-                            builder2.AppendLine("Frequency: 0x" + settings2.Frequency.ToString("X2"));
-                            builder2.AppendLine("");
-                            builder2.AppendLine("");
+                            chipSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[0]);
+                            fileSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[1]);
+                            rfOptionsBuilder.AppendLine("RF options are different:");
+                            rfOptionsBuilder.AppendLine("(Flash content)");
+                            rfOptionsBuilder.AppendLine("----------------------------------------");
+                            rfOptionsBuilder.AppendLine("Normal TX Power: 0x" + chipSettings.NormalPower.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("Low Tx Power: 0x" + chipSettings.LowPower.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("Rx Match: 0x" + chipSettings.RxMatch.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("Tx Match: 0x" + chipSettings.TxMatch.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("Frequency: 0x" + chipSettings.Frequency.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("");
+                            rfOptionsBuilder.AppendLine("(Source HEX file)");
+                            rfOptionsBuilder.AppendLine("----------------------------------------");
+                            rfOptionsBuilder.AppendLine("Normal TX Power: 0x" + fileSettings.NormalPower.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("Low Tx Power: 0x" + fileSettings.LowPower.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("Rx Match: 0x" + fileSettings.RxMatch.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("Tx Match: 0x" + fileSettings.TxMatch.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("Frequency: 0x" + fileSettings.Frequency.ToString("X2"));
+                            rfOptionsBuilder.AppendLine("");
+                            rfOptionsBuilder.AppendLine("");
                         }
                     }
                     else if ((chipType == ChipTypes.ZW020x) && (pair.Key == (Constants.PAGES_IN_FLASH - 1)))
                     {
-                        flag = true;
-                        uint num2 = ((uint) Constants.FLASH_SIZE) - (((uint) Constants.FLASH_SIZE) / ((uint) Constants.PAGES_IN_FLASH));
-                        IFlashSettings settings3 = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
-                        IFlashSettings settings4 = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
-                        settings3.ParseBuffer((byte) chipType, num2, pair.Value[0]);
-                        settings4.ParseBuffer((byte) chipType, num2, pair.Value[1]);
-                        builder2.AppendLine("RF options are different:");
-                        builder2.AppendLine("(Flash content)");
-                        builder2.AppendLine("----------------------------------------");
-                        builder2.AppendLine("Normal TX Power: 0x" + settings3.NormalPower.ToString("X2"));
-                        builder2.AppendLine("Low Tx Power: 0x" + settings3.LowPower.ToString("X2"));
-                        builder2.AppendLine("Frequency: 0x" + settings3.Frequency.ToString("X2"));
-                        builder2.AppendLine("");
-                        builder2.AppendLine("(Source HEX file)");
-                        builder2.AppendLine("----------------------------------------");
-                        builder2.AppendLine("Normal TX Power: 0x" + settings4.NormalPower.ToString("X2"));
-                        builder2.AppendLine("Low Tx Power: 0x" + settings4.LowPower.ToString("X2"));
-                        builder2.AppendLine("Frequency: 0x" + settings4.Frequency.ToString("X2"));
-                        builder2.AppendLine("");
-                        builder2.AppendLine("");
+                        hasRfOptionsDiff = true;
+                        uint sourceIndex = ((uint) Constants.FLASH_SIZE) - (((uint) Constants.FLASH_SIZE) / ((uint) Constants.PAGES_IN_FLASH));
+                        IFlashSettings chipSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                        IFlashSettings fileSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                        chipSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[0]);
+                        fileSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[1]);
+                        rfOptionsBuilder.AppendLine("RF options are different:");
+                        rfOptionsBuilder.AppendLine("(Flash content)");
+                        rfOptionsBuilder.AppendLine("----------------------------------------");
+                        rfOptionsBuilder.AppendLine("Normal TX Power: 0x" + chipSettings.NormalPower.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("Low Tx Power: 0x" + chipSettings.LowPower.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("Frequency: 0x" + chipSettings.Frequency.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("");
+                        rfOptionsBuilder.AppendLine("(Source HEX file)");
+                        rfOptionsBuilder.AppendLine("----------------------------------------");
+                        rfOptionsBuilder.AppendLine("Normal TX Power: 0x" + fileSettings.NormalPower.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("Low Tx Power: 0x" + fileSettings.LowPower.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("Frequency: 0x" + fileSettings.Frequency.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("");
+                        rfOptionsBuilder.AppendLine("");
                     }
                     else if ((chipType == ChipTypes.ZW030x) && (pair.Key == (Constants.PAGES_IN_FLASH - 1)))
                     {
-                        flag = true;
-                        uint num3 = ((uint) Constants.FLASH_SIZE) - (((uint) Constants.FLASH_SIZE) / ((uint) Constants.PAGES_IN_FLASH));
-                        IFlashSettings settings5 = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
-                        IFlashSettings settings6 = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
-                        settings5.ParseBuffer((byte) chipType, num3, pair.Value[0]);
-                        settings6.ParseBuffer((byte) chipType, num3, pair.Value[1]);
-                        builder2.AppendLine("RF options are different:");
-                        builder2.AppendLine("(Flash content)");
-                        builder2.AppendLine("----------------------------------------");
-                        builder2.AppendLine("Normal TX Power: 0x" + settings5.NormalPower.ToString("X2"));
-                        builder2.AppendLine("Low Tx Power: 0x" + settings5.LowPower.ToString("X2"));
-                        builder2.AppendLine("Frequency: 0x" + settings5.Frequency.ToString("X2"));
-                        builder2.AppendLine("");
-                        builder2.AppendLine("(Source HEX file)");
-                        builder2.AppendLine("----------------------------------------");
-                        builder2.AppendLine("Normal TX Power: 0x" + settings6.NormalPower.ToString("X2"));
-                        builder2.AppendLine("Low Tx Power: 0x" + settings6.LowPower.ToString("X2"));
-                        builder2.AppendLine("Frequency: 0x" + settings6.Frequency.ToString("X2"));
-                        builder2.AppendLine("");
-                        builder2.AppendLine("");
+                        hasRfOptionsDiff = true;
+                        uint sourceIndex = ((uint) Constants.FLASH_SIZE) - (((uint) Constants.FLASH_SIZE) / ((uint) Constants.PAGES_IN_FLASH));
+                        IFlashSettings chipSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                        IFlashSettings fileSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                        chipSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[0]);
+                        fileSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[1]);
+                        rfOptionsBuilder.AppendLine("RF options are different:");
+                        rfOptionsBuilder.AppendLine("(Flash content)");
+                        rfOptionsBuilder.AppendLine("----------------------------------------");
+                        rfOptionsBuilder.AppendLine("Normal TX Power: 0x" + chipSettings.NormalPower.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("Low Tx Power: 0x" + chipSettings.LowPower.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("Frequency: 0x" + chipSettings.Frequency.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("");
+                        rfOptionsBuilder.AppendLine("(Source HEX file)");
+                        rfOptionsBuilder.AppendLine("----------------------------------------");
+                        rfOptionsBuilder.AppendLine("Normal TX Power: 0x" + fileSettings.NormalPower.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("Low Tx Power: 0x" + fileSettings.LowPower.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("Frequency: 0x" + fileSettings.Frequency.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("");
+                        rfOptionsBuilder.AppendLine("");
                     }
                     else if ((chipType == ChipTypes.ZW040x) && (pair.Key == (Constants.PAGES_IN_FLASH - 1)))
                     {
-                        flag = true;
+                        hasRfOptionsDiff = true;
                         uint sourceIndex = ((uint) Constants.FLASH_SIZE) - (((uint) Constants.FLASH_SIZE) / ((uint) Constants.PAGES_IN_FLASH));
-                        IFlashSettings settings7 = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
-                        IFlashSettings settings8 = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
-                        settings7.ParseBuffer((byte) chipType, sourceIndex, pair.Value[0]);
-                        settings8.ParseBuffer((byte) chipType, sourceIndex, pair.Value[1]);
-                        builder2.AppendLine("RF options are different:");
-                        builder2.AppendLine("(Flash content)");
+                        IFlashSettings chipSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                        IFlashSettings fileSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                        chipSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[0]);
+                        fileSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[1]);
+                        rfOptionsBuilder.AppendLine("RF options are different:");
+                        rfOptionsBuilder.AppendLine("(Flash content)");
                         // ZW040x and ZW050x keep TX power per channel, so they are shown as a
                         // table for channels 0 to 2 instead of single values.
-                        builder2.AppendLine("           Normal TX Power | Low Tx Power");
-                        builder2.AppendLine("-------------------------------------------");
-                        builder2.AppendLine(string.Format("Channel 0:     0x{0}          0x{1}", settings7.NormalPowerCh0.ToString("X2"), settings7.LowPowerCh0.ToString("X2")));
-                        builder2.AppendLine(string.Format("Channel 1:     0x{0}          0x{1}", settings7.NormalPowerCh1.ToString("X2"), settings7.LowPowerCh1.ToString("X2")));
-                        builder2.AppendLine(string.Format("Channel 2:     0x{0}          0x{1}", settings7.NormalPowerCh2.ToString("X2"), settings7.LowPowerCh2.ToString("X2")));
-                        builder2.AppendLine("Calibration Value: 0x" + settings7.CalibrationValue.ToString("X2"));
-                        builder2.AppendLine("");
-                        builder2.AppendLine("(Source HEX file)");
-                        builder2.AppendLine("           Normal TX Power | Low Tx Power");
-                        builder2.AppendLine("-------------------------------------------");
-                        builder2.AppendLine(string.Format("Channel 0:     0x{0}          0x{1}", settings8.NormalPowerCh0.ToString("X2"), settings8.LowPowerCh0.ToString("X2")));
-                        builder2.AppendLine(string.Format("Channel 1:     0x{0}          0x{1}", settings8.NormalPowerCh1.ToString("X2"), settings8.LowPowerCh1.ToString("X2")));
-                        builder2.AppendLine(string.Format("Channel 2:     0x{0}          0x{1}", settings8.NormalPowerCh2.ToString("X2"), settings8.LowPowerCh2.ToString("X2")));
-                        builder2.AppendLine("Calibration Value: 0x" + settings8.CalibrationValue.ToString("X2"));
-                        builder2.AppendLine("");
-                        builder2.AppendLine("");
+                        rfOptionsBuilder.AppendLine("           Normal TX Power | Low Tx Power");
+                        rfOptionsBuilder.AppendLine("-------------------------------------------");
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 0:     0x{0}          0x{1}", chipSettings.NormalPowerCh0.ToString("X2"), chipSettings.LowPowerCh0.ToString("X2")));
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 1:     0x{0}          0x{1}", chipSettings.NormalPowerCh1.ToString("X2"), chipSettings.LowPowerCh1.ToString("X2")));
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 2:     0x{0}          0x{1}", chipSettings.NormalPowerCh2.ToString("X2"), chipSettings.LowPowerCh2.ToString("X2")));
+                        rfOptionsBuilder.AppendLine("Calibration Value: 0x" + chipSettings.CalibrationValue.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("");
+                        rfOptionsBuilder.AppendLine("(Source HEX file)");
+                        rfOptionsBuilder.AppendLine("           Normal TX Power | Low Tx Power");
+                        rfOptionsBuilder.AppendLine("-------------------------------------------");
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 0:     0x{0}          0x{1}", fileSettings.NormalPowerCh0.ToString("X2"), fileSettings.LowPowerCh0.ToString("X2")));
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 1:     0x{0}          0x{1}", fileSettings.NormalPowerCh1.ToString("X2"), fileSettings.LowPowerCh1.ToString("X2")));
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 2:     0x{0}          0x{1}", fileSettings.NormalPowerCh2.ToString("X2"), fileSettings.LowPowerCh2.ToString("X2")));
+                        rfOptionsBuilder.AppendLine("Calibration Value: 0x" + fileSettings.CalibrationValue.ToString("X2"));
+                        rfOptionsBuilder.AppendLine("");
+                        rfOptionsBuilder.AppendLine("");
                     }
                     else if ((chipType == ChipTypes.ZW050x) && (pair.Key == 15))
                     {
                         // For ZW050x the RF options are taken from block 15, parsed at the fixed
                         // address 30720. The other chips instead use the last page, starting at
                         // FLASH_SIZE minus one page.
-                        flag = true;
-                        uint num5 = 30720;
-                        IFlashSettings settings9 = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
-                        IFlashSettings settings10 = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
-                        settings9.ParseBuffer((byte) chipType, num5, pair.Value[0]);
-                        settings10.ParseBuffer((byte) chipType, num5, pair.Value[1]);
-                        builder2.AppendLine("RF options are different:");
-                        builder2.AppendLine("(Flash content)");
-                        builder2.AppendLine("           Normal TX Power | Low Tx Power");
-                        builder2.AppendLine("-------------------------------------------");
-                        builder2.AppendLine(string.Format("Channel 0:     0x{0}          0x{1}", settings9.NormalPowerCh0.ToString("X2"), settings9.LowPowerCh0.ToString("X2")));
-                        builder2.AppendLine(string.Format("Channel 1:     0x{0}          0x{1}", settings9.NormalPowerCh1.ToString("X2"), settings9.LowPowerCh1.ToString("X2")));
-                        builder2.AppendLine(string.Format("Channel 2:     0x{0}          0x{1}", settings9.NormalPowerCh2.ToString("X2"), settings9.LowPowerCh2.ToString("X2")));
-                        builder2.AppendLine("");
-                        builder2.AppendLine("(Source HEX file)");
-                        builder2.AppendLine("           Normal TX Power | Low Tx Power");
-                        builder2.AppendLine("-------------------------------------------");
-                        builder2.AppendLine(string.Format("Channel 0:     0x{0}          0x{1}", settings10.NormalPowerCh0.ToString("X2"), settings10.LowPowerCh0.ToString("X2")));
-                        builder2.AppendLine(string.Format("Channel 1:     0x{0}          0x{1}", settings10.NormalPowerCh1.ToString("X2"), settings10.LowPowerCh1.ToString("X2")));
-                        builder2.AppendLine(string.Format("Channel 2:     0x{0}          0x{1}", settings10.NormalPowerCh2.ToString("X2"), settings10.LowPowerCh2.ToString("X2")));
-                        builder2.AppendLine("");
-                        builder2.AppendLine("");
+                        hasRfOptionsDiff = true;
+                        uint sourceIndex = 30720;
+                        IFlashSettings chipSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                        IFlashSettings fileSettings = ControllerManager.ZWaveManager.ApplicationLayer.CreateFlashSettings();
+                        chipSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[0]);
+                        fileSettings.ParseBuffer((byte) chipType, sourceIndex, pair.Value[1]);
+                        rfOptionsBuilder.AppendLine("RF options are different:");
+                        rfOptionsBuilder.AppendLine("(Flash content)");
+                        rfOptionsBuilder.AppendLine("           Normal TX Power | Low Tx Power");
+                        rfOptionsBuilder.AppendLine("-------------------------------------------");
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 0:     0x{0}          0x{1}", chipSettings.NormalPowerCh0.ToString("X2"), chipSettings.LowPowerCh0.ToString("X2")));
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 1:     0x{0}          0x{1}", chipSettings.NormalPowerCh1.ToString("X2"), chipSettings.LowPowerCh1.ToString("X2")));
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 2:     0x{0}          0x{1}", chipSettings.NormalPowerCh2.ToString("X2"), chipSettings.LowPowerCh2.ToString("X2")));
+                        rfOptionsBuilder.AppendLine("");
+                        rfOptionsBuilder.AppendLine("(Source HEX file)");
+                        rfOptionsBuilder.AppendLine("           Normal TX Power | Low Tx Power");
+                        rfOptionsBuilder.AppendLine("-------------------------------------------");
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 0:     0x{0}          0x{1}", fileSettings.NormalPowerCh0.ToString("X2"), fileSettings.LowPowerCh0.ToString("X2")));
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 1:     0x{0}          0x{1}", fileSettings.NormalPowerCh1.ToString("X2"), fileSettings.LowPowerCh1.ToString("X2")));
+                        rfOptionsBuilder.AppendLine(string.Format("Channel 2:     0x{0}          0x{1}", fileSettings.NormalPowerCh2.ToString("X2"), fileSettings.LowPowerCh2.ToString("X2")));
+                        rfOptionsBuilder.AppendLine("");
+                        rfOptionsBuilder.AppendLine("");
                     }
                     builder.AppendLine("Sector (Flash content): " + pair.Key.ToString());
                     // Each diff key is the index of its block, so the block starts at the key
                     // times the block length (key 15 of a ZW050x gives 30720, as above). Both dumps
                     // use the same start address, so their hex record lines match one for one.
                     int address = pair.Key * pair.Value[0].Length;
-                    string str = HexFileHelper.WriteIntelHexFile(pair.Value[0], address, address + pair.Value[0].Length, 0x10, Constants.BLANK_VALUE, true);
-                    string str2 = HexFileHelper.WriteIntelHexFile(pair.Value[1], address, address + pair.Value[1].Length, 0x10, Constants.BLANK_VALUE, true);
+                    string chipHex = HexFileHelper.WriteIntelHexFile(pair.Value[0], address, address + pair.Value[0].Length, 0x10, Constants.BLANK_VALUE, true);
+                    string fileHex = HexFileHelper.WriteIntelHexFile(pair.Value[1], address, address + pair.Value[1].Length, 0x10, Constants.BLANK_VALUE, true);
                     // Splitting on both CR and LF gives an empty entry between each CR and LF
                     // pair. Those entries are equal in both arrays, so they become empty and are
                     // dropped when printed.
-                    string[] strArray = str.Split(Environment.NewLine.ToCharArray());
-                    string[] strArray2 = str2.Split(Environment.NewLine.ToCharArray());
+                    string[] chipRecords = chipHex.Split(Environment.NewLine.ToCharArray());
+                    string[] fileRecords = fileHex.Split(Environment.NewLine.ToCharArray());
                     // This loop assumes the second dump has at least as many lines as the first.
                     // That holds only when both buffers of a pair have the same length.
-                    for (int i = 0; i < strArray.Length; i++)
+                    for (int i = 0; i < chipRecords.Length; i++)
                     {
-                        if (strArray[i] != strArray2[i])
+                        if (chipRecords[i] != fileRecords[i])
                         {
-                            string str3 = "";
-                            string str4 = "";
+                            string maskedChipRecord = "";
+                            string maskedFileRecord = "";
                             // The loop steps over the two hex digits of each byte after the
                             // leading colon. Bytes starting before index 9 are the byte count,
                             // address and record type, and the last byte is the checksum. These
                             // are always printed, so only data bytes that match are masked as
                             // "..".
-                            for (int j = 1; j < (strArray[i].Length - 1); j += 2)
+                            for (int j = 1; j < (chipRecords[i].Length - 1); j += 2)
                             {
                                 if (j < 9)
                                 {
-                                    str3 = str3 + strArray[i][j].ToString() + strArray[i][j + 1].ToString();
-                                    str4 = str4 + strArray2[i][j].ToString() + strArray2[i][j + 1].ToString();
+                                    maskedChipRecord = maskedChipRecord + chipRecords[i][j].ToString() + chipRecords[i][j + 1].ToString();
+                                    maskedFileRecord = maskedFileRecord + fileRecords[i][j].ToString() + fileRecords[i][j + 1].ToString();
                                 }
-                                else if (j > (strArray[i].Length - 3))
+                                else if (j > (chipRecords[i].Length - 3))
                                 {
-                                    str3 = str3 + strArray[i][j].ToString() + strArray[i][j + 1].ToString();
-                                    str4 = str4 + strArray2[i][j].ToString() + strArray2[i][j + 1].ToString();
+                                    maskedChipRecord = maskedChipRecord + chipRecords[i][j].ToString() + chipRecords[i][j + 1].ToString();
+                                    maskedFileRecord = maskedFileRecord + fileRecords[i][j].ToString() + fileRecords[i][j + 1].ToString();
                                 }
-                                else if ((strArray[i][j] == strArray2[i][j]) && (strArray[i][j + 1] == strArray2[i][j + 1]))
+                                else if ((chipRecords[i][j] == fileRecords[i][j]) && (chipRecords[i][j + 1] == fileRecords[i][j + 1]))
                                 {
-                                    str3 = str3 + "..";
-                                    str4 = str4 + "..";
+                                    maskedChipRecord = maskedChipRecord + "..";
+                                    maskedFileRecord = maskedFileRecord + "..";
                                 }
                                 else
                                 {
-                                    str3 = str3 + strArray[i][j].ToString() + strArray[i][j + 1].ToString();
-                                    str4 = str4 + strArray2[i][j].ToString() + strArray2[i][j + 1].ToString();
+                                    maskedChipRecord = maskedChipRecord + chipRecords[i][j].ToString() + chipRecords[i][j + 1].ToString();
+                                    maskedFileRecord = maskedFileRecord + fileRecords[i][j].ToString() + fileRecords[i][j + 1].ToString();
                                 }
                             }
                             // A differing record is rebuilt with its header and checksum kept and
                             // equal data bytes masked. Records that are identical are blanked out
                             // and skipped when printed, so only changed lines appear.
-                            strArray[i] = ":" + str3;
-                            strArray2[i] = ":" + str4;
+                            chipRecords[i] = ":" + maskedChipRecord;
+                            fileRecords[i] = ":" + maskedFileRecord;
                         }
                         else
                         {
-                            strArray[i] = "";
-                            strArray2[i] = "";
+                            chipRecords[i] = "";
+                            fileRecords[i] = "";
                         }
                     }
-                    for (int k = 0; k < strArray.Length; k++)
+                    for (int k = 0; k < chipRecords.Length; k++)
                     {
-                        if (!string.IsNullOrEmpty(strArray[k].Trim()))
+                        if (!string.IsNullOrEmpty(chipRecords[k].Trim()))
                         {
-                            builder.AppendLine(strArray[k]);
+                            builder.AppendLine(chipRecords[k]);
                         }
                     }
                     builder.AppendLine("");
                     builder.AppendLine("Sector (Source HEX file content): " + pair.Key.ToString());
-                    for (int m = 0; m < strArray2.Length; m++)
+                    for (int m = 0; m < fileRecords.Length; m++)
                     {
-                        if (!string.IsNullOrEmpty(strArray2[m].Trim()))
+                        if (!string.IsNullOrEmpty(fileRecords[m].Trim()))
                         {
-                            builder.AppendLine(strArray2[m]);
+                            builder.AppendLine(fileRecords[m]);
                         }
                     }
                     builder.AppendLine("");
@@ -254,9 +254,9 @@ namespace Pridevex.ZWave.Programmer.Actions
                 {
                     builder.Insert(0, "Compare results\n-------------------------------------------\n");
                 }
-                if (flag)
+                if (hasRfOptionsDiff)
                 {
-                    builder.Insert(0, builder2.ToString());
+                    builder.Insert(0, rfOptionsBuilder.ToString());
                 }
                 ControllerManager.ShowConsoleInfo(builder.ToString());
             }
@@ -282,10 +282,10 @@ namespace Pridevex.ZWave.Programmer.Actions
                     device.ReadSignatureBits();
                     if (ControllerManager.Actions.CommonActions.CheckDeviceChipTypeCompatibility(device))
                     {
-                        IDeviceLed byType = device.Leds.GetByType(LedTypes.ActiveLed);
-                        if (byType != null)
+                        IDeviceLed led = device.Leds.GetByType(LedTypes.ActiveLed);
+                        if (led != null)
                         {
-                            byType.SetState(true);
+                            led.SetState(true);
                             // The whole flash is read before the file is checked, so the reference
                             // data is in place for the Compare call below.
                             device.Flash.Read(ControllerManager.DocumentModel.IsAsic);
@@ -323,21 +323,20 @@ namespace Pridevex.ZWave.Programmer.Actions
                                     // goes through CalculateCrc, as Program writes it, so the
                                     // comparison is made against the data that would actually be
                                     // programmed. The success flag it returns is not used.
-                                    if (device.ChipType == 5)
+                                    if (device.ChipType == ChipTypes.ZW050x)
                                     {
-                                        bool flag3;
-                                        flag3 = false;
+                                        bool isCrcOk;
                                         if (settings != null)
                                             settings.StoreToBuffer(device.ChipType, 0, bytes);
-                                        bytes = this.CalculateCrc(bytes, out flag3);
+                                        bytes = this.CalculateCrc(bytes, out isCrcOk);
                                     }
                                     // A fresh device object of the same chip type does the
                                     // comparison, with the flash that was read passed in as the
                                     // reference. Diffs is filled by reference.
-                                    IDevice device2 = ControllerManager.ZWaveManager.ApplicationLayer.CreateDevice();
-                                    device2.ChipType = device.ChipType;
+                                    IDevice compareDevice = ControllerManager.ZWaveManager.ApplicationLayer.CreateDevice();
+                                    compareDevice.ChipType = device.ChipType;
                                     SortedList<int, List<byte[]>> diffs = null;
-                                    flashEquals = device2.Flash.Compare(ControllerManager.DocumentModel.IsAsic, device.Flash, settings, bytes, ref diffs);
+                                    flashEquals = compareDevice.Flash.Compare(ControllerManager.DocumentModel.IsAsic, device.Flash, settings, bytes, ref diffs);
                                     this.ShowCompareResults(diffs, (ChipTypes) device.ChipType);
                                 }
                             }
@@ -352,7 +351,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                             // The LED is switched off and the result is reported even when no file
                             // was compared. In that case flashEquals stays false, so a missing
                             // file is reported as a failed compare.
-                            byType.SetState(false);
+                            led.SetState(false);
                             if (flashEquals)
                             {
                                 ControllerManager.ShowMessage(Resources.MsgCompareFlashSuccesful, false, isCommandPrompt);
@@ -397,19 +396,19 @@ namespace Pridevex.ZWave.Programmer.Actions
             if (ControllerManager.DocumentModel.PortInfo != null)
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
-                if (progInterface == 0)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate (object sender1, EventArgs ee) {
                         this.FlashReadOptions(false);
                     }, Resources.MsgReadFlashOptionsProgress, false);
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     ControllerManager.DoAction((object sender1, EventArgs ee) => {
                         this.FlashReadOptions(false, ControllerManager.DocumentModel.PortInfo, progInterface);
                     }, Resources.MsgReadFlashOptionsProgress, false);
                 }
-                else if (progInterface == 2)
+                else if (progInterface == (int)ProgInterface.I2cApplicationProgrammingInterface)
                 {
                 }
             }
@@ -424,19 +423,19 @@ namespace Pridevex.ZWave.Programmer.Actions
             if (ControllerManager.DocumentModel.PortInfo != null)
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
-                if (progInterface == 0)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate (object sender1, EventArgs ee) {
                         this.FlashWriteOptions(false, null);
                     }, Resources.MsgWriteFlashOptionsProgress, false);
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     ControllerManager.DoAction((object sender1, EventArgs ee) => {
                         this.FlashWriteOptions(false, null, ControllerManager.DocumentModel.PortInfo, progInterface);
                     }, Resources.MsgWriteFlashOptionsProgress, false);
                 }
-                else if (progInterface == 2)
+                else if (progInterface == (int)ProgInterface.I2cApplicationProgrammingInterface)
                 {
                 }
             }
@@ -454,7 +453,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         {
             // The status starts as NothingToUpdate. After an early return, a chip mismatch or an
             // exception, no write status is reported past the messages already shown.
-            WriteRfOptionsStatuses statusNothingToUpdate = WriteRfOptionsStatuses.StatusNothingToUpdate;
+            WriteRfOptionsStatuses status = WriteRfOptionsStatuses.StatusNothingToUpdate;
             if (isCommandPrompt)
             {
                 ControllerManager.ShowMessage(Resources.MsgWriteFlashOptionsProgress, false, isCommandPrompt);
@@ -471,7 +470,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 												// Because the return happens inside the try block,
 												// the finally block still closes the device, and the
 												// status switch is skipped.
-												if (device.ChipType == 4)
+												if (device.ChipType == ChipTypes.ZW040x)
 												{
 													ControllerManager.ShowMessage("Chip: ZW040x. Set options is not supported.", true, isCommandPrompt);
 													return;
@@ -488,7 +487,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                         {
                             settings = this.GetUserFlashSettings((ChipTypes) device.ChipType);
                         }
-                        statusNothingToUpdate = device.FlashWriteRfOptions(settings);
+                        status = device.FlashWriteRfOptions(settings);
                         if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset)
                             device.SetProgrammingMode(false);
                     }
@@ -512,7 +511,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             }
             // The status is shown only after the device has been closed, so the message always
             // comes after the port is released.
-            switch (statusNothingToUpdate)
+            switch (status)
             {
                 case WriteRfOptionsStatuses.StatusErrorReadApplicationRfSettings:
                     ControllerManager.ShowMessage(Resources.ErrorCantReadAppRfSettings, true, isCommandPrompt);
@@ -554,7 +553,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         /// </summary>
         public void FlashWriteOptions(bool isCommandPrompt, IFlashSettings flashSettings)
         {
-            WriteRfOptionsStatuses statusNothingToUpdate = WriteRfOptionsStatuses.StatusNothingToUpdate;
+            WriteRfOptionsStatuses status = WriteRfOptionsStatuses.StatusNothingToUpdate;
             if (isCommandPrompt)
             {
                 ControllerManager.ShowMessage(Resources.MsgWriteFlashOptionsProgress, false, isCommandPrompt);
@@ -567,7 +566,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                     device.ReadSignatureBits();
                     if (ControllerManager.Actions.CommonActions.CheckDeviceChipTypeCompatibility(device))
                     {
-												if (device.ChipType == 4)
+												if (device.ChipType == ChipTypes.ZW040x)
 												{
 													ControllerManager.ShowMessage("Chip: ZW040x. Set options is not supported.", true, isCommandPrompt);
 													return;
@@ -581,7 +580,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                         {
                             settings = this.GetUserFlashSettings((ChipTypes) device.ChipType);
                         }
-                        statusNothingToUpdate = device.Flash.WriteRfOptions(settings);
+                        status = device.Flash.WriteRfOptions(settings);
                         if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset)
                             device.SetProgrammingMode(false);
                     }
@@ -603,7 +602,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 ControllerManager.DeviceClose();
             }
-            switch (statusNothingToUpdate)
+            switch (status)
             {
                 case WriteRfOptionsStatuses.StatusErrorReadApplicationRfSettings:
                     ControllerManager.ShowMessage(Resources.ErrorCantReadAppRfSettings, true, isCommandPrompt);
@@ -659,30 +658,30 @@ namespace Pridevex.ZWave.Programmer.Actions
                 }
                 else if ((chipType == ChipTypes.ZW020x) && (ControllerManager.ActiveView is ZW020xForm))
                 {
-                    ZW020xForm form2 = ControllerManager.ActiveView as ZW020xForm;
-                    form2.BeginInvoke(new EventHandler(delegate (object sender, EventArgs e) {
-                        form2.BindFlashSettingsForOptionsWindow(flashSettings);
+                    ZW020xForm form = ControllerManager.ActiveView as ZW020xForm;
+                    form.BeginInvoke(new EventHandler(delegate (object sender, EventArgs e) {
+                        form.BindFlashSettingsForOptionsWindow(flashSettings);
                     }));
                 }
                 else if ((chipType == ChipTypes.ZW030x) && (ControllerManager.ActiveView is ZW030xForm))
                 {
-                    ZW030xForm form3 = ControllerManager.ActiveView as ZW030xForm;
-                    form3.BeginInvoke(new EventHandler(delegate (object sender, EventArgs e) {
-                        form3.BindFlashSettingsForOptionsWindow(flashSettings);
+                    ZW030xForm form = ControllerManager.ActiveView as ZW030xForm;
+                    form.BeginInvoke(new EventHandler(delegate (object sender, EventArgs e) {
+                        form.BindFlashSettingsForOptionsWindow(flashSettings);
                     }));
                 }
                 else if ((chipType == ChipTypes.ZW040x) && (ControllerManager.ActiveView is ZW040xForm))
                 {
-                    ZW040xForm form4 = ControllerManager.ActiveView as ZW040xForm;
-                    form4.BeginInvoke(new EventHandler(delegate (object sender, EventArgs e) {
-                        form4.BindFlashSettingsForOptionsWindow(flashSettings);
+                    ZW040xForm form = ControllerManager.ActiveView as ZW040xForm;
+                    form.BeginInvoke(new EventHandler(delegate (object sender, EventArgs e) {
+                        form.BindFlashSettingsForOptionsWindow(flashSettings);
                     }));
                 }
                 else if ((chipType == ChipTypes.ZW050x) && (ControllerManager.ActiveView is ZW050xForm))
                 {
-                    ZW050xForm form5 = ControllerManager.ActiveView as ZW050xForm;
-                    form5.BeginInvoke(new EventHandler(delegate (object sender, EventArgs e) {
-                        form5.BindFlashSettingsForOptionsWindow(flashSettings);
+                    ZW050xForm form = ControllerManager.ActiveView as ZW050xForm;
+                    form.BeginInvoke(new EventHandler(delegate (object sender, EventArgs e) {
+                        form.BindFlashSettingsForOptionsWindow(flashSettings);
                     }));
                 }
             }

@@ -100,7 +100,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 						{
 							// Only chip type 5 is written on this path. Other types do nothing
 							// here.
-							if (autoProgDevice.ChipType == 5)
+							if (autoProgDevice.ChipType == ChipTypes.ZW050x)
 							{
 								this.WriteFlash500(ref autoProgDevice, verify, isCommandPrompt, flashDataRaw, 2);
 								// Waits 3 seconds after a write before the device leaves
@@ -173,11 +173,11 @@ namespace Pridevex.ZWave.Programmer.Actions
 								if (byType != null)
 								{
 									byType.SetState(true);
-									if (device.ChipType == 4)
+									if (device.ChipType == ChipTypes.ZW040x)
 									{
 										this.WriteFlash400(device, verify, isCommandPrompt, flashDataRaw, calibrate);
 									}
-									else if (device.ChipType == 5)
+									else if (device.ChipType == ChipTypes.ZW050x)
 									{
 										this.WriteFlash500(device, verify, isCommandPrompt, flashDataRaw, flashDataOrdered.Count);
 									}
@@ -813,7 +813,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 				device.Close();
 				device.Dispose();
 			}
-			device = new AutoProgDevice(1, base.ControllerManager.DocumentModel.PortInfo, base.ControllerManager);
+			device = new AutoProgDevice((int)ProgInterface.SerialApiProgrammingInterface, base.ControllerManager.DocumentModel.PortInfo, base.ControllerManager);
 			return device;
 		}
 	}

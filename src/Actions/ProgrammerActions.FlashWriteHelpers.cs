@@ -674,7 +674,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 
                 // Only programming interface 0 supports erasing the external NVM. Every other
                 // interface gets an error message.
-                if (deviceLink == 0)
+                if (deviceLink == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction((obj, eArgs) => EEPROMErase(false), Resources.MsgEraseEEPROMProgress, false, 0);
                 }

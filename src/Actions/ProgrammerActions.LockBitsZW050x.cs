@@ -110,14 +110,14 @@ namespace Pridevex.ZWave.Programmer.Actions
                 var progInterface = ControllerManager.GetProgrammingInterface();
 
                 // Values other than 0 and 1 start no read, so the caller gets an empty list back.
-                if (progInterface == 0)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate
                     {
                         LockBitsReadZW050x(isCommandPrompt, lockBits);
                     }, Resources.MsgLockBitsReadProgress, false, 0);
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     // The outer DoAction runs the reset step and the read in sequence as one
                     // action: the interface switch and flags are applied first, then the read uses
@@ -126,7 +126,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                                                    {
                                                        EventHandler eventHandlerDelegate = delegate
                                                        {
-                                                           ControllerManager.ZW050xForm.SetProgrammingInterface(1);
+                                                           ControllerManager.ZW050xForm.SetProgrammingInterface((int)ProgInterface.SerialApiProgrammingInterface);
                                                            // Both flags are set before the read so that the
                                                            // device created for interface 1 sees them already
                                                            // in place.

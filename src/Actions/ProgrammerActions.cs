@@ -58,17 +58,17 @@ namespace Pridevex.ZWave.Programmer.Actions
 
                 if (confirmed)
                 {
-                    if (progInterface == 0)
+                    if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                     {
                         // Interface 0 uses the device opened through ControllerManager. Interface
                         // 1 goes through the AutoProg handlers instead.
                         ControllerManager.DoAction(delegate(object cp_sender, EventArgs cp_e) { FlashErase(false); }, Resources.MsgEraseFlashProgress, false, 0);
                     }
-                    else if (progInterface == 1)
+                    else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                     {
                         ControllerManager.DoAction(new EventHandler(AutoProgFlashEraseClick), Resources.MsgEraseFlashProgress, false, 0);
                     }
-                    else if (progInterface == 2)
+                    else if (progInterface == (int)ProgInterface.I2cApplicationProgrammingInterface)
                     {
                     }
                     
@@ -224,7 +224,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                             led.SetState(true);
                             // Only ZW050x chips get their NVR saved and restored on this path.
                             // Other chip types are erased directly.
-                            if (device.ChipType == (int)ChipTypes.ZW050x)
+                            if (device.ChipType == ChipTypes.ZW050x)
                             {
                                 // Erase Flash also erases Nvr!
                                 // read NVR and write result to device after flash erase
@@ -283,21 +283,21 @@ namespace Pridevex.ZWave.Programmer.Actions
                 int progInterface = ControllerManager.GetProgrammingInterface();
                 string flashReadData = "";
 
-                if (progInterface == 0)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate(object cp_sender, EventArgs cp_e) { flashReadData = FlashRead(false, null); }, Resources.MsgReadFlashProgress, false, 0);
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     ControllerManager.DoAction(new EventHandler(AutoProgReadFlashClick), Resources.MsgReadFlashProgress, false, 0);
                 }
-                else if (progInterface == 2)
+                else if (progInterface == (int)ProgInterface.I2cApplicationProgrammingInterface)
                 {
                 }
 
                 // Shows whatever the delegate has assigned to flashReadData by the time DoAction
                 // returns; the interface 1 handler shows its own data.
-                if (progInterface == 0) ControllerManager.ShowConsoleInfo(flashReadData);
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface) ControllerManager.ShowConsoleInfo(flashReadData);
             }
             else
                 ControllerManager.ShowMessage(Resources.MsgInterfaceNotSelected, true);
@@ -462,7 +462,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 // Only ZW040x chips are queried. For every other chip type the method returns an
                 // empty string.
-                if (device.ChipType == (int)ChipTypes.ZW040x)
+                if (device.ChipType == ChipTypes.ZW040x)
                 {
                     byte state = device.ReadState();
                     short programmingCounter = device.ReadWriteOtpStats();
@@ -597,15 +597,15 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
 
-                if (progInterface == 0)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate(object cp_sender, EventArgs cp_e) { FlashWrite(false, null, false); }, Resources.MsgWriteFlashProgress, false, 0);
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     ControllerManager.DoAction(new EventHandler(AutoProgWriteFlashClick), Resources.MsgWriteFlashProgress, false, 0);
                 }
-                else if (progInterface == 2)
+                else if (progInterface == (int)ProgInterface.I2cApplicationProgrammingInterface)
                 {
                 }
 
@@ -671,15 +671,15 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
 
-                if (progInterface == 0)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate(object cp_sender, EventArgs cp_e) { FlashProgram(false, null, false); }, Resources.MsgWriteFlashProgress, false, 0);
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     ControllerManager.DoAction(new EventHandler(AutoProgProgramFlashClick), Resources.MsgWriteFlashProgress, false, 0);
                 }
-                else if (progInterface == 2)
+                else if (progInterface == (int)ProgInterface.I2cApplicationProgrammingInterface)
                 {
                 }
             }
@@ -721,15 +721,15 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
 
-                if (progInterface == 0)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate(object cp_sender, EventArgs cp_e) { FlashProgram(false, null, true); }, Resources.MsgWriteFlashProgress, false, 0);
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     ControllerManager.DoAction(new EventHandler(AutoProgCalibrateAndProgramFlashClick), Resources.MsgWriteFlashProgress, false, 0);
                 }
-                else if (progInterface == 2)
+                else if (progInterface == (int)ProgInterface.I2cApplicationProgrammingInterface)
                 {
                 }
             }
@@ -796,15 +796,15 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 int progInterface = ControllerManager.GetProgrammingInterface();
 
-                if (progInterface == 0)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction(delegate(object cp_sender, EventArgs cp_e) { FlashCompare(false, null); }, Resources.MsgCompareFlashProgress, false, 0);
                 }
-                else if (progInterface == 1)
+                else if (progInterface == (int)ProgInterface.SerialApiProgrammingInterface)
                 {
                     ControllerManager.DoAction(new EventHandler(AutoProgCompareFlashClick), Resources.MsgCompareFlashProgress, false, 0);
                 }
-                else if (progInterface == 2)
+                else if (progInterface == (int)ProgInterface.I2cApplicationProgrammingInterface)
                 {
                 }
             }
@@ -891,7 +891,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                             if (fileMemoryBytes != null)
                             {
                                 // A ZW050x image gets the RF options and then its CRC, as Program writes it.
-                                if (device.ChipType == (int)ChipTypes.ZW050x)
+                                if (device.ChipType == ChipTypes.ZW050x)
                                 {
                                     bool isCrcOk;
                                     if (rfSettings != null)
