@@ -169,10 +169,10 @@ namespace Pridevex.ZWave.Programmer.Actions
 							{
 								// Writing proceeds only if the device reports a bootloader LED.
 								// The LED stays on for the duration of the write.
-								IDeviceLed byType = device.Leds.GetByType(LedTypes.BOATLOADER);
-								if (byType != null)
+								IDeviceLed led = device.Leds.GetByType(LedTypes.BOATLOADER);
+								if (led != null)
 								{
-									byType.SetState(true);
+									led.SetState(true);
 									if (device.ChipType == ChipTypes.ZW040x)
 									{
 										this.WriteFlash400(device, verify, isCommandPrompt, flashDataRaw, calibrate);
@@ -185,7 +185,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 									{
 										this.WriteFlash300(device, verify, isCommandPrompt, flashDataRaw, calibrate);
 									}
-									byType.SetState(false);
+									led.SetState(false);
 								}
 								else
 								{
@@ -248,21 +248,21 @@ namespace Pridevex.ZWave.Programmer.Actions
 				userFlashSettings.StoreToBuffer(device.ChipType, 0u, flashDataRaw);
 			}
 			device.Flash.ProgressChanged += new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
-			bool flag = device.Flash.Write(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, userFlashSettings, verify);
+			bool isWriteSuccessful = device.Flash.Write(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, userFlashSettings, verify);
 			device.Flash.ProgressChanged -= new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
-			string text = this.ReadProgrammingStatusesString(device);
-			if (flag && verify)
+			string statusText = this.ReadProgrammingStatusesString(device);
+			if (isWriteSuccessful && verify)
 			{
-				base.ControllerManager.ShowProgrammerStatus(Resources.MsgProgramROMDone + text);
-				base.ControllerManager.ShowMessage(Resources.MsgProgramROMDone + text, false, isCommandPrompt, !isCommandPrompt);
+				base.ControllerManager.ShowProgrammerStatus(Resources.MsgProgramROMDone + statusText);
+				base.ControllerManager.ShowMessage(Resources.MsgProgramROMDone + statusText, false, isCommandPrompt, !isCommandPrompt);
 			}
-			else if (flag && !verify)
+			else if (isWriteSuccessful && !verify)
 			{
-				base.ControllerManager.ShowMessage(Resources.MsgWriteROMDone + text, false, isCommandPrompt, !isCommandPrompt);
+				base.ControllerManager.ShowMessage(Resources.MsgWriteROMDone + statusText, false, isCommandPrompt, !isCommandPrompt);
 			}
-			if (!flag)
+			if (!isWriteSuccessful)
 			{
-				base.ControllerManager.ShowMessage(Resources.ErrorProgramROMFailed + text, true, isCommandPrompt);
+				base.ControllerManager.ShowMessage(Resources.ErrorProgramROMFailed + statusText, true, isCommandPrompt);
 			}
 		}
 		private void WriteFlash400(IDevice device, bool verify, bool isCommandPrompt, byte[] flashDataRaw, bool calibrate)
@@ -272,7 +272,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 			// calibration.
 			sbyte crystalCalibrationValue = -128;
 			byte autoCalibrationValue = 0;
-			bool flag = true;
+			bool continueWriting = true;
 			// IsEmpty returns the chip's auto-calibration value. A non-zero value means the chip
 			// was calibrated before, and that value is kept in byte 6 of the image.
 			if (this.IsEmpty(device.Flash, 1, out autoCalibrationValue))
@@ -293,7 +293,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 					{
 						if (base.ControllerManager.ShowConfirmMessage(Resources.MsgWriteFlashAreYouSureToProgram, false) == DialogResult.No)
 						{
-							flag = false;
+							continueWriting = false;
 						}
 					}
 				}
@@ -301,13 +301,13 @@ namespace Pridevex.ZWave.Programmer.Actions
 			else if (isCommandPrompt)
 			{
 				base.ControllerManager.ShowMessage(Resources.MsgWriteFlashAlreadyProgrammed, true, isCommandPrompt);
-				flag = false;
+				continueWriting = false;
 			}
 			else if (base.ControllerManager.ShowConfirmMessage(Resources.MsgWriteFlashAlreadyProgrammedIsOverwrite, false) == DialogResult.No)
 			{
-				flag = false;
+				continueWriting = false;
 			}
-			if (flag)
+			if (continueWriting)
 			{
 				if (autoCalibrationValue == 0 && calibrate)
 				{
@@ -344,7 +344,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 					flashDataRaw[6] = autoCalibrationValue;
 				}
 				device.Flash.ProgressChanged += new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
-				string text = "None";
+				string statusText = "None";
 				if (device.Flash.Write(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, null, verify))
 				{
 					// In Remote working mode, MTP auto-erase is run after a successful write.
@@ -353,20 +353,20 @@ namespace Pridevex.ZWave.Programmer.Actions
 					{
 						base.ControllerManager.Actions.ZW040xFormActions.MtpAutoErase(device);
 					}
-					text = this.ReadProgrammingStatusesString(device);
+					statusText = this.ReadProgrammingStatusesString(device);
 					if (verify)
 					{
-						base.ControllerManager.ShowMessage(Resources.MsgProgramROMDone + text, false, isCommandPrompt, !isCommandPrompt);
+						base.ControllerManager.ShowMessage(Resources.MsgProgramROMDone + statusText, false, isCommandPrompt, !isCommandPrompt);
 					}
 					else
 					{
-						base.ControllerManager.ShowMessage(Resources.MsgWriteROMDone + text, false, isCommandPrompt, !isCommandPrompt);
+						base.ControllerManager.ShowMessage(Resources.MsgWriteROMDone + statusText, false, isCommandPrompt, !isCommandPrompt);
 					}
 				}
 				else
 				{
-					text = this.ReadProgrammingStatusesString(device);
-					base.ControllerManager.ShowMessage(Resources.ErrorProgramROMFailed + text, true, isCommandPrompt);
+					statusText = this.ReadProgrammingStatusesString(device);
+					base.ControllerManager.ShowMessage(Resources.ErrorProgramROMFailed + statusText, true, isCommandPrompt);
 				}
 				device.Flash.ProgressChanged -= new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
 			}
@@ -375,21 +375,21 @@ namespace Pridevex.ZWave.Programmer.Actions
 		private void WriteFlash500(ref AutoProgDevice device, bool verify, bool isCommandPrompt, byte[] flashDataRaw, int flashDataCount)
 		{
 			this._isCommandPrompt = isCommandPrompt;
-			bool flag = false;
-			bool flag2 = false;
-			byte b = 0;
-			byte[] array = null;
+			bool calibrationRequired = false;
+			bool isLoaderPath = false;
+			byte powerCycleRequired = 0;
+			byte[] calibrationData = null;
 			// When no path is configured, the calibration image is expected next to the
-			// executable. If the file is missing, the method only reports it, array stays null and
+			// executable. If the file is missing, the method only reports it, calibrationData stays null and
 			// calibration is skipped.
-			string text = string.IsNullOrEmpty(base.ControllerManager.DocumentModel.Settings.CalibrationHexPath) ? (Application.StartupPath + "\\ZW050x_calibration_en_JTCK_ref_auto.hex") : base.ControllerManager.DocumentModel.Settings.CalibrationHexPath;
-			if (!string.IsNullOrEmpty(text) && System.IO.File.Exists(text))
+			string hexPath = string.IsNullOrEmpty(base.ControllerManager.DocumentModel.Settings.CalibrationHexPath) ? (Application.StartupPath + "\\ZW050x_calibration_en_JTCK_ref_auto.hex") : base.ControllerManager.DocumentModel.Settings.CalibrationHexPath;
+			if (!string.IsNullOrEmpty(hexPath) && System.IO.File.Exists(hexPath))
 			{
-				array = HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexFile(text, Constants.BLANK_VALUE), device.FlashSize, Constants.BLANK_VALUE);
+				calibrationData = HexFileHelper.GetBytes(HexFileHelper.ReadIntelHexFile(hexPath, Constants.BLANK_VALUE), device.FlashSize, Constants.BLANK_VALUE);
 			}
 			else
 			{
-				base.ControllerManager.ShowMessage(string.Format("Could not find calibration HEX file '{0}'.", text), true, isCommandPrompt, !isCommandPrompt);
+				base.ControllerManager.ShowMessage(string.Format("Could not find calibration HEX file '{0}'.", hexPath), true, isCommandPrompt, !isCommandPrompt);
 			}
 			IFlashSettings userFlashSettings;
 			if (isCommandPrompt)
@@ -408,9 +408,9 @@ namespace Pridevex.ZWave.Programmer.Actions
 			// An invalid CRC stops the method before the device is touched.
 			if (verify)
 			{
-				bool flag3 = false;
-				flashDataRaw = this.CalculateCrc(flashDataRaw, out flag3);
-				if (!flag3)
+				bool isCrcOk = false;
+				flashDataRaw = this.CalculateCrc(flashDataRaw, out isCrcOk);
+				if (!isCrcOk)
 				{
 					base.ControllerManager.ShowMessage("CRC value in hex file is not valid.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
@@ -420,7 +420,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 			// the same instance.
 			if (base.ControllerManager.DocumentModel.PortInfo.Description.Contains("Sigma Designs ZWave programming interface"))
 			{
-				flag2 = true;
+				isLoaderPath = true;
 				device.FlashProgressChanged -= new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
 				device.FlashProgressChanged += new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
 			}
@@ -446,27 +446,27 @@ namespace Pridevex.ZWave.Programmer.Actions
 			base.ControllerManager.SetProgressInfo("Reading NVR", isCommandPrompt);
 			Tools._writeDebugDiagnosticMessage("Reading NVR");
 			byte[] nvrRaw = device.ReadNvr(0);
-			List<byte> list = new List<byte>();
+			List<byte> savedLockBits = new List<byte>();
 			// All nine lock bytes are captured before any erase, so they can be written back in
 			// the same order after the flash or NVR has been rewritten. Index 8 is read again
 			// below on its own.
 			for (int i = 0; i < 9; i++)
 			{
-				list.Add(device.ReadLockBit(i));
+				savedLockBits.Add(device.ReadLockBit(i));
 			}
 			byte lockBit = device.ReadLockBit(8);
-			// Only bits 1 and 2 of lock byte 8 are tested. For example, 0x04 and 0x05 give b = 1,
-			// while 0x06 and 0x00 do not. With b == 1 the loader path asks for a power cycle
+			// Only bits 1 and 2 of lock byte 8 are tested. For example, 0x04 and 0x05 give powerCycleRequired = 1,
+			// while 0x06 and 0x00 do not. With powerCycleRequired == 1 the loader path asks for a power cycle
 			// instead of a sync and reset.
 			if ((lockBit & 6) == 4)
 			{
-				b = 1;
+				powerCycleRequired = 1;
 			}
-			bool flag4 = false;
-			// flag2 marks the loader path. If erasing, the timeout program, the NVR write or the
-			// loader write fails, or the image's loader area is not empty, flag2 is cleared and
+			bool loaderSetupFailed = false;
+			// isLoaderPath marks the loader path. If erasing, the timeout program, the NVR write or the
+			// loader write fails, or the image's loader area is not empty, isLoaderPath is cleared and
 			// programming falls back to the full erase-and-write path below.
-			if (flag2)
+			if (isLoaderPath)
 			{
 				if (flashDataRaw != null && this.IsUSBLoaderAreaEmpty(flashDataRaw))
 				{
@@ -476,7 +476,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 						base.ControllerManager.Actions.ZW050xFormActions.NvrWrite(isCommandPrompt, nvrRaw, device);
 						if (this.WriteUSBLoaderProgram(device))
 						{
-							if (b == 1)
+							if (powerCycleRequired == 1)
 							{
 								base.ControllerManager.ShowMessage("Please unplug and plug device (power cycle) and press OK.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 								device = this.ReInitAutoProgDevice(device);
@@ -506,44 +506,44 @@ namespace Pridevex.ZWave.Programmer.Actions
 						}
 						else
 						{
-							flag4 = true;
+							loaderSetupFailed = true;
 						}
 					}
 					else
 					{
-						flag4 = true;
+						loaderSetupFailed = true;
 					}
 				}
 				else
 				{
-					flag4 = true;
+					loaderSetupFailed = true;
 				}
-				if (flag4)
+				if (loaderSetupFailed)
 				{
-					flag2 = false;
+					isLoaderPath = false;
 				}
 			}
 			sbyte crystalCalibrationValue = -128;
-			NVRData nVRData = (NVRData)nvrRaw;
-			nVRData.CalculateCrc16();
+			NVRData nvrData = (NVRData)nvrRaw;
+			nvrData.CalculateCrc16();
 			if (!isCommandPrompt && base.ControllerManager.ZW050xForm != null && !base.ControllerManager.ZW050xForm.IsDisposed)
 			{
-				base.ControllerManager.Actions.ZW050xFormActions.MapNVRData2Form(base.ControllerManager.ZW050xForm, nVRData);
+				base.ControllerManager.Actions.ZW050xFormActions.MapNVRData2Form(base.ControllerManager.ZW050xForm, nvrData);
 			}
 			// Calibration is needed when any one of these holds: the NVR crystal value is 128,
 			// either TX value is 255, or the stored CRC does not match the recomputed one.
-			if (nVRData.CCAL == 128 || nVRData.TXCAL1 == 255 || nVRData.TXCAL2 == 255 || !this.IsNvrCrc16Valid(nvrRaw, nVRData))
+			if (nvrData.CCAL == 128 || nvrData.TXCAL1 == 255 || nvrData.TXCAL2 == 255 || !this.IsNvrCrc16Valid(nvrRaw, nvrData))
 			{
-				flag = true;
+				calibrationRequired = true;
 			}
-			if (flag)
+			if (calibrationRequired)
 			{
-				if (array != null)
+				if (calibrationData != null)
 				{
 					// The calibration program is flashed only when not on the loader path and not
 					// already in auto-programming mode. It runs after a reset, and its results are
 					// read back from SRAM about 3 seconds later.
-					if (!flag2 && !device.isInAutoProg)
+					if (!isLoaderPath && !device.isInAutoProg)
 					{
 						device.FlashErase(true);
 						if (!base.ControllerManager.IsResetNAvailable)
@@ -551,7 +551,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 							this.ClearAutoProg0(device);
 						}
 						base.ControllerManager.SetProgressInfo("Writting Calibration HEX file", isCommandPrompt);
-						if (device.FlashWrite(base.ControllerManager.DocumentModel.IsAsic, array, null, false))
+						if (device.FlashWrite(base.ControllerManager.DocumentModel.IsAsic, calibrationData, null, false))
 						{
 							device.SetProgrammingMode(false);
 							if (!base.ControllerManager.IsResetNAvailable)
@@ -586,65 +586,65 @@ namespace Pridevex.ZWave.Programmer.Actions
 							if (sram.Length > 4095)
 							{
 								crystalCalibrationValue = (sbyte)sram[4095];
-								bool flag5 = false;
-								bool flag6 = false;
-								bool flag7 = false;
+								bool isXtalCalibrationFailed = false;
+								bool isTX1CalibrationFailed = false;
+								bool isTX2CalibrationFailed = false;
 								if (sram[4095] == 128)
 								{
-									flag5 = true;
+									isXtalCalibrationFailed = true;
 								}
 								if (crystalCalibrationValue <= -127 && crystalCalibrationValue >= 127)
 								{
-									flag5 = true;
+									isXtalCalibrationFailed = true;
 								}
 								// A TX value counts as not calibrated only when both the SRAM
 								// result and the NVR copy are 255.
 								if (sram[4093] == 255 && nvrRaw[49] == 255)
 								{
-									flag6 = true;
+									isTX1CalibrationFailed = true;
 								}
 								if (sram[4094] == 255 && nvrRaw[50] == 255)
 								{
-									flag7 = true;
+									isTX2CalibrationFailed = true;
 								}
-								if (flag5 || flag6 || flag7)
+								if (isXtalCalibrationFailed || isTX1CalibrationFailed || isTX2CalibrationFailed)
 								{
 									if (isCommandPrompt)
 									{
-										base.ControllerManager.ShowMessage(string.Format("Calibration fail. \nCrystal Calibration Value: 0x{0}." + (flag5 ? " Not calibrated. Please check Calibration box connection." : "") + "\nTX1 Calibration Value: 0x{1}." + (flag6 ? " Not calibrated." : "") + "\nTX2 Calibration Value: 0x{2}." + (flag7 ? " Not calibrated." : ""), sram[4095].ToString("X2"), sram[4093].ToString("X2"), sram[4094].ToString("X2")), false, true);
+										base.ControllerManager.ShowMessage(string.Format("Calibration fail. \nCrystal Calibration Value: 0x{0}." + (isXtalCalibrationFailed ? " Not calibrated. Please check Calibration box connection." : "") + "\nTX1 Calibration Value: 0x{1}." + (isTX1CalibrationFailed ? " Not calibrated." : "") + "\nTX2 Calibration Value: 0x{2}." + (isTX2CalibrationFailed ? " Not calibrated." : ""), sram[4095].ToString("X2"), sram[4093].ToString("X2"), sram[4094].ToString("X2")), false, true);
 									}
 									else
 									{
-										base.ControllerManager.ShowMessage(string.Format("Calibration fail. \nCrystal Calibration Value: 0x{0}." + (flag5 ? " Not calibrated. Please check Calibration box connection." : "") + "\nTX1 Calibration Value: 0x{1}." + (flag6 ? " Not calibrated." : "") + "\nTX2 Calibration Value: 0x{2}." + (flag7 ? " Not calibrated." : ""), sram[4095].ToString("X2"), sram[4093].ToString("X2"), sram[4094].ToString("X2")), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+										base.ControllerManager.ShowMessage(string.Format("Calibration fail. \nCrystal Calibration Value: 0x{0}." + (isXtalCalibrationFailed ? " Not calibrated. Please check Calibration box connection." : "") + "\nTX1 Calibration Value: 0x{1}." + (isTX1CalibrationFailed ? " Not calibrated." : "") + "\nTX2 Calibration Value: 0x{2}." + (isTX2CalibrationFailed ? " Not calibrated." : ""), sram[4095].ToString("X2"), sram[4093].ToString("X2"), sram[4094].ToString("X2")), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 									}
 								}
 								// The crystal value from SRAM byte 4095 goes into NVR byte 17 only
 								// while byte 17 still holds 128 or 255, so an NVR that already has
 								// a crystal value keeps it. A failed crystal value is not stored.
-								if (!flag5 && (nvrRaw[17] == 128 || nvrRaw[17] == 255))
+								if (!isXtalCalibrationFailed && (nvrRaw[17] == 128 || nvrRaw[17] == 255))
 								{
 									nvrRaw[17] = sram[4095];
 									nvrRaw[16] = 1;
 								}
-								if (!flag6)
+								if (!isTX1CalibrationFailed)
 								{
 									nvrRaw[49] = sram[4093];
 									nvrRaw[16] = 1;
 								}
-								if (!flag7)
+								if (!isTX2CalibrationFailed)
 								{
 									nvrRaw[50] = sram[4094];
 									nvrRaw[16] = 1;
 								}
-								NVRData nVRData2 = (NVRData)nvrRaw;
-								nVRData2.CalculateCrc16();
+								NVRData nvrTempData = (NVRData)nvrRaw;
+								nvrTempData.CalculateCrc16();
 								// The NVR CRC is recomputed after bytes 16, 17, 49 and 50 are
 								// patched, and stored big-to-little as CRC16[0] at byte 126 and
 								// CRC16[1] at byte 127. It must be recomputed after the last
 								// patch, or IsNvrCrc16Valid will report the NVR as corrupt on the
 								// next run.
-								nvrRaw[126] = nVRData2.CRC16[0];
-								nvrRaw[127] = nVRData2.CRC16[1];
+								nvrRaw[126] = nvrTempData.CRC16[0];
+								nvrRaw[127] = nvrTempData.CRC16[1];
 							}
 							else
 							{
@@ -661,19 +661,19 @@ namespace Pridevex.ZWave.Programmer.Actions
 				}
 			}
 			base.ControllerManager.SetProgressInfo(Resources.MsgWriteFlashProgress, isCommandPrompt);
-			bool flag8 = false;
+			bool isWriteSuccessful = false;
 			// On the loader path the image is written in two steps. First a range-limited write
 			// with arguments 1 and 63 runs, then the device is re-opened, page 0 is erased, and
 			// sector 0 is written last. Sector 0 must come after the rest.
-			if (flag2)
+			if (isLoaderPath)
 			{
 				for (int i = 0; i < 9; i++)
 				{
-					device.WriteLockBit(i, list[i]);
+					device.WriteLockBit(i, savedLockBits[i]);
 				}
 				Tools._writeDebugDiagnosticMessage("Check HardwareID, HardwareID is:" + device.HardwareID);
 				device.setTimeout(2000);
-				flag8 = device.FlashWrite(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, userFlashSettings, false, 1, 63);
+				isWriteSuccessful = device.FlashWrite(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, userFlashSettings, false, 1, 63);
 				device.setTimeout(2000);
 				device.SyncDevice(true);
 				Tools._writeDebugDiagnosticMessage("Check HardwareID, HardwareID is:" + device.HardwareID);
@@ -701,7 +701,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 					this.ClearAutoProg0(device);
 				}
 				device.ErasePage(0);
-				flag8 = device.FlashWriteSector0(flashDataRaw) && flag8;
+				isWriteSuccessful = device.FlashWriteSector0(flashDataRaw) && isWriteSuccessful;
 			}
 			else
 			{
@@ -709,7 +709,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 				base.ControllerManager.Actions.ZW050xFormActions.NvrWrite(isCommandPrompt, nvrRaw, device);
 				for (int i = 0; i < 9; i++)
 				{
-					device.WriteLockBit(i, list[i]);
+					device.WriteLockBit(i, savedLockBits[i]);
 				}
 				if (!base.ControllerManager.IsResetNAvailable)
 				{
@@ -717,23 +717,22 @@ namespace Pridevex.ZWave.Programmer.Actions
 				}
 				device.FlashProgressChanged -= new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
 				device.FlashProgressChanged += new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
-				flag8 = device.FlashWrite(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, userFlashSettings, false);
+				isWriteSuccessful = device.FlashWrite(base.ControllerManager.DocumentModel.IsAsic, flashDataRaw, userFlashSettings, false);
 			}
 			device.FlashProgressChanged -= new ProgressChangedEventHandler(this.OnDeviceMemoryProgressChanged);
-			byte b2 = 255;
-			b2 = device.FlashCheckState();
-			string text2 = string.Format(" State: {0:X2}", b2);
-			if (flag8 && verify)
+			byte crcCheckStatus = device.FlashCheckState();
+			string message = string.Format(" State: {0:X2}", crcCheckStatus);
+			if (isWriteSuccessful && verify)
 			{
 				// In verify mode the on-chip CRC check runs first, and the state is read again
 				// after 500 ms.
 				device.FlashRunCRCCheck();
 				System.Threading.Thread.Sleep(500);
-				b2 = device.FlashCheckState();
-				text2 = string.Format(" State: {0} {1:X2}", (Constants.StateBits)b2, b2);
+				crcCheckStatus = device.FlashCheckState();
+				message = string.Format(" State: {0} {1:X2}", (Constants.StateBits)crcCheckStatus, crcCheckStatus);
 				// The write counts as successful only when the chip state reads exactly 2. Any
 				// other state turns a successful write into a failure report.
-				if (b2 == 2)
+				if (crcCheckStatus == (byte)Constants.StateBits.CrcDone)
 				{
 					if (!base.ControllerManager.IsResetNAvailable)
 					{
@@ -757,12 +756,12 @@ namespace Pridevex.ZWave.Programmer.Actions
 				}
 				else
 				{
-					flag8 = false;
+					isWriteSuccessful = false;
 				}
 			}
-			else if (flag8 && !verify)
+			else if (isWriteSuccessful && !verify)
 			{
-				if (b2 == 2)
+				if (crcCheckStatus == (byte)Constants.StateBits.CrcDone)
 				{
 					if (!base.ControllerManager.IsResetNAvailable)
 					{
@@ -782,24 +781,24 @@ namespace Pridevex.ZWave.Programmer.Actions
 					{
 						base.ControllerManager.ShowProgrammerStatus(Resources.MsgProgramROMDone);
 					}
-					base.ControllerManager.ShowMessage(Resources.MsgWriteROMDone + text2, false, isCommandPrompt);
+					base.ControllerManager.ShowMessage(Resources.MsgWriteROMDone + message, false, isCommandPrompt);
 				}
 				else
 				{
-					flag8 = false;
+					isWriteSuccessful = false;
 				}
 			}
-			if (!flag8)
+			if (!isWriteSuccessful)
 			{
-				base.ControllerManager.ShowMessage(Resources.ErrorProgramROMFailed + text2, true, isCommandPrompt);
+				base.ControllerManager.ShowMessage(Resources.ErrorProgramROMFailed + message, true, isCommandPrompt);
 			}
 		}
 		/// <summary>
 		/// Compares NVR bytes 126 and 127 with a CRC that was already recomputed over the data.
 		/// </summary>
-		private bool IsNvrCrc16Valid(byte[] nvrData, NVRData _nvr)
+		private bool IsNvrCrc16Valid(byte[] nvrData, NVRData nvr)
 		{
-			return nvrData[126] == _nvr.CRC16[0] && nvrData[127] == _nvr.CRC16[1];
+			return nvrData[126] == nvr.CRC16[0] && nvrData[127] == nvr.CRC16[1];
 		}
 		/// <summary>
 		/// This closes and disposes the given device and opens a new one on the current port,

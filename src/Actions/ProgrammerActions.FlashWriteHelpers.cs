@@ -93,10 +93,10 @@ namespace Pridevex.ZWave.Programmer.Actions
             ControllerManager.SetProgressInfo("Reading NVR", isCommandPrompt);
             byte[] nvrDataRaw = device.Memory.ReadNvr(0);
             // keep the security option
-            List<byte> LvlByteBuffer = new List<byte>();
+            List<byte> savedLockBits = new List<byte>();
             // All nine lock-bit bytes are captured before anything is erased, so they can be
             // written back after the NVR and flash are rewritten.
-            for (int i = 0; i < 9; i++) LvlByteBuffer.Add(device.ReadLockBit(i));
+            for (int i = 0; i < 9; i++) savedLockBits.Add(device.ReadLockBit(i));
 
             bool calibrationRequired = false;
             // -128 matches the 0x80 not-calibrated marker used in the calibration bytes.
@@ -267,15 +267,14 @@ namespace Pridevex.ZWave.Programmer.Actions
             ControllerManager.Actions.ZW050xFormActions.NvrWrite(isCommandPrompt, nvrDataRaw, device);
 
             // restore the lockbits
-            for (int i = 0; i < 9; i++) device.WriteLockBit(i, LvlByteBuffer[i]);
+            for (int i = 0; i < 9; i++) device.WriteLockBit(i, savedLockBits[i]);
 
             bool isWriteSuccessful = device.Flash.Write(ControllerManager.DocumentModel.IsAsic, flashDataRaw, flashSettings, false);
 
             // The handler is detached right after the write, so a later call does not subscribe it
             // twice.
             device.Flash.ProgressChanged -= OnDeviceMemoryProgressChanged;
-            byte crcCheckStatus = 0xFF;
-            crcCheckStatus = device.Flash.CheckState();
+            byte crcCheckStatus = device.Flash.CheckState();
             string message = String.Format(" State: {0:X2}", crcCheckStatus);
             if (isWriteSuccessful && verify)
             {
@@ -285,7 +284,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                 Thread.Sleep(500);
                 crcCheckStatus = device.Flash.CheckState();
                 message = String.Format(" State: {0} {1:X2}", (Constants.StateBits)crcCheckStatus, crcCheckStatus);
-                if (crcCheckStatus == 0x02)
+                if (crcCheckStatus == (byte)Constants.StateBits.CrcDone)
                 {
                     // write successful
                     ClearAutoProg1(device);
@@ -305,7 +304,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             }
             else if (isWriteSuccessful && !verify)
             {
-                if (crcCheckStatus == 0x02)
+                if (crcCheckStatus == (byte)Constants.StateBits.CrcDone)
                 {
                     ClearAutoProg1(device);
                     if (ControllerManager.DocumentModel.Settings.ResetChipAfterProgramming)
@@ -332,34 +331,34 @@ namespace Pridevex.ZWave.Programmer.Actions
 
         private void ClearAutoProg0(IDevice device)
         {
-            byte LvlByteBuffer = device.ReadLockBit(8);
+            byte lockByte = device.ReadLockBit(8);
             // Clears only bit 1 of lock byte 8 and keeps the other bits as read.
-            LvlByteBuffer &= 0xFD;            // 1111 1101
-            device.WriteLockBit(8, LvlByteBuffer);
+            lockByte &= 0xFD;            // 1111 1101
+            device.WriteLockBit(8, lockByte);
         }
 
         private void ClearAutoProg1(IDevice device)
         {
-            byte LvlByteBuffer = device.ReadLockBit(8);
+            byte lockByte = device.ReadLockBit(8);
             // Clears only bit 2 of lock byte 8 and keeps the other bits as read.
-            LvlByteBuffer &= 0xFB;            // 1111 1011
-            device.WriteLockBit(8, LvlByteBuffer);
+            lockByte &= 0xFB;            // 1111 1011
+            device.WriteLockBit(8, lockByte);
         }
 
         private void ClearAutoProg0(AutoProgDevice device)
         {
             // The same as the IDevice overload, but it reads through AutoProgDevice with a 1000
             // timeout argument.
-            byte LvlByteBuffer = device.ReadLockBit(8, 1000);
-            LvlByteBuffer &= 0xFD;            // 1111 1101
-            device.WriteLockBit(8, LvlByteBuffer);
+            byte lockByte = device.ReadLockBit(8, 1000);
+            lockByte &= 0xFD;            // 1111 1101
+            device.WriteLockBit(8, lockByte);
         }
 
         private void ClearAutoProg1(AutoProgDevice device)
         {
-            byte LvlByteBuffer = device.ReadLockBit(8, 1000);
-            LvlByteBuffer &= 0xFB;            // 1111 1011
-            device.WriteLockBit(8, LvlByteBuffer);
+            byte lockByte = device.ReadLockBit(8, 1000);
+            lockByte &= 0xFB;            // 1111 1011
+            device.WriteLockBit(8, lockByte);
         }
 
         /// <summary>
@@ -396,11 +395,11 @@ namespace Pridevex.ZWave.Programmer.Actions
                     // within that page. For example, with 256-byte pages that is page 15, offset
                     // 255.
                     int page_num = (int)(0x0FFFu / Constants.SRAM_PAGE_SIZE);
-                    byte[] pages = device.Memory.ReadSRAMPage(page_num);
+                    byte[] sramPage = device.Memory.ReadSRAMPage(page_num);
                     int page_offset = (int)(0x0FFF - (page_num * (long)Constants.SRAM_PAGE_SIZE));
-                    if (pages != null && pages.Length > page_offset)
+                    if (sramPage != null && sramPage.Length > page_offset)
                     {
-                        byte calibrationByte = pages[page_offset];
+                        byte calibrationByte = sramPage[page_offset];
                         if (calibrationByte == 128)
                         {
                             calibrationValue = -128;
@@ -442,10 +441,10 @@ namespace Pridevex.ZWave.Programmer.Actions
                 flashOriginalCrc[1] = flashDataRaw[flashDataRaw.Length - 3];
                 flashOriginalCrc[2] = flashDataRaw[flashDataRaw.Length - 2];
                 flashOriginalCrc[3] = flashDataRaw[flashDataRaw.Length - 1];
-                flashCrc[flashCrc.Length - 4] = 0xFF;
-                flashCrc[flashCrc.Length - 3] = 0xFF;
-                flashCrc[flashCrc.Length - 2] = 0xFF;
-                flashCrc[flashCrc.Length - 1] = 0xFF;
+                flashCrc[flashCrc.Length - 4] = Constants.BLANK_VALUE;
+                flashCrc[flashCrc.Length - 3] = Constants.BLANK_VALUE;
+                flashCrc[flashCrc.Length - 2] = Constants.BLANK_VALUE;
+                flashCrc[flashCrc.Length - 1] = Constants.BLANK_VALUE;
                 // Stays false until the stored checksum is found equal to the computed one below.
                 isCrcOk = false;
             }
@@ -453,7 +452,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             // bytes. The result is mirrored back below, so the stored checksum matches what the
             // chip computes.
             reverseBitsInBuf(flashCrc, 0, flashCrc.Length);
-            UInt32[] crcTable = chksum_crc32gentab();
+            UInt32[] crcTable = BuildCrc32Table();
             UInt32 crcReg = 0xFFFFFFFF;
             for (int index = 0; index < flashCrc.Length - 4; index++)
             {
@@ -500,7 +499,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         /// Builds the 256-entry lookup table for the reflected CRC-32 polynomial 0xEDB88320. Each
         /// entry is the remainder of its index after eight shift and XOR steps.
         /// </summary>
-        private UInt32[] chksum_crc32gentab ()
+        private UInt32[] BuildCrc32Table()
             	{
             	    UInt32[] crc_table = new UInt32[256];
             	    UInt32 crc;
@@ -670,11 +669,11 @@ namespace Pridevex.ZWave.Programmer.Actions
         {        
             if (ControllerManager.DocumentModel.PortInfo != null)
             {                
-                int deviceLink = ControllerManager.GetProgrammingInterface();         
+                int progInterface = ControllerManager.GetProgrammingInterface();         
 
                 // Only programming interface 0 supports erasing the external NVM. Every other
                 // interface gets an error message.
-                if (deviceLink == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
+                if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                 {
                     ControllerManager.DoAction((obj, eArgs) => EEPROMErase(false), Resources.MsgEraseEEPROMProgress, false, 0);
                 }

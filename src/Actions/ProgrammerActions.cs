@@ -427,14 +427,14 @@ namespace Pridevex.ZWave.Programmer.Actions
             string retString = "";
             // Each bit of the state byte maps to one flag text, from bit 0 (0x01) up to bit 7
             // (0x80).
-            if ((state & 0x01) != 0) retString += "CRC busy,";
-            if ((state & 0x02) != 0) retString += "CRC done,";
-            if ((state & 0x04) != 0) retString += "CRC failed,";
-            if ((state & 0x08) != 0) retString += "Write Operation busy,";
-            if ((state & 0x10) != 0) retString += "Write Operation failed,";
-            if ((state & 0x20) != 0) retString += "Cont operation refused,";
-            if ((state & 0x40) != 0) retString += "Development mode enabled,";
-            if ((state & 0x80) != 0) retString += "Exec SRAM mode enabled,";
+            if ((state & (byte)Constants.StateBits.CrcBusy) != 0) retString += "CRC busy,";
+            if ((state & (byte)Constants.StateBits.CrcDone) != 0) retString += "CRC done,";
+            if ((state & (byte)Constants.StateBits.CrcFailed) != 0) retString += "CRC failed,";
+            if ((state & (byte)Constants.StateBits.WriteBusy) != 0) retString += "Write Operation busy,";
+            if ((state & (byte)Constants.StateBits.WriteFailed) != 0) retString += "Write Operation failed,";
+            if ((state & (byte)Constants.StateBits.ContOperationRefused) != 0) retString += "Cont operation refused,";
+            if ((state & (byte)Constants.StateBits.DevelopmentModeEnabled) != 0) retString += "Development mode enabled,";
+            if ((state & (byte)Constants.StateBits.ExecSramModeEnabled) != 0) retString += "Exec SRAM mode enabled,";
 
             // The brackets are added and the trailing comma is dropped only when at least one flag
             // is set. Example: 0x03 gives "(CRC busy,CRC done)", and 0x00 gives "".
