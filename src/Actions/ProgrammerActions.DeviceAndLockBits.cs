@@ -118,21 +118,21 @@ namespace Pridevex.ZWave.Programmer.Actions
                     if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface)
                     {
                         // Standard device
-                        IDevice it = ControllerManager.DeviceOpen();
-                        if (it.SetProgrammingMode(true))
+                        IDevice standardDevice = ControllerManager.DeviceOpen();
+                        if (standardDevice.SetProgrammingMode(true))
                         {
                             // Read signature bits 
-                            it.ReadSignatureBits();
+                            standardDevice.ReadSignatureBits();
                             // The chip type is stored in the model and in the saved settings even
                             // when it is Unknown, so a failed detection replaces the previous
                             // selection.
-                            ControllerManager.DocumentModel.SelectedChipType = it.ChipType;
-                            Settings.Default.SelectedChipType = it.ChipType;
+                            ControllerManager.DocumentModel.SelectedChipType = standardDevice.ChipType;
+                            Settings.Default.SelectedChipType = standardDevice.ChipType;
                             // With HoldDeviceInReset set, the chip is left in programming mode
                             // after detection.
-                            if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset) it.SetProgrammingMode(false);
+                            if (!ControllerManager.DocumentModel.Settings.HoldDeviceInReset) standardDevice.SetProgrammingMode(false);
                             Settings.Default.Save();
-                            if (it.ChipType != ChipTypes.Unknown)
+                            if (standardDevice.ChipType != ChipTypes.Unknown)
                             {
                                 result = true;
                             }
@@ -221,13 +221,13 @@ namespace Pridevex.ZWave.Programmer.Actions
             {
                 try
                 {
-                    IDevice it = ControllerManager.DeviceOpen();
-                    if (it.SetBootLoaderMode(true))
+                    IDevice device = ControllerManager.DeviceOpen();
+                    if (device.SetBootLoaderMode(true))
                     {
                         // Wait 10 ms before trying to communicate with bootloader
                         Thread.Sleep(10);
 
-                        IDeviceLed led = it.Leds.GetByType(LedTypes.Busy);
+                        IDeviceLed led = device.Leds.GetByType(LedTypes.Busy);
                         // Without a Busy LED, no erase or write is attempted and the error is
                         // reported.
                         if (led != null)
@@ -235,7 +235,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                             led.SetState(true);
 
                             // Erase flash
-                            if (it.Flash.Erase(false))
+                            if (device.Flash.Erase(false))
                             {
                                 // Program
                                 if (!string.IsNullOrEmpty(fileName) && File.Exists(fileName))
@@ -248,7 +248,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                                     if (HexFileHelper.ReadIntelHexFile(fileName, appData, 126976) == 0)
                                     {
                                         // Write data into device
-                                        if (it.Flash.Write(false, appData, null, true))
+                                        if (device.Flash.Write(false, appData, null, true))
                                             result = true;
                                     }
                                     else
@@ -275,7 +275,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                         // Bootloader mode is always left and the completion message is always
                         // shown once bootloader mode was entered, even if nothing was written. The
                         // return value is the only sign of success.
-                        it.SetBootLoaderMode(false);
+                        device.SetBootLoaderMode(false);
                         ControllerManager.ShowMessage("Upgrade Atmel Firmware completed.", true, isCommandPrompt, !isCommandPrompt);
                     }
                     else
@@ -321,15 +321,15 @@ namespace Pridevex.ZWave.Programmer.Actions
             byte[] programmerData = HexFileHelper.FromIntelHexData(Resources.ZWaveProgrammer_FW, Constants.BLANK_VALUE, 0, 126976u);
             if (programmerData != null)
             {
-                int bootLoaderSectionIndex;
+                int markerIndex;
                 // This is a byte-by-byte search for the marker text. Each image byte is compared
                 // with the char code of the marker character at the same offset.
-                for (bootLoaderSectionIndex = 0; bootLoaderSectionIndex < programmerData.Length; bootLoaderSectionIndex++)
+                for (markerIndex = 0; markerIndex < programmerData.Length; markerIndex++)
                 {
                     int counter;
                     for (counter = 0; counter < newFirmwareVersionString.Length; counter++)
                     {
-                        if (programmerData[bootLoaderSectionIndex + counter] != newFirmwareVersionString[counter])
+                        if (programmerData[markerIndex + counter] != newFirmwareVersionString[counter])
                             break;
                     }
                     if (counter == newFirmwareVersionString.Length)
@@ -337,13 +337,13 @@ namespace Pridevex.ZWave.Programmer.Actions
                 }
                 // If the loop ran off the end, the marker was not found and nothing is compared or
                 // flashed.
-                if (bootLoaderSectionIndex != programmerData.Length)
+                if (markerIndex != programmerData.Length)
                 {
                     // The version byte comes right after the marker, and the revision byte right
                     // after that. For example, if the marker starts at index N and is L characters
                     // long, the version is at N+L and the revision is at N+L+1.
-                    newVersion = programmerData[bootLoaderSectionIndex + newFirmwareVersionString.Length];
-                    newRevision = programmerData[bootLoaderSectionIndex + newFirmwareVersionString.Length + 1];
+                    newVersion = programmerData[markerIndex + newFirmwareVersionString.Length];
+                    newRevision = programmerData[markerIndex + newFirmwareVersionString.Length + 1];
                     int currentFirmwareVersion = 0;
                     int currentFirmwareRevision = 0;
                     if (ControllerManager.Actions.ProgrammerActions.GetCurrentFirmwareVersion(isCommandPrompt, out currentFirmwareVersion, out currentFirmwareRevision))
@@ -444,11 +444,11 @@ namespace Pridevex.ZWave.Programmer.Actions
                 {
                     // An exception while talking to the programmer is taken to mean a CP210x port
                     // was selected, and the user is asked which programming interface to use.
-                    bool result2 = ControllerManager.ShowMessage("Silicon Labs CP210x communication port is selected.\n\nPress 'Yes' "+
+                    bool continueWithUart = ControllerManager.ShowMessage("Silicon Labs CP210x communication port is selected.\n\nPress 'Yes' "+
                         "if you want to continue with UART programming interface\nand check the J3 jumpers on ZDP03A board." +
                         "\n\nPress 'No' if you want to continue with SPI (Atmel) programming interface\nand check switch J20 on ZDP03A board.",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-                    if (result2)
+                    if (continueWithUart)
                     {
                         if (ControllerManager.ZW050xForm != null && !ControllerManager.ZW050xForm.IsDisposed)
                         {
@@ -494,14 +494,14 @@ namespace Pridevex.ZWave.Programmer.Actions
                     try
                     {
                         // Single port device
-                        IDevice it = ControllerManager.DeviceOpen();
-                        if (it != null)
+                        IDevice device = ControllerManager.DeviceOpen();
+                        if (device != null)
                         {
                             // The reset runs through DoAction with a progress message, and the
                             // device is closed by the finally block after it returns.
                             ControllerManager.DoAction(delegate
                             {
-                                it.Reset();
+                                device.Reset();
                             },
                                 Resources.MsgResetZWaveModuleProgress);
 
@@ -529,16 +529,16 @@ namespace Pridevex.ZWave.Programmer.Actions
                 {
                     ControllerManager.DeviceInit();
 
-                    AutoProgDevice ap = null;
+                    AutoProgDevice autoProgDevice = null;
                     try
                     {
-                        ap = new AutoProgDevice(progInterface, ControllerManager.DocumentModel.PortInfo,
+                        autoProgDevice = new AutoProgDevice(progInterface, ControllerManager.DocumentModel.PortInfo,
                             ControllerManager);
                         // The AutoProgDevice reset must happen inside programming mode, which is
                         // left again right afterwards.
-                        ap.SetProgrammingMode(true);
-                        ap.Reset();
-                        ap.SetProgrammingMode(false);
+                        autoProgDevice.SetProgrammingMode(true);
+                        autoProgDevice.Reset();
+                        autoProgDevice.SetProgrammingMode(false);
                     }
                     catch (Exception e)
                     {
@@ -548,9 +548,9 @@ namespace Pridevex.ZWave.Programmer.Actions
                     }
                     finally
                     {
-                        if (ap != null)
+                        if (autoProgDevice != null)
                         {
-                            ap.Close();
+                            autoProgDevice.Close();
                         }
                     }
 
@@ -619,7 +619,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                 // Worked example with disableFlashRead set, lockBootBlock not set and
                 // bootSectorSize 3: 0xFF & 0xFE = 0xFE; (0xFE & 0xF1) | 0x06 = 0xF6; 0xF6 & 0x1F =
                 // 0x16.
-                lockBits = (byte)((lockBits & 0xF1) | (byte)((bootSectorSize << 1) & 0x0E));
+                lockBits = (byte)((lockBits & 0xF1) | ((bootSectorSize << 1) & 0x0E));
             }
 
             // Clear unused bits

@@ -17,19 +17,19 @@ namespace Pridevex.ZWave.Programmer.Actions
     public partial class ProgrammerActions : BaseAction
     {
         /// <summary>
-        /// Erases the whole external EEPROM to zeros, sized by Settings.EepromSize. The NVR block
+        /// Erases the whole external EEPROM to zeros, sized by Settings.EEPROMSize. The NVR block
         /// and nine lock bits are read before the erase and written back in finally, so user data
         /// and security bits survive the erase. This overload opens and closes the device itself.
         /// </summary>
         public void EEPROMErase(bool isCommandPrompt)
         {
-            byte[] bufferExtNVM = null;
+            byte[] nvrData = null;
             List<byte> listLockBits = new List<byte>();
 
             if (isCommandPrompt) ControllerManager.ShowMessage(Resources.MsgEraseEEPROMProgress, false, isCommandPrompt);
 
             IDevice device = ControllerManager.DeviceOpen();
-            NVMTypes chipType1 = 0;
+            NVMTypes nvmType = NVMTypes.NONE;
 
             try
             {
@@ -38,9 +38,9 @@ namespace Pridevex.ZWave.Programmer.Actions
                 {
                     device.ReadSignatureBits();
                     // Both the NVR snapshot and the lock bits must be captured before anything is
-                    // erased. If programming mode fails, bufferExtNVM stays null and listLockBits
+                    // erased. If programming mode fails, nvrData stays null and listLockBits
                     // stays empty, so the restore in finally writes no lock bits.
-                    bufferExtNVM = device.Memory.ReadNvr(0x0);
+                    nvrData = device.Memory.ReadNvr(0x0);
 
                     // read and save lock bits
                     for (int i = 0; i < 9; i++)
@@ -50,8 +50,8 @@ namespace Pridevex.ZWave.Programmer.Actions
                     if (ControllerManager.Actions.CommonActions.CheckDeviceChipTypeCompatibility(device))
                     {
                         // switch EEPROM
-                        chipType1 = device.Memory.SwitchEEPROM(true);
-                        if (chipType1 != 0)
+                        nvmType = device.Memory.SwitchEEPROM(true);
+                        if (nvmType != NVMTypes.NONE)
                         {
                             // erase EEPROM
                             var led = device.Leds.GetByType(LedTypes.Programming);
@@ -59,12 +59,12 @@ namespace Pridevex.ZWave.Programmer.Actions
                             {
                                 led.SetState(true);
 
-                                byte[] bufferEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
+                                byte[] bufferEeprom = HexFileHelper.BlankArray(ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                                 device.Memory.ClearEEPROM(bufferEeprom);
 
                                 led.SetState(false);
 
-                                ControllerManager.ShowMessage(NVMChipTypeToString(chipType1) + Resources.MsgNVMEraseFinished, false, isCommandPrompt, !isCommandPrompt);
+                                ControllerManager.ShowMessage(NVMChipTypeToString(nvmType) + Resources.MsgNVMEraseFinished, false, isCommandPrompt, !isCommandPrompt);
                             }
                             else
                                 ControllerManager.ShowMessage(Resources.ErrorCantEraseEEPROM, true, isCommandPrompt);
@@ -93,7 +93,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             finally
             {
                 // restore user data and security bits
-                ControllerManager.Actions.ZW050xFormActions.NvrWrite(isCommandPrompt, bufferExtNVM, device);
+                ControllerManager.Actions.ZW050xFormActions.NvrWrite(isCommandPrompt, nvrData, device);
 
                 // restore lock bits
                 for (int i = 0; i < listLockBits.Count; i++)
@@ -113,12 +113,12 @@ namespace Pridevex.ZWave.Programmer.Actions
         /// </summary>
         public void EEPROMErase(bool isCommandPrompt, IDevice device)
         {
-            byte[] bufferExtNVM = null;
+            byte[] nvrData = null;
             List<byte> listLockBits = new List<byte>();
 
             if (isCommandPrompt) ControllerManager.ShowMessage(Resources.MsgEraseEEPROMProgress, false, isCommandPrompt);
 
-            NVMTypes chipType1 = 0;
+            NVMTypes nvmType = NVMTypes.NONE;
 
             try
             {
@@ -126,7 +126,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                 if (device.SetProgrammingMode(true))
                 {
                     device.ReadSignatureBits();
-                    bufferExtNVM = device.Memory.ReadNvr(0x0);
+                    nvrData = device.Memory.ReadNvr(0x0);
 
                     // read and save lock bits
                     for (int i = 0; i < 9; i++)
@@ -136,8 +136,8 @@ namespace Pridevex.ZWave.Programmer.Actions
                     if (ControllerManager.Actions.CommonActions.CheckDeviceChipTypeCompatibility(device))
                     {
                         // switch EEPROM
-                        chipType1 = device.Memory.SwitchEEPROM(true);
-                        if (chipType1 != 0)
+                        nvmType = device.Memory.SwitchEEPROM(true);
+                        if (nvmType != NVMTypes.NONE)
                         {
                             // erase EEPROM
                             var led = device.Leds.GetByType(LedTypes.Programming);
@@ -145,12 +145,12 @@ namespace Pridevex.ZWave.Programmer.Actions
                             {
                                 led.SetState(true);
 
-                                byte[] bufferEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
+                                byte[] bufferEeprom = HexFileHelper.BlankArray(ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                                 device.Memory.ClearEEPROM(bufferEeprom);
 
                                 led.SetState(false);
 
-                                ControllerManager.ShowMessage(NVMChipTypeToString(chipType1) + Resources.MsgNVMEraseFinished, false, isCommandPrompt, !isCommandPrompt);
+                                ControllerManager.ShowMessage(NVMChipTypeToString(nvmType) + Resources.MsgNVMEraseFinished, false, isCommandPrompt, !isCommandPrompt);
                             }
                             else
                                 ControllerManager.ShowMessage(Resources.ErrorCantEraseEEPROM, true, isCommandPrompt);
@@ -174,7 +174,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             finally
             {
                 // restore user data and security bits
-                ControllerManager.Actions.ZW050xFormActions.NvrWrite(isCommandPrompt, bufferExtNVM, device);
+                ControllerManager.Actions.ZW050xFormActions.NvrWrite(isCommandPrompt, nvrData, device);
 
                 // restore lock bits
                 for (int i = 0; i < listLockBits.Count; i++)
@@ -201,7 +201,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         }
 
         /// <summary>
-        /// Reads the whole EEPROM, sized by Settings.EepromSize, into device.Memory.Buffer. From
+        /// Reads the whole EEPROM, sized by Settings.EEPROMSize, into device.Memory.Buffer. From
         /// the command line it saves the data as an Intel hex file with 16-byte records at offset
         /// 0; from the window it prints the hex text to the console view. _isCommandPrompt is
         /// stored so that the progress handler reports to the right output.
@@ -211,7 +211,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             _isCommandPrompt = isCommandPrompt;
             if (isCommandPrompt) ControllerManager.ShowMessage(Resources.MsgReadEEPROMProgress, false, isCommandPrompt);
             byte[] data = null;
-            NVMTypes nvmType = 0;
+            NVMTypes nvmType = NVMTypes.NONE;
 
             IDevice device = ControllerManager.DeviceOpen();
 
@@ -228,7 +228,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                     {
                         // switch EEPROM
 						nvmType = device.Memory.SwitchEEPROM(true);
-						if (nvmType != 0)
+						if (nvmType != NVMTypes.NONE)
                         {
                             // read EEPROM
                             var led = device.Leds.GetByType(LedTypes.Programming);
@@ -326,7 +326,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         }
 
         /// <summary>
-        /// Loads the hex file into a zero-filled buffer of Settings.EepromSize, erases the EEPROM,
+        /// Loads the hex file into a zero-filled buffer of Settings.EEPROMSize, erases the EEPROM,
         /// and then writes the buffer. Any addresses the file does not cover are written as zero.
         /// The completion message is shown only after the device has been released, and only if
         /// WriteEEPROM returned true.
@@ -341,7 +341,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             IDevice device = ControllerManager.DeviceOpen();
 			ControllerManager.ChangeProgressInfo(ProgressStatuses.Init, 0, 0, _isCommandPrompt);
 
-			NVMTypes chipType1 = 0;
+			NVMTypes nvmType = NVMTypes.NONE;
 
             try
             {
@@ -364,14 +364,14 @@ namespace Pridevex.ZWave.Programmer.Actions
                         if (!string.IsNullOrEmpty(filePath) && File.Exists(filePath))
                         {
                             // read hex file
-                            byte[] bufferEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
+                            byte[] bufferEeprom = HexFileHelper.BlankArray(ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                             // A non-zero result from ReadIntelHexFile is treated as a parse
                             // failure.
-                            if (HexFileHelper.ReadIntelHexFile(filePath, bufferEeprom, (int)ControllerManager.DocumentModel.Settings.EEPROMSize) == 0)
+                            if (HexFileHelper.ReadIntelHexFile(filePath, bufferEeprom, ControllerManager.DocumentModel.Settings.EEPROMSize) == 0)
                             {
                                 // switch EEPROM
-                                chipType1 = device.Memory.SwitchEEPROM(true);
-                                if (chipType1 != 0)
+                                nvmType = device.Memory.SwitchEEPROM(true);
+                                if (nvmType != NVMTypes.NONE)
                                 {
                                     device.Memory.ProgressChanged += new ProgressChangedEventHandler(OnDeviceMemoryProgressChanged);
                                     // write EEPROM
@@ -381,7 +381,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                                         led.SetState(true);
 
                                         // erase EEPROM before writing it
-                                        byte[] bufferEraseEeprom = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
+                                        byte[] bufferEraseEeprom = HexFileHelper.BlankArray(ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                                         // The erase runs before every write, so a failed
                                         // WriteEEPROM leaves the chip in an erased state rather
                                         // than in its old contents.
@@ -436,7 +436,7 @@ namespace Pridevex.ZWave.Programmer.Actions
 
             if (isFinished)
             {
-                ControllerManager.ShowMessage(NVMChipTypeToString(chipType1) + Resources.MsgNVMWriteFinished, false, isCommandPrompt, !isCommandPrompt);
+                ControllerManager.ShowMessage(NVMChipTypeToString(nvmType) + Resources.MsgNVMWriteFinished, false, isCommandPrompt, !isCommandPrompt);
             }
 				
         }
@@ -456,12 +456,12 @@ namespace Pridevex.ZWave.Programmer.Actions
 
                 if (ControllerManager.DocumentModel.PortInfo != null)
                 {
-                    NVMTypes nvm_type = 0;
+                    NVMTypes nvm_type = NVMTypes.NONE;
 
                     ControllerManager.DoAction((object s, EventArgs p) =>
                     {
                         byte[] data = null;
-                        NVMTypes nvmType = 0;
+                        NVMTypes nvmType = NVMTypes.NONE;
 
                         IDevice device = ControllerManager.DeviceOpen();
 						ControllerManager.ChangeProgressInfo(ProgressStatuses.Init, 0, 0, _isCommandPrompt);
@@ -478,7 +478,7 @@ namespace Pridevex.ZWave.Programmer.Actions
                                 {
                                     // switch EEPROM
                                     nvmType = device.Memory.SwitchEEPROM(true);
-                                    if (nvmType != 0)
+                                    if (nvmType != NVMTypes.NONE)
                                     {
                                         nvm_type = nvmType;
                                         // read EEPROM
@@ -523,10 +523,10 @@ namespace Pridevex.ZWave.Programmer.Actions
                         if (data != null)
                         {
                             // read hex file
-                            byte[] referenceData = HexFileHelper.BlankArray((int)ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
+                            byte[] referenceData = HexFileHelper.BlankArray(ControllerManager.DocumentModel.Settings.EEPROMSize, 0x00);
                             // This hex file path is not checked for existence here, so a missing
                             // file leads to the parse-failure message.
-                            if (HexFileHelper.ReadIntelHexFile(ControllerManager.DocumentModel.GetEepromHexFilePath((ChipTypes)device.ChipType), referenceData, (int)ControllerManager.DocumentModel.Settings.EEPROMSize) == 0)
+                            if (HexFileHelper.ReadIntelHexFile(ControllerManager.DocumentModel.GetEepromHexFilePath((ChipTypes)device.ChipType), referenceData, ControllerManager.DocumentModel.Settings.EEPROMSize) == 0)
                             {
                                 // compare both
                                 if ((data.Length == referenceData.Length) &&
@@ -582,11 +582,11 @@ namespace Pridevex.ZWave.Programmer.Actions
             int progInterface = ControllerManager.GetProgrammingInterface();
             if (progInterface == (int)ProgInterface.SerialPortApplicationProgrammingInterface) //SPI
             {
-                ChipTypes deviceChipType = 0;
+                ChipTypes deviceChipType = ChipTypes.Unknown;
                 byte[] homeId = null;
                 if (ControllerManager.DocumentModel.PortInfo != null)
                 {
-                    NVMTypes nvm_type = 0;
+                    NVMTypes nvm_type = NVMTypes.NONE;
                     ControllerManager.DoAction((object s, EventArgs p) =>
                     {
                         IDevice device = ControllerManager.DeviceOpen();
@@ -601,8 +601,8 @@ namespace Pridevex.ZWave.Programmer.Actions
                                 if (ControllerManager.Actions.CommonActions.CheckDeviceChipTypeCompatibility(device))
                                 {
                                     // switch EEPROM
-                                    NVMTypes nvmType = 0;
-                                    if ((nvmType = device.Memory.SwitchEEPROM(true)) != 0)
+                                    NVMTypes nvmType = NVMTypes.NONE;
+                                    if ((nvmType = device.Memory.SwitchEEPROM(true)) != NVMTypes.NONE)
                                     {
                                         nvm_type = nvmType;
                                         // read Home ID
@@ -678,7 +678,7 @@ namespace Pridevex.ZWave.Programmer.Actions
             if (isCommandPrompt) ControllerManager.ShowMessage(Resources.MsgWriteHomeIdProgress, false, isCommandPrompt);
 
             byte[] homeId = null;
-            ChipTypes deviceChipType = 0;
+            ChipTypes deviceChipType = ChipTypes.Unknown;
             IDevice device = ControllerManager.DeviceOpen();
             try
             {
@@ -691,8 +691,8 @@ namespace Pridevex.ZWave.Programmer.Actions
                     if (ControllerManager.Actions.CommonActions.CheckDeviceChipTypeCompatibility(device))
                     {
                         // switch EEPROM
-                        NVMTypes nvmType = 0;
-                        if ((nvmType = device.Memory.SwitchEEPROM(true)) != 0)
+                        NVMTypes nvmType = NVMTypes.NONE;
+                        if ((nvmType = device.Memory.SwitchEEPROM(true)) != NVMTypes.NONE)
                         {
                             // write Home ID
                             var led = device.Leds.GetByType(LedTypes.Programming);
@@ -830,7 +830,7 @@ namespace Pridevex.ZWave.Programmer.Actions
         /// ask to restart and give "100". uint.Parse throws on text that is not hex or that exceeds
         /// 32 bits, and this method does not catch that.
         /// </summary>
-        byte[] ProcessAutoIncremetHomeIdLogic(string startHomeId, string endHomeId, ref string lastHomeIdSettings, ref string startHomeIdSettings, ref string endHomeIdSettings)
+        byte[] ProcessAutoIncrementHomeIdLogic(string startHomeId, string endHomeId, ref string lastHomeIdSettings, ref string startHomeIdSettings, ref string endHomeIdSettings)
         {
             byte[] result = null;
 
@@ -846,42 +846,42 @@ namespace Pridevex.ZWave.Programmer.Actions
                 <
                 uint.Parse(endHomeId, System.Globalization.NumberStyles.AllowHexSpecifier))
             {
-                uint tmpResult;
+                uint nextHomeId;
                 if (!string.IsNullOrEmpty(lastHomeIdSettings))
                 {
-                    tmpResult = uint.Parse(lastHomeIdSettings, System.Globalization.NumberStyles.AllowHexSpecifier);
-                    uint endHomeIdTmp = uint.Parse(endHomeId, System.Globalization.NumberStyles.AllowHexSpecifier);
+                    nextHomeId = uint.Parse(lastHomeIdSettings, System.Globalization.NumberStyles.AllowHexSpecifier);
+                    uint endHomeIdValue = uint.Parse(endHomeId, System.Globalization.NumberStyles.AllowHexSpecifier);
 
                     // Reaching or passing the end bound wraps back to the start, but only after
                     // the user confirms. Declining returns null and leaves lastHomeIdSettings
                     // unchanged.
-                    if (tmpResult >= endHomeIdTmp)
+                    if (nextHomeId >= endHomeIdValue)
                     {
                         if (ControllerManager.ShowConfirmMessage(Resources.MsgAutoIncrementHomeIdFromStart) != System.Windows.Forms.DialogResult.Yes)
                         {
                             return result;
                         }
 
-                        tmpResult = uint.Parse(startHomeId, System.Globalization.NumberStyles.AllowHexSpecifier);
+                        nextHomeId = uint.Parse(startHomeId, System.Globalization.NumberStyles.AllowHexSpecifier);
                     }
                     else
-                        tmpResult++;
+                        nextHomeId++;
 
                     // This clamps a stored last value that lies below the range, for example after
                     // the user raised the start bound. Without it the result could fall outside
                     // the range.
-                    if (tmpResult < uint.Parse(startHomeId, System.Globalization.NumberStyles.AllowHexSpecifier))
-                        tmpResult = uint.Parse(startHomeId, System.Globalization.NumberStyles.AllowHexSpecifier);
+                    if (nextHomeId < uint.Parse(startHomeId, System.Globalization.NumberStyles.AllowHexSpecifier))
+                        nextHomeId = uint.Parse(startHomeId, System.Globalization.NumberStyles.AllowHexSpecifier);
 
-                    lastHomeIdSettings = Tools.ToHexString(tmpResult);
+                    lastHomeIdSettings = Tools.ToHexString(nextHomeId);
                 }
                 else
                 {
                     // With no stored last value, the first ID handed out is the start bound
                     // itself, not start + 1.
-                    tmpResult = uint.Parse(startHomeId, System.Globalization.NumberStyles.AllowHexSpecifier);
+                    nextHomeId = uint.Parse(startHomeId, System.Globalization.NumberStyles.AllowHexSpecifier);
 
-                    lastHomeIdSettings = Tools.ToHexString(tmpResult);
+                    lastHomeIdSettings = Tools.ToHexString(nextHomeId);
                 }
 
                 // The bounds are stored padded to 8 hex digits so that they always describe 4

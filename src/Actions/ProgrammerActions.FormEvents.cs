@@ -21,20 +21,20 @@ namespace Pridevex.ZWave.Programmer.Actions
             if (form.AutoIncrementHomeIdCheckBox.Checked)
             {
                 string lastHomeId = Pridevex.ZWave.Programmer.Properties.Settings.Default.ZW050xAutoIncrementLastHomeId;
-                string newHomeId = "";
+                string startHomeId = "";
                 string endHomeId = "";
-                // The start, end and last-used IDs go in as text, and this call rewrites last, new
+                // The start, end and last-used IDs go in as text, and this call rewrites last, start
                 // and end through the refs; its return value becomes the result for this action.
-                result = ProcessAutoIncremetHomeIdLogic(form.StartHomeIdTextBox.Text, form.EndHomeIdTextBox.Text, ref lastHomeId, ref newHomeId, ref endHomeId);
+                result = ProcessAutoIncrementHomeIdLogic(form.StartHomeIdTextBox.Text, form.EndHomeIdTextBox.Text, ref lastHomeId, ref startHomeId, ref endHomeId);
                 // The advanced range is saved right away, so the next read or a restart carries on
                 // from there instead of handing out the same ID again.
                 Pridevex.ZWave.Programmer.Properties.Settings.Default.ZW050xAutoIncrementLastHomeId = lastHomeId;
-                Pridevex.ZWave.Programmer.Properties.Settings.Default.ZW050xAutoIncrementStartHomeId = newHomeId;
+                Pridevex.ZWave.Programmer.Properties.Settings.Default.ZW050xAutoIncrementStartHomeId = startHomeId;
                 Pridevex.ZWave.Programmer.Properties.Settings.Default.ZW050xAutoIncrementEndHomeId = endHomeId;
                 Pridevex.ZWave.Programmer.Properties.Settings.Default.Save();
 
                 // The boxes show the range after advancing, not the values the user typed.
-                form.StartHomeIdTextBox.Text = newHomeId;
+                form.StartHomeIdTextBox.Text = startHomeId;
                 form.EndHomeIdTextBox.Text = endHomeId;
             }
             else
@@ -132,14 +132,12 @@ namespace Pridevex.ZWave.Programmer.Actions
 
             // The combo box items are KeyValuePair<int, String>, and the key is the size code
             // packed into the byte.
-            byte p = MakeLockBitsByte(form.LockBitsDisableFlashReadCheckBox.Checked, form.LockBitsBootBlockLockCheckBox.Checked, ((KeyValuePair<int, String>)form.LockBitsBootSectorSizeComboBox.SelectedItem).Key);
-            LockBitsSet(p, false);
+            LockBitsSet(MakeLockBitsByte(form.LockBitsDisableFlashReadCheckBox.Checked, form.LockBitsBootBlockLockCheckBox.Checked, ((KeyValuePair<int, String>)form.LockBitsBootSectorSizeComboBox.SelectedItem).Key), false);
         }
         void LockBitsSetZW040x(object sender, EventArgs e)
         {
             ZW040xForm form = (ZW040xForm)sender;
-            byte p = MakeLockBitsByteZW040x(form.DisableChipReadBackCheckBox.Checked, form.DisableDevModeCheckBox.Checked);
-            LockBitsSet(p, false);
+            LockBitsSet(MakeLockBitsByteZW040x(form.DisableChipReadBackCheckBox.Checked, form.DisableDevModeCheckBox.Checked), false);
         }
 
         void LockBitsRead(object sender, EventArgs e)
@@ -150,11 +148,11 @@ namespace Pridevex.ZWave.Programmer.Actions
 
             // Here a lock bit reads as active when it is 0: bit 0 is flash-read disable and bit 4
             // is boot block lock.
-            form.LockBitsDisableFlashReadCheckBox.Checked = ((lockBits & (byte)(1)) == 0);
-            form.LockBitsBootBlockLockCheckBox.Checked = ((lockBits & (byte)(1 << 4)) == 0);
+            form.LockBitsDisableFlashReadCheckBox.Checked = ((lockBits & 1) == 0);
+            form.LockBitsBootBlockLockCheckBox.Checked = ((lockBits & (1 << 4)) == 0);
             // Bits 1 to 3 hold the boot sector size index, 0 to 7. For example 0x0A gives (0x0A &
             // 0x0E) >> 1 = 5.
-            form.LockBitsBootSectorSizeComboBox.SelectedIndex = ((lockBits & (byte)(7 << 1)) >> 1);
+            form.LockBitsBootSectorSizeComboBox.SelectedIndex = ((lockBits & (7 << 1)) >> 1);
         }
         void LockBitsReadZW040x(object sender, EventArgs e)
         {
