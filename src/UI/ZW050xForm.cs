@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Pridevex.Framework;
 using Pridevex.ZWave.Devices;
+using Pridevex.ZWave.Enums;
 using Pridevex.ZWave.Programmer.Forms;
 using Pridevex.ZWave.Programmer.Interfaces;
 using WeifenLuo.WinFormsUI.Docking;
@@ -51,10 +52,10 @@ namespace Pridevex.ZWave.Programmer.UI
             get
             {
                 if (UartRadioButton.Checked)
-                    return 1;
+                    return (int)ProgInterface.SerialApiProgrammingInterface;
                 if (I2cRadioButton.Checked)
-                    return 2;
-                return 0;
+                    return (int)ProgInterface.I2cApplicationProgrammingInterface;
+                return (int)ProgInterface.SerialPortApplicationProgrammingInterface;
             }
         }
 
@@ -65,9 +66,9 @@ namespace Pridevex.ZWave.Programmer.UI
         {
             switch (progInterface)
             {
-                case 0: SpiRadioButton.Checked = true; break;
-                case 1: UartRadioButton.Checked = true; break;
-                case 2: I2cRadioButton.Checked = true; break;
+                case (int)ProgInterface.SerialPortApplicationProgrammingInterface: SpiRadioButton.Checked = true; break;
+                case (int)ProgInterface.SerialApiProgrammingInterface: UartRadioButton.Checked = true; break;
+                case (int)ProgInterface.I2cApplicationProgrammingInterface: I2cRadioButton.Checked = true; break;
             }
         }
 
