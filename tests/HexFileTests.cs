@@ -41,8 +41,7 @@ namespace ZWaveProgrammer.Tests
             Assert.Null(HexFileHelper.ReadIntelHexData("0200100011229B\n", 0xFF));
             Assert.Null(HexFileHelper.ReadIntelHexData(":030010001122BB\n", 0xFF));
             Assert.Null(HexFileHelper.ReadIntelHexData(":00000007F9\n", 0xFF));
-            string file = Sim.TempFile(":020010001122BB\n:00000001FF\n");
-            Assert.Equal(2, HexFileHelper.ReadIntelHexFile(file, new byte[0x10], 0x10));
+            Assert.Equal(2, HexFileHelper.ReadIntelHexFile(Sim.TempFile(":020010001122BB\n:00000001FF\n"), new byte[0x10], 0x10));
             Assert.Equal(1, HexFileHelper.ReadIntelHexFile(Sim.TempFile(":020010001122BC\n"), new byte[0x20], 0x20));
         }
     }

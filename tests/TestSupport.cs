@@ -34,15 +34,15 @@ namespace ZWaveProgrammer.Tests
             // The model adds the settings Settings.Designer.cs lacks, which reloads them under Mono;
             // it is made before the values below are set, as the program makes it before it reads any.
             new Pridevex.ZWave.Programmer.Models.DocumentModel();
-            Settings s = Settings.Default;
-            s.LastUsedDevice = "SIM1";
-            s.HoldDeviceInReset = false;
-            s.ResetChipAfterProgramming = false;
-            s.WriteOnPcbButton = false;
-            s.DetectTargetOnStartup = false;
-            s.CalibrationHexPath = Path.Combine(AppDir, family == "ZW050x" ? "ZW050x_calibration_en_JTCK_ref_auto.hex" : "calibration.hex");
-            s.ZW050xAutoIncrementLastHomeId = "";
-            s.EEPROMSize = 16384;
+            Settings settings = Settings.Default;
+            settings.LastUsedDevice = "SIM1";
+            settings.HoldDeviceInReset = false;
+            settings.ResetChipAfterProgramming = false;
+            settings.WriteOnPcbButton = false;
+            settings.DetectTargetOnStartup = false;
+            settings.CalibrationHexPath = Path.Combine(AppDir, family == "ZW050x" ? "ZW050x_calibration_en_JTCK_ref_auto.hex" : "calibration.hex");
+            settings.ZW050xAutoIncrementLastHomeId = "";
+            settings.EEPROMSize = 16384;
         }
 
         public static string AppDir
@@ -145,8 +145,8 @@ namespace ZWaveProgrammer.Tests
                     else if (form.Modal && form.GetType().Name == "MessageBoxForm")
                     {
                         // Mono's message box keeps its text in the field msgbox_text; the caption is the fallback.
-                        System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                        session.Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                        System.Reflection.FieldInfo textField = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        session.Messages.Add(textField != null ? (string)textField.GetValue(form) : form.Text);
                         form.DialogResult = DialogResult.Yes;
                     }
                 }
